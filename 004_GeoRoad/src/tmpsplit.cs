@@ -1,0 +1,11 @@
+using SyteLin.GeoRoadLib;
+
+namespace GeoRoad
+{
+    /// <summary>
+    /// Has no members and is internal to this assembly.
+    /// </summary>
+    class tmpsplit
+    {
+    }
+}
