@@ -1,7 +1,6 @@
 using SyteLin.DatabaseService.Database;
 using System;
 using System.Collections.Generic;
-using GeoRoadLib;
 
 namespace GeoRoad
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SyteLin.DatabaseService.Database;
-using GeoRoad.DatabaseService;
-using GeoRoad.AlignmentCal;
 
 namespace GeoRoad
 {

@@ -15,9 +15,14 @@ namespace GeoRoad
 
         /// <summary>
         /// Parameter means the values given are clothoid parameters A. Length means they are
-        /// transition lengths L.
+        /// transition lengths L. The other names are the wizard's input options for the same two.
         /// </summary>
-        public enum IPOtion { Parameter, Length }
+        public enum IPOtion
+        {
+            Parameter, Length,
+            ForwardAzimuth = Parameter, IA_ = Parameter, Cubical = Parameter,
+            Direction = Length, XX_ = Length, Line = Length
+        }
 
         /// <summary>
         /// 교점을 구성하는 요소.
@@ -116,13 +121,22 @@ namespace GeoRoad
         }
 
         /// <summary>
+        /// 교점의 정보를 생성합니다. (동심원: 진입/진출 이동량 없이 lc, rc, 교각, 측점만 주어질 경우)
+        /// </summary>
+        public IntersectionPoint(Coordinate position, double r, double lc, double rc, double ia, double sta, IPOtion option)
+            : this(position, r, 0, 0, ia, lc, rc, sta, option)
+        {
+        }
+
+        /// <summary>
         /// 교점의 정보를 생성합니다.
         /// </summary>
         /// <param name="position">교점의 좌표</param>
         /// <param name="r">곡선 반경</param>
         /// <param name="p1">진입점 이동량(Parameter A의 제곱값)</param>
         /// <param name="p2">진출점 이동량(Parameter A의 제곱값)</param>
-        public IntersectionPoint(Coordinate position, double r, double p1, double p2, IPOtion option)
+        /// <param name="option">생략하면 Parameter</param>
+        public IntersectionPoint(Coordinate position, double r, double p1, double p2, IPOtion option = IPOtion.Parameter)
         {
             // Same A/L relation, but using r instead of RC, with separate entry and exit values.
             if (option == IPOtion.Parameter)
@@ -200,6 +214,14 @@ namespace GeoRoad
                 m_L2 = Math.Pow(m_p2, 2) / m_r;
             }
         }
+
+        /// <summary>
+        /// 진입점/진출점 이동량(A1, A2)과 동심원의 Rc, Lc를 가져옵니다.
+        /// </summary>
+        public double P1 { get { return m_p1; } }
+        public double P2 { get { return m_p2; } }
+        public double Rc { get { return m_RC; } }
+        public double Lc { get { return m_LC; } }
 
         /// <summary>
         /// 곡선 길이를 가져오거나 설정합니다.

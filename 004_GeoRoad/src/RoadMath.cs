@@ -203,19 +203,6 @@ namespace GeoRoad
             return new Coordinate(N, E, p0.Z);
         }
 
-        internal static GeoRoadLib.Coordinate GetCoordinate(GeoRoadLib.Coordinate p0, double angle, double length)
-        {
-            // 用起始点的坐标、水平角、距离求终点的坐标
-            // 已知条件：起始点坐标(p0.E,p0.N)，水平角Ang,边长length
-            // 计算公式：dN = length*Cos(Ang)
-            //           dE = length*Sin(Ang)
-            double dN = length * Math.Cos(angle);
-            double dE = length * Math.Sin(angle);
-            double N = p0.N + dN;
-            double E = p0.E + dE;
-            return new GeoRoadLib.Coordinate(N, E, p0.Z);
-        }
-
 
 
 

@@ -67,7 +67,7 @@ namespace GeoRoad
         /// that breakpoint's values. For example, rates of 0.02 at 100 and 0.06 at 200 give 0.04 at
         /// station 150.
         /// </summary>
-        public Boolean AddSuperElevation(ref List<GeoRoadLib.StationInfo> stnInfoList, List<SuperElevationData> sedList)
+        public Boolean AddSuperElevation(ref List<StationInfo> stnInfoList, List<SuperElevationData> sedList)
         {
             int sedIndex = 0;//用于表示超高分界点数据的索引
             int staListIndex = 0;//用于表示此时的桩所在的超高分界点之间的超高数据的索引
@@ -90,9 +90,9 @@ namespace GeoRoad
                     double rightDeltSlopeRate = (rightSlopeRateRight - rightSlopeRateLeft) / (stationDistanceRight - stationDistanceLeft);//右侧梯度
                     for (int t = staListIndex; t < stnInfoList.Count; t++)
                     {
-                        GeoRoadLib.StationInfo presentStation = stnInfoList[t];             //表示此时的桩
-                        GeoRoadLib.StationInfo nextStation;                 //表示后一桩,为前一桩服务
-                        GeoRoadLib.StationInfo previousStation;             //表示前一桩，为后一桩服务
+                        StationInfo presentStation = stnInfoList[t];             //表示此时的桩
+                        StationInfo nextStation;                 //表示后一桩,为前一桩服务
+                        StationInfo previousStation;             //表示前一桩，为后一桩服务
                         // The last station pairs with its predecessor instead. A single-station
                         // list would index −1 here.
                         if (t + 1 >= stnInfoList.Count)
@@ -114,16 +114,16 @@ namespace GeoRoad
                             double deltDistance = stationDistance - sedLeft.StationDistance;
                             double deltLeftSlopeRate = deltDistance * leftDeltSlopeRate;
                             double tempLeftSlopeRate = leftSlopeRateLeft + deltLeftSlopeRate;
-                            GeoRoadLib.Coordinate tempLeftPline = RoadMath.GetCoordinate(presentStation.Position,presentStation.Azimuth - Math.PI / 2,sedLeft.LeftWidth);
+                            Coordinate tempLeftPline = RoadMath.GetCoordinate(presentStation.Position,presentStation.Azimuth - Math.PI / 2,sedLeft.LeftWidth);
                             tempLeftPline.Z += sedLeft.LeftWidth * tempLeftSlopeRate;
                             presentStation.RoadLeftLinePosition = tempLeftPline;
 
                             double deltRightSlopeRate = deltDistance * rightDeltSlopeRate;
                             double tempRightSlopeRate = rightSlopeRateLeft + deltRightSlopeRate;
-                            GeoRoadLib.Coordinate tempRightPline = RoadMath.GetCoordinate(presentStation.Position,presentStation.Azimuth + Math.PI / 2,sedLeft.RightWidth);
+                            Coordinate tempRightPline = RoadMath.GetCoordinate(presentStation.Position,presentStation.Azimuth + Math.PI / 2,sedLeft.RightWidth);
                             tempRightPline.Z += sedLeft.RightWidth * tempRightSlopeRate;
                             presentStation.RoadRightLinePosition = tempRightPline;
-                            presentStation.SuperElevationInfo = new GeoRoadLib.SuperElevationData(stationDistance, tempLeftSlopeRate, tempRightSlopeRate, sedLeft.LeftWidth, sedLeft.RightWidth);
+                            presentStation.SuperElevationInfo = new SuperElevationData(stationDistance, tempLeftSlopeRate, tempRightSlopeRate, sedLeft.LeftWidth, sedLeft.RightWidth);
                             #endregion
                             staListIndex = t + 1;
                         }
@@ -131,15 +131,15 @@ namespace GeoRoad
                         {
                             #region 处理分界点对应的桩
                             //左侧点数据
-                            GeoRoadLib.Coordinate tempLeftPline = RoadMath.GetCoordinate(presentStation.Position, presentStation.Azimuth - Math.PI / 2,sedRight.LeftWidth);
+                            Coordinate tempLeftPline = RoadMath.GetCoordinate(presentStation.Position, presentStation.Azimuth - Math.PI / 2,sedRight.LeftWidth);
                             tempLeftPline.Z += sedRight.LeftWidth * sedRight.LeftSlopeRate;
                             presentStation.RoadLeftLinePosition = tempLeftPline;
                             //右侧点数据
-                            GeoRoadLib.Coordinate tempRightPline = RoadMath.GetCoordinate(presentStation.Position,presentStation.Azimuth + Math.PI / 2,sedRight.RightWidth);
+                            Coordinate tempRightPline = RoadMath.GetCoordinate(presentStation.Position,presentStation.Azimuth + Math.PI / 2,sedRight.RightWidth);
                             tempRightPline.Z += sedRight.RightWidth * sedRight.RightSlopeRate;
                             presentStation.RoadRightLinePosition = tempRightPline;
                             //坡度
-                            presentStation.SuperElevationInfo = new GeoRoadLib.SuperElevationData(stationDistance, sedRight.LeftSlopeRate, sedRight.RightSlopeRate, sedRight.LeftWidth, sedRight.RightWidth);
+                            presentStation.SuperElevationInfo = new SuperElevationData(stationDistance, sedRight.LeftSlopeRate, sedRight.RightSlopeRate, sedRight.LeftWidth, sedRight.RightWidth);
                             #endregion
                             staListIndex = t + 1;
                         }
@@ -163,7 +163,7 @@ namespace GeoRoad
             //剩余桩的超高数值置0
             for (int t = staListIndex; t < stnInfoList.Count; t++)
             {
-                GeoRoadLib.StationInfo presentStation = stnInfoList[t];             //表示此时的桩
+                StationInfo presentStation = stnInfoList[t];             //表示此时的桩
                 presentStation.RoadLeftLinePosition = presentStation.Position;//表示桩
 
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GeoRoadLib;
 
 namespace GeoRoad
 {
@@ -11,7 +10,7 @@ namespace GeoRoad
         /// </summary>        
         /// <param name="stnInfoList">측점 정보 목록</param>
         /// <param name="vIPList">종단 교점 목록</param>
-        public void AddVerticalInfo(ref List<GeoRoadLib.StationInfo> stnInfoList, List<VerticalIP> vIPList, int nStart)
+        public void AddVerticalInfo(ref List<StationInfo> stnInfoList, List<VerticalIP> vIPList, int nStart)
         {
             #region 일정한 경사에 대해서 곡선 보간법
             // With exactly two points, the profile is one straight grade, with no curve.
@@ -31,7 +30,7 @@ namespace GeoRoad
 
                 double sta, elevation;
 
-                foreach (GeoRoadLib.StationInfo sti in stnInfoList)
+                foreach (StationInfo sti in stnInfoList)
                 {
                     // Stations outside the two points keep their current Z and slope.
                     if (sti.Station >= vIn.Station && sti.Station <= vOut.Station)
@@ -80,7 +79,7 @@ namespace GeoRoad
                 for (int ii = i; ii < stnInfoList.Count; ii++)
                 {
 
-                    GeoRoadLib.StationInfo sti = stnInfoList[ii];
+                    StationInfo sti = stnInfoList[ii];
 
                     // Once a station reaches the start of v3's curve, the three-point window
                     // shifts by one and the outer loop resumes from here.
@@ -133,7 +132,7 @@ namespace GeoRoad
         /// </summary>        
         /// <param name="stnInfoList">측점 정보 목록</param>
         /// <param name="varPos_List">종단 경사 정보 목록</param>
-        public void AddVerticalInfo(ref List<GeoRoadLib.StationInfo> stnInfoList, List<VerticalVarPos> varPos_List)
+        public void AddVerticalInfo(ref List<StationInfo> stnInfoList, List<VerticalVarPos> varPos_List)
         {
             // An empty list changes nothing.
             if (varPos_List.Count <= 0) return;
@@ -148,7 +147,7 @@ namespace GeoRoad
             double gradeIn = varInfo.GradeIn;
             double gradeOut = varInfo.GradeOut;
 
-            foreach (GeoRoadLib.StationInfo sti in stnInfoList)
+            foreach (StationInfo sti in stnInfoList)
             {
                 double position = sti.Station;
                 // Moves to the next section at most once per station, so the sections must be in

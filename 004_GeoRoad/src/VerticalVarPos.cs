@@ -19,7 +19,8 @@ namespace GeoRoad
             /// <summary>
             /// 경사가 다른 곡선.
             /// </summary>
-            Curve
+            Curve,
+            Straight = Line
         }
         /// <summary>
         /// 종단 특수 구간 타입

@@ -1,4 +1,3 @@
-using SyteLin.GeoRoadLib;
 
 namespace GeoRoad
 {

@@ -1,5 +1,4 @@
 using System;
-using GeoRoadLib;
 
 namespace SyteLin.DatabaseService.Database
 {
@@ -214,16 +213,6 @@ namespace SyteLin.DatabaseService.Database
 		public Vec2Arrow DirectionTo(Coordinate pos)
 		{
 			return new Vec2Arrow(this, (pos - this).Normal());
-		}
-
-		public static implicit operator Coordinate(GeoRoadLib.Coordinate co)
-		{
-			return new Coordinate(co.N, co.E, co.Z);
-		}
-
-		public static implicit operator GeoRoadLib.Coordinate(Coordinate co)
-		{
-			return new GeoRoadLib.Coordinate(co.N, co.E, co.Z);
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using GeoRoad.Library;
 using SyteLin.DatabaseService.LandXML;
 using System;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using GeoRoad.Library;
 using SyteLin.DatabaseService.LandXML;
 
 namespace SyteLin.DatabaseService.Database
@@ -64,6 +63,10 @@ namespace SyteLin.DatabaseService.Database
     }
   }
 
+  /// <summary>
+  /// Kind of one element of the element table. The names after etc are the ones the computations
+  /// (Clothoid, CubicalParabola) write and the wizard reads, given as the element they stand for.
+  /// </summary>
   public enum IntersectionType
   {
     fline = 0,
@@ -71,7 +74,17 @@ namespace SyteLin.DatabaseService.Database
     btc = 2,
     bc = 3,
     ec = 4,
-    etc = 5
+    etc = 5,
+    // first straight
+    Start = fline, StartLine = fline, None = fline, Straight2In = fline,
+    // straight
+    Plane = line, EndLine = line, All = line, CurveClose1 = line,
+    // entry spiral from BTC
+    BTC = btc, InCurve = btc, Transition_Start = btc, VerySpiralArcIn = btc,
+    // circular arc from BC
+    Middle = bc, Curve = bc, Arc = bc, CurveArc = bc,
+    // exit spiral to ETC
+    ETC = etc, OutCurve = etc, Transition_End = etc, SpiralArc = etc
   }
 
   #endregion

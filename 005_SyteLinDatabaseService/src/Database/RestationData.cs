@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using GeoRoadLib;
+using GeoRoad;
 
 namespace SyteLin.DatabaseService.Database
 {
@@ -9,7 +9,7 @@ namespace SyteLin.DatabaseService.Database
     /// </summary>
     public class RestationData
     {
-        private List<GeoRoadLib.IntersectionPoint> IPlist;
+        private List<GeoRoad.IntersectionPoint> IPlist;
 
         public List<StationInfo> ArcStations;
 
@@ -25,7 +25,7 @@ namespace SyteLin.DatabaseService.Database
 
         private double endStationDelta;
 
-        private GeoRoadLib.CConcentricStationCal cs;
+        private GeoRoad.CConcentricStationCal cs;
 
         private bool inv;
 
@@ -34,19 +34,19 @@ namespace SyteLin.DatabaseService.Database
         /// station, so an empty result throws. The same list is kept and later indexed by ipIndex,
         /// ipIndex + 1 and ipIndex + 2.
         /// </summary>
-        public RestationData(List<GeoRoadLib.IntersectionPoint> IPList, double startSta, bool inv)
+        public RestationData(List<GeoRoad.IntersectionPoint> IPList, double startSta, bool inv)
         {
             IPlist = IPList;
-            GeoRoadLib.GeoRoad geoRoad = new GeoRoadLib.GeoRoad();
-            List<GeoRoadLib.IntersectionPoint> arcIPs = new List<GeoRoadLib.IntersectionPoint>();
-            List<GeoRoadLib.IntersectionPoint> clothoidIPs = new List<GeoRoadLib.IntersectionPoint>();
+            GeoRoad.GeoRoad geoRoad = new GeoRoad.GeoRoad();
+            List<GeoRoad.IntersectionPoint> arcIPs = new List<GeoRoad.IntersectionPoint>();
+            List<GeoRoad.IntersectionPoint> clothoidIPs = new List<GeoRoad.IntersectionPoint>();
 
             foreach (var ipl in IPList)
             {
                 // Arc layout: spiral lengths forced to 0, so only the circular arc of radius R is
                 // built at each point.
-                GeoRoadLib.IntersectionPoint arcIP = new GeoRoadLib.IntersectionPoint(ipl.Position, ipl.R, 0, 0);
-                GeoRoadLib.IntersectionPoint clothoidIP = new GeoRoadLib.IntersectionPoint(ipl.Position, ipl.Rc, ipl.P1, ipl.P2);
+                GeoRoad.IntersectionPoint arcIP = new GeoRoad.IntersectionPoint(ipl.Position, ipl.R, 0, 0);
+                GeoRoad.IntersectionPoint clothoidIP = new GeoRoad.IntersectionPoint(ipl.Position, ipl.Rc, ipl.P1, ipl.P2);
 
                 arcIPs.Add(arcIP);
                 clothoidIPs.Add(clothoidIP);
@@ -55,7 +55,7 @@ namespace SyteLin.DatabaseService.Database
            // Both layouts share startSta, so they agree on every station up to the first curve.
            ArcStations = geoRoad.ComputeHorizontalAlignment(arcIPs, startSta);
            ClothoidStations = geoRoad.ComputeHorizontalAlignment(clothoidIPs, startSta);
-            cs = new GeoRoadLib.CConcentricStationCal();
+            cs = new GeoRoad.CConcentricStationCal();
             this.inv = inv;
             this.conStartStation = this.ClothoidStations[0].Station;
             this.conEndStation = this.ClothoidStations[this.ClothoidStations.Count - 1].Station;
@@ -107,8 +107,8 @@ namespace SyteLin.DatabaseService.Database
             double approxStation = ToClothoidStationWithError(station);
             int ipIndex = 0;
             StationInfo lastClothoidStation = ClothoidStations[0];
-            // Walks elements in order up to the guess, remembering the last boundary station that
-            // is not an IP or one of the excluded transition kinds.
+            // Walks elements in order up to the guess, remembering the last boundary station, not
+            // an ordinary stake on a line, arc or spiral.
             foreach (var ci in ClothoidStations)
             {
                 if (ci.Station >= approxStation)
@@ -116,10 +116,10 @@ namespace SyteLin.DatabaseService.Database
                     break;
                 }
 
-                if (ci.StationType != StationType.IPoint
-                    && ci.StationType != StationType.ARCClothoid4Right
-                    && ci.StationType != StationType.ClothoidARC4Left
-                    && ci.StationType != StationType.ClothoidARC4Right)
+                if (ci.StationType != StationType.Line
+                    && ci.StationType != StationType.Curve
+                    && ci.StationType != StationType.In_Clo
+                    && ci.StationType != StationType.Out_Clo)
                 {
                     lastClothoidStation = ci;
                 }
@@ -127,7 +127,7 @@ namespace SyteLin.DatabaseService.Database
                 // Each end-of-spiral passed moves the window to the next IP, so ipIndex picks the
                 // curve being entered or left. The list needs two more points after ipIndex, or
                 // the indexing throws.
-                if (ci.StationType == StationType.EndOfSpiral)
+                if (ci.StationType == StationType.ETC)
                 {
                     ipIndex++;
                 }
@@ -137,7 +137,7 @@ namespace SyteLin.DatabaseService.Database
 
             // Station lies on an entry spiral; find where the arc-layout point falls so it can be
             // projected onto that spiral.
-            if (lastClothoidStation.StationType == StationType.StartOfSpiral)
+            if (lastClothoidStation.StationType == StationType.BTC)
             {
                 StationInfo lastArcStation = ArcStations[0];
 
@@ -149,10 +149,10 @@ namespace SyteLin.DatabaseService.Database
                         break;
                     }
 
-                    if (ai.StationType != StationType.IPoint
-                        && ai.StationType != StationType.ClothoidARC4Left
-                        && ai.StationType != StationType.ARCClothoid4Right
-                        && ai.StationType != StationType.ClothoidARC4Right)
+                    if (ai.StationType != StationType.Line
+                        && ai.StationType != StationType.In_Clo
+                        && ai.StationType != StationType.Curve
+                        && ai.StationType != StationType.Out_Clo)
                     {
                         lastArcStation = ai;
                     }
@@ -160,8 +160,8 @@ namespace SyteLin.DatabaseService.Database
 
                 // Arc-layout point is on the circular arc: rebuild the arc from the three points
                 // and measure along it from the last arc boundary.
-                if (lastArcStation.StationType == StationType.StartOfArc ||
-                    lastArcStation.StationType == StationType.StartOfArcPrime)
+                if (lastArcStation.StationType == StationType.BC ||
+                    lastArcStation.StationType == StationType.BCC)
                 {
                     IntersectionPoint tangentPoint = IPlist[ipIndex];
                     IntersectionPoint intersectionPoint = IPlist[ipIndex + 1];
@@ -217,7 +217,7 @@ namespace SyteLin.DatabaseService.Database
                                                                                 linearRuler.GetTangent(station) ^ Coordinate.OfXY(0, arcCurve.sign));
                 }
             }
-            else if (lastClothoidStation.StationType == StationType.EndOfArcPrime || lastClothoidStation.StationType == StationType.EndOfArc)
+            else if (lastClothoidStation.StationType == StationType.ECC || lastClothoidStation.StationType == StationType.EC)
             {
                 StationInfo lastArcStation = ArcStations[0];
 
@@ -229,10 +229,10 @@ namespace SyteLin.DatabaseService.Database
                         break;
                     }
 
-                    if (ai.StationType != StationType.IPoint
-                        && ai.StationType != StationType.ClothoidARC4Left
-                        && ai.StationType != StationType.ARCClothoid4Right
-                        && ai.StationType != StationType.ClothoidARC4Right)
+                    if (ai.StationType != StationType.Line
+                        && ai.StationType != StationType.In_Clo
+                        && ai.StationType != StationType.Curve
+                        && ai.StationType != StationType.Out_Clo)
                     {
                         lastArcStation = ai;
                     }
@@ -240,7 +240,7 @@ namespace SyteLin.DatabaseService.Database
 
                 // Arc-layout point is already on the straight after the curve, so the straight
                 // heads towards the next point.
-                if (lastArcStation.StationType == StationType.EndOfArcPrime || lastArcStation.StationType == StationType.EndOfArc)
+                if (lastArcStation.StationType == StationType.ECC || lastArcStation.StationType == StationType.EC)
                 {
                     IntersectionPoint tangentPoint = IPlist[ipIndex];
                     IntersectionPoint intersectionPoint = IPlist[ipIndex + 1];

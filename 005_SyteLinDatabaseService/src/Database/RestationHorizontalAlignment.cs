@@ -282,6 +282,27 @@ namespace SyteLin.DatabaseService.Database
             return start + (pivotLocationOnK - len);
         }
 
+        /// <summary>
+        /// Foot of the perpendicular from pos: steps along the tangent by the point's offset along
+        /// it until the step is below 1e-7.
+        /// </summary>
+        public double GetDistanceToProjectedPointOf(Coordinate pos)
+        {
+            return ProjectByTangentSteps(this, pos);
+        }
+
+        internal static double ProjectByTangentSteps(Ruler ruler, Coordinate pos)
+        {
+            double distance = ruler.Start, step;
+            do
+            {
+                step = (pos - ruler.GetPosition(distance)) & ruler.GetTangent(distance);
+                distance += step;
+            }
+            while (0.0000001 < Math.Abs(step));
+            return distance;
+        }
+
         public double GetDistanceToProjectedPointOf(Coordinate pos, Coordinate dir)
         {
             Coordinate localPos = pivot.ToLocal(pos);
@@ -403,6 +424,11 @@ namespace SyteLin.DatabaseService.Database
             return Math.Sqrt(Math.Pow(pivotLocationOnK, 2) + 2 * Math.Acos(n.x) * RL) - pivotLocationOnK + start;
         }
 
+        public double GetDistanceToProjectedPointOf(Coordinate pos)
+        {
+            return ClothoidOutRuler.ProjectByTangentSteps(this, pos);
+        }
+
         public double GetDistanceToProjectedPointOf(Coordinate pos, Coordinate dir)
         {
             Coordinate localPos = pivot.ToLocal(pos);
@@ -510,6 +536,30 @@ namespace SyteLin.DatabaseService.Database
             // Returns distance from the origin ray, ignoring start, within (−π·r, π·r].
             return Math.Atan2(localPos.y, localPos.x) * radius;
         }
+
+        public double GetDistanceToPointOfTangent(Coordinate tan)
+        {
+            // Inverts GetTangent: the tangent turns sign·(distance − start)/radius from the pivot's.
+            Coordinate n = (pivot.dir.inv ^ tan).Normal();
+            return start + sign * Math.Atan2(n.y, n.x) * radius;
+        }
+
+        /// <summary>
+        /// Where the line from pos along dir meets the circle, taking the nearer crossing;
+        /// MaxValue when it misses, as for LinearRuler.
+        /// </summary>
+        public double GetDistanceToProjectedPointOf(Coordinate pos, Coordinate dir)
+        {
+            Coordinate u = dir.Normal();
+            Coordinate w = pos - origin.pos;
+            double b = w & u;
+            double disc = b * b - (w.Square() - radius * radius);
+            if (disc < 0)
+                return double.MaxValue;
+            double t = b >= 0 ? -b + Math.Sqrt(disc) : -b - Math.Sqrt(disc);
+            Coordinate localPos = origin.ToLocal(pos + u * t);
+            return start + sign * Math.Atan2(localPos.y, localPos.x) * radius;
+        }
     }
 
     public struct LinearRuler : Ruler
@@ -564,6 +614,14 @@ namespace SyteLin.DatabaseService.Database
         public Vec2Arrow GetPoint(double distance)
         {
             return new Vec2Arrow(GetPosition(distance), GetTangent(distance));
+        }
+
+        /// <summary>
+        /// A line has one tangent everywhere, so its start is returned.
+        /// </summary>
+        public double GetDistanceToPointOfTangent(Coordinate tan)
+        {
+            return start;
         }
 
         public double GetDistanceToProjectedPointOf(Coordinate pos)

@@ -21,12 +21,10 @@ namespace SyteLin.DatabaseService.LandXML
         }
 
         /// <summary>
-        /// Closes the LandXML root opened in Create, so Create must run exactly once before this;
-        /// calling Close without Create writes an end element with nothing open.
+        /// Flushes and closes the file; Create has already ended the LandXML root.
         /// </summary>
         public void Close()
         {
-            lw.WriteEndElement();
             lw.Flush();
             lw.Close();
         }

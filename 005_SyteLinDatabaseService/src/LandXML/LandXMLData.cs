@@ -47,6 +47,38 @@ namespace SyteLin.DatabaseService.LandXML
         }
     }
 
+    /// <summary>
+    /// LandXML Project element: name with its desc and state attributes.
+    /// </summary>
+    public class Project
+    {
+        public string Name { get; set; }
+        public string Desc { get; set; }
+        public StateType State { get; set; }
+
+        public Project(string name)
+        {
+            Name = name;
+        }
+    }
+
+    /// <summary>
+    /// LandXML Application element: the program that wrote the file.
+    /// </summary>
+    public class Application
+    {
+        public string Name { get; set; }
+        public string Desc { get; set; }
+        public string Manufacturer { get; set; }
+        public string Version { get; set; }
+        public string ManufacturerURL { get; set; }
+
+        public Application(string name)
+        {
+            Name = name;
+        }
+    }
+
     public class Feature
     {
         public Feature()

@@ -14,11 +14,11 @@ namespace SyteLin.DatabaseService.RXL
         public int StationInterval { get; set; }
         public string Version { get; set; }
         /// <summary>
-        /// There are two horizontal alignment properties: this one from GeoRoadLib and
-        /// HAlignment_gd, which is resolved through the using directives. Both are created empty in
+        /// There are two horizontal alignment properties of the same type: this one, which the older
+        /// (_back) reader and writer use, and HAlignment_gd. Both are created empty in
         /// the constructor, and neither is derived from the other here.
         /// </summary>
-        public GeoRoadLib.HorizontalAlignment HAlignment { get; set; }
+        public Database.HorizontalAlignment HAlignment { get; set; }
 
         public HorizontalAlignmentPIs HAlignmentPIs { get; set; }
 
@@ -41,7 +41,7 @@ namespace SyteLin.DatabaseService.RXL
             TunnelName = "";
             StationInterval = 20;
 
-            HAlignment = new GeoRoadLib.HorizontalAlignment();
+            HAlignment = new Database.HorizontalAlignment();
             HAlignment_gd = new HorizontalAlignment();
 
             HAlignmentPIs = new HorizontalAlignmentPIs();

@@ -6,7 +6,6 @@ namespace SyteLin.DatabaseService.RXL
     using System.Collections.Generic;
     using System.IO;
     using System.Xml;
-    using GeoRoadLib;
     using SyteLin.DatabaseService.Database;
     using SyteLin.DatabaseService.Tunnel;
 
@@ -201,10 +200,10 @@ namespace SyteLin.DatabaseService.RXL
         /// </summary>
         /// <param name="records">TrimbelTunnelのノードを渡す</param>
         /// <returns>HorizontalAlignment</returns>
-        private GeoRoadLib.HorizontalAlignment ReadHorizontalAlignment_back(XmlNode records)
+        private Database.HorizontalAlignment ReadHorizontalAlignment_back(XmlNode records)
         {
             // HorizontalAlignment 객체 반환을 위한 객체 생성
-            GeoRoadLib.HorizontalAlignment hAlign = new GeoRoadLib.HorizontalAlignment();
+            Database.HorizontalAlignment hAlign = new Database.HorizontalAlignment();
 
             // 형식이 버전별로 다르지만, 신버전 형식으로 일단 읽어본다. HorizontalAlignment에 속성으로 spiralType 데이터가 존재하기 때문에 이를 읽어본다.
             foreach (XmlAttribute attribute in records.Attributes)
@@ -216,19 +215,19 @@ namespace SyteLin.DatabaseService.RXL
                     string str = attribute.InnerText;
                     if (str == "Clothoid")
                     {
-                        hAlign.SpiralType = GeoRoadLib.HorizontalAlignment.SpiralDefnType.Clothoid;
+                        hAlign.SpiralType = Database.SpiralDefnType.Clothoid;
                     }
                     else if (str == "Cubic")
                     {
-                        hAlign.SpiralType = GeoRoadLib.HorizontalAlignment.SpiralDefnType.Cubic;
+                        hAlign.SpiralType = Database.SpiralDefnType.Cubic;
                     }
                     else if (str == "Bloss")
                     {
-                        hAlign.SpiralType = GeoRoadLib.HorizontalAlignment.SpiralDefnType.Bloss;
+                        hAlign.SpiralType = Database.SpiralDefnType.Bloss;
                     }
                     else if (str == "KoreanCubicParabola")
                     {
-                        hAlign.SpiralType = GeoRoadLib.HorizontalAlignment.SpiralDefnType.KoreanCubicParabola;
+                        hAlign.SpiralType = Database.SpiralDefnType.KoreanCubicParabola;
                     }
                 }
             }
@@ -261,8 +260,8 @@ namespace SyteLin.DatabaseService.RXL
                     // here. The indexer returns null for a missing child, and reading its
                     // InnerText throws.
                     double.TryParse(tag["StartStation"].InnerText, out sta);
-                    GeoRoadLib.HorizontalAlignment.StartPoint sp
-                        = new GeoRoadLib.HorizontalAlignment.StartPoint(sta, ReadCoordinate(tag["StartCoordinate"]));
+                    Database.HorizontalAlignment.StartPoint sp
+                        = new Database.HorizontalAlignment.StartPoint(sta, ReadCoordinate(tag["StartCoordinate"]));
                     sp.KeyinMethod = tag["KeyinMethod"].InnerText;
                     hAlign.StartPnt = sp;
                 }
@@ -281,7 +280,7 @@ namespace SyteLin.DatabaseService.RXL
                     double.TryParse(tag["EndStation"].InnerText, out endSta);
                     double.TryParse(tag["EndAzimuth"].InnerText, out endAzim);
 
-                    GeoRoadLib.Straight straight = new GeoRoadLib.Straight();
+                    Database.Straight straight = new Database.Straight();
                     straight.KeyinMethod = tag["KeyinMethod"].InnerText;
                     straight.StartStation = staSta;
                     straight.StartAzimuth_Deg = staAzim;
@@ -309,21 +308,21 @@ namespace SyteLin.DatabaseService.RXL
                     double.TryParse(tag["EndStation"].InnerText, out arcEndSta);
                     double arcEndAzim;
                     double.TryParse(tag["EndAzimuth"].InnerText, out arcEndAzim);
-                    GeoRoadLib.RoadEntity.DirectionType dir = GeoRoadLib.RoadEntity.DirectionType.Left;
+                    Database.DirectionType dir = Database.DirectionType.Left;
                     // Any Direction other than "Right", including a missing or misspelled value,
                     // produces a left-hand arc.
                     if (direc == "Right")
                     {
-                        dir = GeoRoadLib.RoadEntity.DirectionType.Right;
+                        dir = Database.DirectionType.Right;
                     }
                     else if (direc == "Left")
                     {
-                        dir = GeoRoadLib.RoadEntity.DirectionType.Left;
+                        dir = Database.DirectionType.Left;
                     }
 
                     // The third constructor argument is passed as 0, and StartStation and the
                     // other fields are set afterwards from the file.
-                    GeoRoadLib.RoadArc arc = new GeoRoadLib.RoadArc(arcLength, arcRadi, 0, dir);
+                    Database.RoadArc arc = new Database.RoadArc(arcLength, arcRadi, 0, dir);
                     arc.KeyinMethod = tag["KeyinMethod"].InnerText;
                     arc.StartStation = arcStartSta;
                     arc.StartAzimuth_Deg = arcStartAzim;
@@ -350,19 +349,19 @@ namespace SyteLin.DatabaseService.RXL
                     double entryEndAzim;
                     double.TryParse(tag["EndAzimuth"].InnerText, out entryEndAzim);
 
-                    GeoRoadLib.RoadEntity.DirectionType dir = GeoRoadLib.RoadEntity.DirectionType.Left;
+                    Database.DirectionType dir = Database.DirectionType.Left;
                     if (direc == "Right")
                     {
-                        dir = GeoRoadLib.RoadEntity.DirectionType.Right;
+                        dir = Database.DirectionType.Right;
                     }
                     else if (direc == "Left")
                     {
-                        dir = GeoRoadLib.RoadEntity.DirectionType.Left;
+                        dir = Database.DirectionType.Left;
                     }
 
                     // The entry spiral is built from its length and end radius. The remaining
                     // fields are copied from the file after construction.
-                    GeoRoadLib.EntrySpiral entrySpiral = new GeoRoadLib.EntrySpiral(entryLength, entryEndRadi, 0, dir);
+                    Database.EntrySpiral entrySpiral = new Database.EntrySpiral(entryLength, entryEndRadi, 0, dir);
                     entrySpiral.KeyinMethod = tag["KeyinMethod"].InnerText;
                     entrySpiral.StartStation = entrySta;
                     entrySpiral.StartAzimuth_Deg = entryAzim;
@@ -389,19 +388,19 @@ namespace SyteLin.DatabaseService.RXL
                     double exitEndAzim;
                     double.TryParse(tag["EndAzimuth"].InnerText, out exitEndAzim);
 
-                    GeoRoadLib.RoadEntity.DirectionType dir = GeoRoadLib.RoadEntity.DirectionType.Left;
+                    Database.DirectionType dir = Database.DirectionType.Left;
                     if (direc == "Right")
                     {
-                        dir = GeoRoadLib.RoadEntity.DirectionType.Right;
+                        dir = Database.DirectionType.Right;
                     }
                     else if (direc == "Left")
                     {
-                        dir = GeoRoadLib.RoadEntity.DirectionType.Left;
+                        dir = Database.DirectionType.Left;
                     }
 
                     // The exit spiral is built from its StartRadius, and the same value is also
                     // assigned to EndRadius below.
-                    GeoRoadLib.ExitSpiral exitSpiral = new GeoRoadLib.ExitSpiral(exitLength, exitStartRadi, 0, dir);
+                    Database.ExitSpiral exitSpiral = new Database.ExitSpiral(exitLength, exitStartRadi, 0, dir);
                     exitSpiral.KeyinMethod = tag["KeyinMethod"].InnerText;
                     exitSpiral.StartStation = exitSta;
                     exitSpiral.StartAzimuth_Deg = exitAzim;
@@ -438,7 +437,7 @@ namespace SyteLin.DatabaseService.RXL
             // 형식이 버전별로 다르지만, 신버전 형식으로 일단 읽어본다. HorizontalAlignment에 속성으로 spiralType 데이터가 존재하기 때문에 이를 읽어본다.
             foreach (XmlAttribute attribute in records.Attributes)
             {
-                // This mirrors the GeoRoadLib version but builds the Database model types.
+                // This mirrors the older (_back) version.
                 if (attribute.Name == "spiralType")
                 {
                     string str = attribute.InnerText;
@@ -641,7 +640,7 @@ namespace SyteLin.DatabaseService.RXL
         /// </summary>
         /// <param name="elem">Coordinate로 변환 작업을 수행하는 임시 객체 생성</param>
         /// <returns>Coordinate 정보 (남북, 동서)</returns>
-        private GeoRoadLib.Coordinate ReadCoordinate(XmlElement elem)
+        private Database.Coordinate ReadCoordinate(XmlElement elem)
         {
             double n = 0;
             double e = 0;
@@ -655,7 +654,7 @@ namespace SyteLin.DatabaseService.RXL
                 double.TryParse(elem["East"].InnerText, out e);
             }
 
-            return new GeoRoadLib.Coordinate(n, e);
+            return new Database.Coordinate(n, e);
         }
 
         /// <summary>

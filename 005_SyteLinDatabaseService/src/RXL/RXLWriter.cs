@@ -90,11 +90,11 @@ namespace SyteLin.DatabaseService.RXL
         }
 
         /// <summary>
-        /// Writes the same HorizontalAlignment layout as WriteHorizontalAlignment, but from the
-        /// GeoRoadLib types. Here spiralType comes from the alignment's own SpiralType instead of a
+        /// Writes the same HorizontalAlignment layout as WriteHorizontalAlignment (the older
+        /// version). Here spiralType comes from the alignment's own SpiralType instead of a
         /// caller argument.
         /// </summary>
-        public void WriteHorizontalAlignment_back(GeoRoadLib.HorizontalAlignment horizontalAlign)
+        public void WriteHorizontalAlignment_back(Database.HorizontalAlignment horizontalAlign)
         {
             tw.WriteStartElement("HorizontalAlignment");
             tw.WriteAttributeString("spiralType", horizontalAlign.SpiralType.ToString());
@@ -117,12 +117,12 @@ namespace SyteLin.DatabaseService.RXL
 
             // Elements are written in list order by runtime type. Any other RoadEntity subtype
             // produces no output.
-            foreach (GeoRoadLib.RoadEntity entity in horizontalAlign.GetElements())
+            foreach (Database.RoadEntity entity in horizontalAlign.GetElements())
             {
 
-                if (entity is GeoRoadLib.Straight)
+                if (entity is Database.Straight)
                 {
-                    GeoRoadLib.Straight st = entity as GeoRoadLib.Straight;
+                    Database.Straight st = entity as Database.Straight;
                     tw.WriteStartElement("Straight");
                     tw.WriteElementString("KeyinMethod", st.KeyinMethod);
                     tw.WriteElementString("StartStation", st.StartStation.ToString());
@@ -152,9 +152,9 @@ namespace SyteLin.DatabaseService.RXL
                     tw.WriteEndElement();
                     
                 }
-                else if (entity is GeoRoadLib.RoadArc)
+                else if (entity is Database.RoadArc)
                 {
-                    GeoRoadLib.RoadArc ra = entity as GeoRoadLib.RoadArc;
+                    Database.RoadArc ra = entity as Database.RoadArc;
                     tw.WriteStartElement("Arc");
                     tw.WriteElementString("KeyinMethod", ra.KeyinMethod);
                     tw.WriteElementString("StartStation", ra.StartStation.ToString());
@@ -186,9 +186,9 @@ namespace SyteLin.DatabaseService.RXL
                     tw.WriteEndElement();
   
                 }
-                else if (entity is GeoRoadLib.EntrySpiral)
+                else if (entity is Database.EntrySpiral)
                 {
-                    GeoRoadLib.EntrySpiral es = entity as GeoRoadLib.EntrySpiral;
+                    Database.EntrySpiral es = entity as Database.EntrySpiral;
                     tw.WriteStartElement("EntrySpiral");
                     tw.WriteElementString("KeyinMethod", es.KeyinMethod);
                     tw.WriteElementString("StartStation", es.StartStation.ToString());
@@ -228,10 +228,10 @@ namespace SyteLin.DatabaseService.RXL
 
 
                 }
-                else if (entity is GeoRoadLib.ExitSpiral)
+                else if (entity is Database.ExitSpiral)
                 {
 
-                    GeoRoadLib.ExitSpiral ex = entity as GeoRoadLib.ExitSpiral;
+                    Database.ExitSpiral ex = entity as Database.ExitSpiral;
                     tw.WriteStartElement("ExitSpiral");
                     tw.WriteElementString("KeyinMethod", ex.KeyinMethod);
                     tw.WriteElementString("StartStation", ex.StartStation.ToString());
@@ -469,7 +469,7 @@ namespace SyteLin.DatabaseService.RXL
                     // A PI with no curve is written as StartPI and is the only kind that carries a
                     // StartStation. Every other PI is written as PI, with CurveType placed before
                     // KeyinMethod, so the child order differs between the two forms.
-                    if (pi.CurveType == SyteLin.DatabaseService.Database.PI.PICurveType.NoCurve)
+                    if (pi.CurveType == SyteLin.DatabaseService.Database.PI.PICurveType.StartPI)
                     {
                         tw.WriteStartElement("StartPI");
                     }
@@ -483,7 +483,7 @@ namespace SyteLin.DatabaseService.RXL
                     tw.WriteStartElement("KeyinMethod");
                     tw.WriteString(pi.KeyinMethod);
                     tw.WriteEndElement();
-                    if (pi.CurveType == SyteLin.DatabaseService.Database.PI.PICurveType.NoCurve)
+                    if (pi.CurveType == SyteLin.DatabaseService.Database.PI.PICurveType.StartPI)
                     {
                         tw.WriteStartElement("StartStation");
                         tw.WriteString(pi.StartStation.ToString());

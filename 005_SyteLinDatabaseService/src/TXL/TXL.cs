@@ -19,7 +19,7 @@ namespace SyteLin.DatabaseService.TXL
         public string Version{get;set;}
         #region alignment
         //Horizontal Alignment
-        public GeoRoadLib.HorizontalAlignment HAlignment{get;set;}
+        public Database.HorizontalAlignment HAlignment{get;set;}
         public SyteLin.DatabaseService.Database.HorizontalAlignmentPIs HAlignmentPIs{get;set;}
         //Vertical Alignment
         public SyteLin.DatabaseService.Database.VerticalAlignment VAlignment{get;set;}
@@ -43,7 +43,7 @@ namespace SyteLin.DatabaseService.TXL
             TunnelName = "";
             // Default spacing between stations is 20 units.
             StationInterval = 20;
-            HAlignment = new GeoRoadLib.HorizontalAlignment();
+            HAlignment = new Database.HorizontalAlignment();
             HAlignment_gd = new DatabaseService.Database.HorizontalAlignment();
             HAlignmentPIs = new DatabaseService.Database.HorizontalAlignmentPIs();
             VAlignment = new DatabaseService.Database.VerticalAlignment();
@@ -55,8 +55,8 @@ namespace SyteLin.DatabaseService.TXL
 
       
         /// <summary>
-        /// Kept alongside HAlignment: this one uses the Database type, while HAlignment uses the
-        /// GeoRoadLib type.
+        /// Kept alongside HAlignment, of the same type: HAlignment is the one the older (_back)
+        /// reader and writer use.
         /// </summary>
         public SyteLin.DatabaseService.Database.HorizontalAlignment HAlignment_gd {get;set;}
        

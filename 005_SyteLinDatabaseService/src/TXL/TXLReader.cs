@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using System.Xml;
-using GeoRoadLib;
 using SyteLin.DatabaseService.Database;
 using SyteLin.DatabaseService.Tunnel;
 
@@ -159,12 +158,12 @@ namespace SyteLin.DatabaseService.TXL
         }
 
         /// <summary>
-        /// Older reader that builds the GeoRoadLib alignment types; Read fills HAlignment_gd
-        /// through ReadHorizontalAlignment below, which produces the Database types instead.
+        /// Older reader of the alignment; Read fills HAlignment_gd through ReadHorizontalAlignment
+        /// below instead.
         /// </summary>
-        private GeoRoadLib.HorizontalAlignment ReadHorizontalAlignment_back(XmlNode records)
+        private Database.HorizontalAlignment ReadHorizontalAlignment_back(XmlNode records)
         {
-            GeoRoadLib.HorizontalAlignment hAlignment = new GeoRoadLib.HorizontalAlignment();
+            Database.HorizontalAlignment hAlignment = new Database.HorizontalAlignment();
 
             // Spiral type Read
             foreach (XmlAttribute attr in records.Attributes)
@@ -173,15 +172,15 @@ namespace SyteLin.DatabaseService.TXL
                 {
                     string type = attr.InnerText;
                     if (type == "Clothoid")
-                        hAlignment.SpiralType = GeoRoadLib.HorizontalAlignment.SpiralDefnType.Clothoid;
+                        hAlignment.SpiralType = Database.SpiralDefnType.Clothoid;
                     else if (type == "Cubic")
-                        hAlignment.SpiralType = GeoRoadLib.HorizontalAlignment.SpiralDefnType.Cubic;
+                        hAlignment.SpiralType = Database.SpiralDefnType.Cubic;
                     else if (type == "Bloss")
-                        hAlignment.SpiralType = GeoRoadLib.HorizontalAlignment.SpiralDefnType.Bloss;
+                        hAlignment.SpiralType = Database.SpiralDefnType.Bloss;
                     else if (type == "KoreanCubicParabola")
-                        hAlignment.SpiralType = GeoRoadLib.HorizontalAlignment.SpiralDefnType.KoreanCubicParabola;
+                        hAlignment.SpiralType = Database.SpiralDefnType.KoreanCubicParabola;
                     else if (type == "KoreanClothoid")
-                        hAlignment.SpiralType = GeoRoadLib.HorizontalAlignment.SpiralDefnType.KoreanClothoid;
+                        hAlignment.SpiralType = Database.SpiralDefnType.KoreanClothoid;
                 }
             }
 
@@ -206,7 +205,7 @@ namespace SyteLin.DatabaseService.TXL
                 {
                     double startSta = hAlignment.StartStation;
                     double.TryParse(alignment["StartStation"].InnerText, out startSta);
-                    GeoRoadLib.HorizontalAlignment.StartPoint startpoint = new GeoRoadLib.HorizontalAlignment.StartPoint(startSta, ReadCoordinate(alignment["StartCoordinate"]));
+                    Database.HorizontalAlignment.StartPoint startpoint = new Database.HorizontalAlignment.StartPoint(startSta, ReadCoordinate(alignment["StartCoordinate"]));
                     startpoint.KeyinMethod = alignment["KeyinMethod"].InnerText;
                     hAlignment.StartPnt = startpoint;
                 }
@@ -224,7 +223,7 @@ namespace SyteLin.DatabaseService.TXL
                     double.TryParse(alignment["EndStation"].InnerText, out endSta);
                     double.TryParse(alignment["EndAzimuth"].InnerText, out endAzi);
 
-                    GeoRoadLib.Straight straight = new GeoRoadLib.Straight();
+                    Database.Straight straight = new Database.Straight();
                     straight.KeyinMethod = alignment["KeyinMethod"].InnerText;
                     straight.StartStation = startSta;
                     straight.StartAzimuth_Deg = startAzi;
@@ -240,7 +239,7 @@ namespace SyteLin.DatabaseService.TXL
                 {
                     double startSta = 0;
                     double startAzi = 0;
-                    GeoRoadLib.RoadEntity.DirectionType direction = GeoRoadLib.RoadEntity.DirectionType.LEFT;
+                    Database.DirectionType direction = Database.DirectionType.Left;
                     double length = 0;
                     double radius = 0;
                     double angle = 0;
@@ -258,11 +257,11 @@ namespace SyteLin.DatabaseService.TXL
                     double.TryParse(alignment["EndAzimuth"].InnerText, out endAzi);
 
                     if (directString == "Right")
-                        direction = GeoRoadLib.RoadEntity.DirectionType.RIGHT;
+                        direction = Database.DirectionType.Right;
                     else if (directString == "Left")
-                        direction = GeoRoadLib.RoadEntity.DirectionType.LEFT;
+                        direction = Database.DirectionType.Left;
 
-                    GeoRoadLib.RoadArc arc = new GeoRoadLib.RoadArc(length, radius, 0, direction);
+                    Database.RoadArc arc = new Database.RoadArc(length, radius, 0, direction);
                     arc.KeyinMethod = alignment["KeyinMethod"].InnerText;
                     arc.StartStation = startSta;
                     arc.StartAzimuth_Deg = startAzi;
@@ -278,7 +277,7 @@ namespace SyteLin.DatabaseService.TXL
                 {
                     double startSta = 0;
                     double startAzi = 0;
-                    GeoRoadLib.RoadEntity.DirectionType direction = GeoRoadLib.RoadEntity.DirectionType.LEFT;
+                    Database.DirectionType direction = Database.DirectionType.Left;
                     double length = 0;
                     double endRadius = 0;
                     double endSta = 0;
@@ -294,11 +293,11 @@ namespace SyteLin.DatabaseService.TXL
                     double.TryParse(alignment["EndAzimuth"].InnerText, out endAzi);
 
                     if (directString == "Right")
-                        direction = GeoRoadLib.RoadEntity.DirectionType.RIGHT;
+                        direction = Database.DirectionType.Right;
                     else if (directString == "Left")
-                        direction = GeoRoadLib.RoadEntity.DirectionType.LEFT;
+                        direction = Database.DirectionType.Left;
 
-                    GeoRoadLib.EntrySpiral Espiral = new GeoRoadLib.EntrySpiral(length, endRadius, 0, direction);
+                    Database.EntrySpiral Espiral = new Database.EntrySpiral(length, endRadius, 0, direction);
                     Espiral.KeyinMethod = alignment["KeyinMethod"].InnerText;
                     Espiral.StartStation = startSta;
                     Espiral.StartAzimuth_Deg = startAzi;
@@ -314,7 +313,7 @@ namespace SyteLin.DatabaseService.TXL
                 {
                     double startSta = 0;
                     double startAzi = 0;
-                    GeoRoadLib.RoadEntity.DirectionType direction = GeoRoadLib.RoadEntity.DirectionType.LEFT;
+                    Database.DirectionType direction = Database.DirectionType.Left;
                     double length = 0;
                     double startRadius = 0;
                     double endSta = 0;
@@ -330,11 +329,11 @@ namespace SyteLin.DatabaseService.TXL
                     double.TryParse(alignment["EndAzimuth"].InnerText, out endAzi);
 
                     if (directString == "Right")
-                        direction = GeoRoadLib.RoadEntity.DirectionType.RIGHT;
+                        direction = Database.DirectionType.Right;
                     else if (directString == "Left")
-                        direction = GeoRoadLib.RoadEntity.DirectionType.LEFT;
+                        direction = Database.DirectionType.Left;
 
-                    GeoRoadLib.ExitSpiral Exspiral = new GeoRoadLib.ExitSpiral(length, startRadius, 0, direction);
+                    Database.ExitSpiral Exspiral = new Database.ExitSpiral(length, startRadius, 0, direction);
                     Exspiral.KeyinMethod = alignment["KeyinMethod"].InnerText;
                     Exspiral.StartStation = startSta;
                     Exspiral.StartAzimuth_Deg = startAzi;
@@ -577,7 +576,7 @@ namespace SyteLin.DatabaseService.TXL
         /// </summary>
         /// <param name="elem"></param>
         /// <returns></returns>
-        private GeoRoadLib.Coordinate ReadCoordinate(XmlElement elem)
+        private Database.Coordinate ReadCoordinate(XmlElement elem)
         {
             double north = 0;
             double east = 0;
@@ -590,7 +589,7 @@ namespace SyteLin.DatabaseService.TXL
                 double.TryParse(elem["East"].InnerText, out east);
             }
 
-            return new GeoRoadLib.Coordinate(north, east);
+            return new Database.Coordinate(north, east);
         }
 
 

@@ -91,7 +91,7 @@ namespace SyteLin.DatabaseService.TXL
         }
 
         //write horizontal alignment
-        public void WriteHorizontalAlignment_back(GeoRoadLib.HorizontalAlignment horizontalAlign)
+        public void WriteHorizontalAlignment_back(Database.HorizontalAlignment horizontalAlign)
         {
             tw.WriteStartElement("HorizontalAlignment");
 
@@ -115,14 +115,14 @@ namespace SyteLin.DatabaseService.TXL
             tw.WriteEndElement(); //end StartPoint
 
             //get elements
-            List<GeoRoadLib.RoadEntity> roadEntities = horizontalAlign.GetElements();
+            List<Database.RoadEntity> roadEntities = horizontalAlign.GetElements();
             // Elements are written in the order GetElements returns them. Entity types other than
             // the four handled here are skipped without output.
-            foreach (GeoRoadLib.RoadEntity roadEntity in roadEntities)
+            foreach (Database.RoadEntity roadEntity in roadEntities)
             {
-                if (roadEntity is GeoRoadLib.Straight)
+                if (roadEntity is Database.Straight)
                 {
-                    GeoRoadLib.Straight straight = roadEntity as GeoRoadLib.Straight;
+                    Database.Straight straight = roadEntity as Database.Straight;
 
                     tw.WriteStartElement("Straight");
                     tw.WriteElementString("KeyinMethod", straight.KeyinMethod);
@@ -153,9 +153,9 @@ namespace SyteLin.DatabaseService.TXL
 
                     tw.WriteEndElement(); //end Straight
                 }
-                else if (roadEntity is GeoRoadLib.RoadArc)
+                else if (roadEntity is Database.RoadArc)
                 {
-                    GeoRoadLib.RoadArc roadArc = roadEntity as GeoRoadLib.RoadArc;
+                    Database.RoadArc roadArc = roadEntity as Database.RoadArc;
                     
                     tw.WriteStartElement("Arc");
                     tw.WriteElementString("KeyinMethod", roadArc.KeyinMethod);
@@ -187,9 +187,9 @@ namespace SyteLin.DatabaseService.TXL
 
                     tw.WriteEndElement(); //end Arc
                 }
-                else if (roadEntity is GeoRoadLib.EntrySpiral)
+                else if (roadEntity is Database.EntrySpiral)
                 {
-                    GeoRoadLib.EntrySpiral entrySpiral = roadEntity as GeoRoadLib.EntrySpiral;
+                    Database.EntrySpiral entrySpiral = roadEntity as Database.EntrySpiral;
 
                     tw.WriteStartElement("EntrySpiral");
                     tw.WriteElementString("KeyinMethod", entrySpiral.KeyinMethod);
@@ -224,9 +224,9 @@ namespace SyteLin.DatabaseService.TXL
 
                     tw.WriteEndElement(); //end EntrySpiral
                 }
-                else if (roadEntity is GeoRoadLib.ExitSpiral)
+                else if (roadEntity is Database.ExitSpiral)
                 {
-                    GeoRoadLib.ExitSpiral exitSpiral = roadEntity as GeoRoadLib.ExitSpiral;
+                    Database.ExitSpiral exitSpiral = roadEntity as Database.ExitSpiral;
 
                     tw.WriteStartElement("ExitSpiral");
                     tw.WriteElementString("KeyinMethod", exitSpiral.KeyinMethod);
@@ -454,10 +454,10 @@ namespace SyteLin.DatabaseService.TXL
 
             foreach (SyteLin.DatabaseService.Database.PI pi in horizontalPIs.IntersectionPoints)
             {
-                // A Straight-type point is written as StartPI. It has no CurveType child but does
+                // The StartPI point is written as StartPI. It has no CurveType child but does
                 // carry a StartStation. Every other type becomes a PI with its CurveType written
                 // first.
-                if (pi.CurveType == PI.PICurveType.Straight)
+                if (pi.CurveType == PI.PICurveType.StartPI)
                 {
                     tw.WriteStartElement("StartPI");
                 }
@@ -475,7 +475,7 @@ namespace SyteLin.DatabaseService.TXL
 
                 // Only the StartPI carries a station. The stations of later points are not
                 // written.
-                if (pi.CurveType == PI.PICurveType.Straight)
+                if (pi.CurveType == PI.PICurveType.StartPI)
                 {
                     tw.WriteStartElement("StartStation");
                     tw.WriteString(pi.StartStation.ToString());

@@ -74,6 +74,34 @@ namespace SyteLin.DatabaseService.Tunnel
         }
     }
 
+    /// <summary>
+    /// 템플릿 파일 저장을 위한 원호 기초 자료구조 정의. 각도는 도(degree), x축에서 반시계 방향.
+    /// </summary>
+    public class TunnelArc : TemplateRecordEntity
+    {
+        public Point2D StartPoint { get; set; }
+        public Point2D Center { get; set; }
+        public double Radius { get; set; }
+        public double EndAngle { get; set; }
+        public double StartAngle { get; set; }
+
+        /// <summary>
+        /// 파일의 DeltaAngle: 시작각에서 끝각까지 시계 방향으로 돈 각도 (0 이상 360 미만).
+        /// </summary>
+        public double DeltaAngle
+        {
+            get { return StartAngle - EndAngle < 0 ? StartAngle - EndAngle + 360 : StartAngle - EndAngle; }
+        }
+
+        public TunnelArc(Point2D center, double radius, double endAngle, double startAngle)
+        {
+            Center = center;
+            Radius = radius;
+            EndAngle = endAngle;
+            StartAngle = startAngle;
+        }
+    }
+
     public class TemplatePositioning
     {
         public enum TemplateApplyMethodType
