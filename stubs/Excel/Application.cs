@@ -76,6 +76,7 @@ namespace Microsoft.Office.Interop.Excel
             using (FileStream fs = new FileStream(Filename, FileMode.Open, FileAccess.Read))
                 wb = WorkbookFactory.Create(fs);
             Workbook book = new Workbook(app, wb, System.IO.Path.GetFileNameWithoutExtension(Filename), Filename);
+            book.ReadOnly = ReadOnly is bool ro && ro;
             Books.Add(book);
             return book;
         }

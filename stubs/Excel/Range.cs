@@ -85,11 +85,24 @@ namespace Microsoft.Office.Interop.Excel
                     int rows = a.Rank == 2 ? a.GetLength(0) : 1, cols = a.GetLength(a.Rank - 1);
                     for (int r = 0; r < rows && R1 + r <= R2; r++)
                         for (int c = 0; c < cols && C1 + c <= C2; c++)
-                            Put(At(R1 + r, C1 + c), a.Rank == 2 ? a.GetValue(a.GetLowerBound(0) + r, a.GetLowerBound(1) + c) : a.GetValue(a.GetLowerBound(0) + c));
+                            if (!Hidden(R1 + r, C1 + c))
+                                Put(At(R1 + r, C1 + c), a.Rank == 2 ? a.GetValue(a.GetLowerBound(0) + r, a.GetLowerBound(1) + c) : a.GetValue(a.GetLowerBound(0) + c));
                 }
                 else
-                    foreach (ICell cell in Each()) Put(cell, value);
+                    foreach (ICell cell in Each())
+                        if (!Hidden(cell.RowIndex, cell.ColumnIndex)) Put(cell, value);
             }
+        }
+
+        /// <summary>True for a cell under a merged area other than its top left one, which alone holds the value.</summary>
+        private bool Hidden(int r, int c)
+        {
+            for (int i = 0; i < Sheet.NumMergedRegions; i++)
+            {
+                CellRangeAddress m = Sheet.GetMergedRegion(i);
+                if (m.IsInRange(r, c)) return r != m.FirstRow || c != m.FirstColumn;
+            }
+            return false;
         }
 
         private static object ValueOf(ICell cell)
@@ -224,7 +237,11 @@ namespace Microsoft.Office.Interop.Excel
                 Sheet.RemoveMergedRegion(i);
                 i = Sheet.NumMergedRegions;
             }
-            if (r1 != r2 || c1 != c2) Sheet.AddMergedRegion(new CellRangeAddress(r1, r2, c1, c2));
+            if (r1 == r2 && c1 == c2) return;
+            for (int r = r1; r <= r2; r++)   // only the top left value stays, as in Excel
+                for (int c = c1; c <= c2; c++)
+                    if (r != r1 || c != c1) Sheet.GetRow(r)?.GetCell(c)?.SetBlank();
+            Sheet.AddMergedRegion(new CellRangeAddress(r1, r2, c1, c2));
         }
 
         public Range EntireColumn => new Range(Ws, 0, C1, LastRow, C2, Kind.Columns);

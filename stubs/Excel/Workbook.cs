@@ -14,6 +14,7 @@ namespace Microsoft.Office.Interop.Excel
         internal string Name;
         /// <summary>The file the workbook was opened from or last saved to; null until then.</summary>
         internal string FullName;
+        internal bool ReadOnly;
         /// <summary>Cell styles made so far, by the look they give (HSSF allows only about 4000).</summary>
         internal readonly Dictionary<string, ICellStyle> Styles = new Dictionary<string, ICellStyle>();
         internal readonly Dictionary<short, Look> Looks = new Dictionary<short, Look>();
@@ -51,7 +52,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null)
         {
-            if (SaveChanges is bool save && save)
+            if (SaveChanges is bool save && save && !ReadOnly)
             {
                 if (Given(Filename)) SaveAs(Filename); else Save();
             }

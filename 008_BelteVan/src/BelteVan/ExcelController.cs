@@ -45,7 +45,7 @@ namespace BelteVan
             if (isExcelOpen)
             {
                 oApp.Quit();
-                Marshal.ReleaseComObject(oApp);
+                if (Marshal.IsComObject(oApp)) Marshal.ReleaseComObject(oApp);
             }
         }
 
