@@ -24,7 +24,7 @@ namespace GeoRoad
                 if (vOut.Station == vIn.Station) return;
 
                 // The grade is a ratio, not a percent. For example, 5 m of rise over 100 m gives
-                // 0.05.
+                // 0.05. VerticalSlope holds it in percent, as the other paths do.
                 double grade = (vOut.Elevation - vIn.Elevation) / (vOut.Station - vIn.Station);
                 double b = vIn.Elevation - grade * vIn.Station;
 
@@ -39,7 +39,7 @@ namespace GeoRoad
                         sta = sti.Station;
                         elevation = grade * sta + b;
                         sti.Position.Z = elevation;
-                        sti.VerticalSlope = grade;                        
+                        sti.VerticalSlope = grade * 100;                        
                     }
                 }
                 return;                
@@ -114,9 +114,8 @@ namespace GeoRoad
                         double ele = a + (g0 / 100) * (sti.Station - x0) + y0;
 
                         sti.Position.Z = ele;
-                        // Here the slope is stored as an angle in radians. The two-point case
-                        // stores a ratio.
-                        sti.VerticalSlope = System.Math.Atan(g0 / 100);
+                        // The slope is stored in percent, as in the other paths.
+                        sti.VerticalSlope = g0;
                     }
                 }
 
