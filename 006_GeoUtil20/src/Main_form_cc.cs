@@ -329,7 +329,7 @@ namespace GeoUtil2._0
             {
 
                 FTP.FTPclient ftp = new FTP.FTPclient();
-                ftp.Hostname = "203.0.113.40";
+                ftp.Hostname = System.Configuration.ConfigurationManager.AppSettings["BannerHost"];
                 ftp.Username = "anonymous";
                 ftp.Password = "anonymous@surveyvendor.example";
 
@@ -376,7 +376,7 @@ namespace GeoUtil2._0
 
             
             FTP.FTPclient ftp = new FTP.FTPclient();
-            ftp.Hostname = "203.0.113.40";
+            ftp.Hostname = System.Configuration.ConfigurationManager.AppSettings["BannerHost"];
             ftp.Username = "anonymous";
             ftp.Password = "anonymous@surveyvendor.example";
 
@@ -1316,7 +1316,7 @@ namespace GeoUtil2._0
         {
                 string url = null;
                 IsConnectedToInternet();
-                url = "http://203.0.113.40/지오유틸2_사용자매뉴얼_Rev.B.pdf";
+                url = "http://" + System.Configuration.ConfigurationManager.AppSettings["ManualHost"] + "/지오유틸2_사용자매뉴얼_Rev.B.pdf";
                 System.Diagnostics.Process.Start(url);
         }
 
@@ -1463,7 +1463,7 @@ namespace GeoUtil2._0
                         {
                             try
                             {
-                                if (regKey.GetValue("Excel_사용자지정").ToString() == "False")
+                                if (regKey.GetValue("Excel_사용자 정의").ToString() == "False")
                                 {
                                     excel_user_bool = false;
                                 }
@@ -1519,7 +1519,7 @@ namespace GeoUtil2._0
                     }
                     try
                     {
-                        if (regKey.GetValue("SHAPE(사용자지정)").ToString() == "False")
+                        if (regKey.GetValue("SHAPE(사용자 정의)").ToString() == "False")
                         {
                             shp_bool = false;
                         }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GeoLib; // 좌표 계산 기능
 using Microsoft.Win32;
 
 namespace GeoUtil2._0

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using EGIS.ShapeFileLib;
-using GeoLib;
 
 namespace GeoUtil2._0
 {

@@ -32,6 +32,7 @@ namespace GeoUtil2._0
         private JxlPointRecord pntRec;
         private JxlPoint pnt;
         private JxlGPS GPS;
+        public delegate void UpdateDelegate();
         private UpdateDelegate updateHandler;
         private string PN;
         private string User;

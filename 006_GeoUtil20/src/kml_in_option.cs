@@ -12,6 +12,9 @@ namespace GeoUtil2._0
     {
         RegistryKey regKey = null;
         string file_name;
+        // TransKML's modes, in the order of the kml_option radio items: name + icon + line,
+        // icon + line, name, icon, line.
+        public enum ExportType { STF, DXF, ArcGIS, Civil3D, Consrtuct, KML, NULL }
         public kml_in_option(string file_names)
         {
             InitializeComponent();

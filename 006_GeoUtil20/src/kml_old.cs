@@ -76,7 +76,7 @@ namespace GeoUtil2._0
                 case 13: tmp_txt = "알림"; break;
                 case 14: tmp_txt = "빠른 내보내기가 완료되었습니다."; break;
                 case 15: tmp_txt = "이미 등록되어 있는 파일이 있습니다."; break;
-                case 16: tmp_txt = "저장 경로"; break;
+                case 16: tmp_txt = "저장경로"; break;
             }
 
             return tmp_txt;
