@@ -1,0 +1,219 @@
+// Stand-in for DevExpress: the editor settings (DevExpress.XtraEditors.Repository) that FileConvertAR and
+// GeoUtil2.0 use. An editor control keeps its settings in Properties; a grid or tree column takes one as
+// ColumnEdit and edits its cells with it (check box, drop-down list, button). Also what grid and tree columns share.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItem : Component, ISupportInitialize
+    {
+        /// <summary>Called when a setting changes, so the editor that owns these settings can show it.</summary>
+        internal Action Changed;
+        protected void OnChanged() => Changed?.Invoke();
+
+        public string Name { get; set; }
+        public bool AutoHeight { get; set; } = true;
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        public void BeginInit() { }
+        public void EndInit() => OnChanged();
+
+        /// <summary>The grid column that shows and edits cells with these settings.</summary>
+        internal virtual DataGridViewColumn CreateColumn() => new DataGridViewTextBoxColumn();
+
+        /// <summary>The column for a grid or tree column whose ColumnEdit is item (null: a text column).</summary>
+        internal static DataGridViewColumn MakeColumn(RepositoryItem item)
+        {
+            var c = item?.CreateColumn() ?? new DataGridViewTextBoxColumn();
+            c.Tag = item;
+            c.SortMode = DataGridViewColumnSortMode.NotSortable;
+            return c;
+        }
+
+        /// <summary>Lets a grid edit its cells as the ColumnEdit items say: a check box takes a click at once,
+        /// a drop-down list opens on a click, a button raises ButtonClick.</summary>
+        internal static void AttachEditors(DataGridView g)
+        {
+            g.CurrentCellDirtyStateChanged += (s, e) =>
+            {
+                if (g.IsCurrentCellDirty && g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            };
+            g.CellClick += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.ColumnIndex < 0 || !(g.Columns[e.ColumnIndex].Tag is RepositoryItemComboBox)) return;
+                if (!g.IsCurrentCellInEditMode && !g.CurrentCell.ReadOnly) g.BeginEdit(false);
+                if (g.EditingControl is ComboBox cb) cb.DroppedDown = true;
+            };
+            g.CellContentClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && g.Columns[e.ColumnIndex].Tag is RepositoryItemButtonEdit b && !(b is RepositoryItemComboBox))
+                    b.RaiseButtonClick(g);
+            };
+        }
+    }
+
+    /// <summary>What a grid column and a tree list column share: caption, place, width and cell editor.</summary>
+    public abstract class EditorColumn : Component
+    {
+        string caption, fieldName;
+        int visibleIndex = -1, width = 75;
+        RepositoryItem columnEdit;
+
+        protected EditorColumn() { OptionsColumn.Changed = Changed; }
+        protected abstract void Changed();
+
+        public string Name { get; set; }
+        public string Caption { get => caption; set { caption = value; Changed(); } }
+        public string FieldName { get => fieldName; set { fieldName = value; Changed(); } }
+        /// <summary>The place among the shown columns; -1 hides the column.</summary>
+        public int VisibleIndex { get => visibleIndex; set { visibleIndex = value; Changed(); } }
+        public bool Visible { get => visibleIndex >= 0; set => VisibleIndex = value ? Math.Max(visibleIndex, 0) : -1; }
+        public int Width { get => width; set { width = value; Changed(); } }
+        public RepositoryItem ColumnEdit { get => columnEdit; set { columnEdit = value; Changed(); } }
+        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        public DevExpress.XtraGrid.Columns.OptionsColumn OptionsColumn { get; } = new DevExpress.XtraGrid.Columns.OptionsColumn();
+
+        internal DataGridViewColumn MakeColumn()
+        {
+            var c = RepositoryItem.MakeColumn(ColumnEdit);
+            c.HeaderText = Caption ?? FieldName ?? "";
+            c.Width = Math.Max(Width, 5);
+            c.Visible = VisibleIndex >= 0;
+            c.ReadOnly = OptionsColumn.ReadOnly || !OptionsColumn.AllowEdit;
+            return c;
+        }
+
+        /// <summary>Puts the grid's columns, made one for one from columns, in the order of VisibleIndex.</summary>
+        internal static void Order(IEnumerable<EditorColumn> columns, DataGridView g)
+        {
+            var list = columns.ToList();
+            int at = 0;
+            foreach (var c in list.Where(c => c.VisibleIndex >= 0).OrderBy(c => c.VisibleIndex)) g.Columns[list.IndexOf(c)].DisplayIndex = at++;
+        }
+    }
+
+    public class RepositoryItemCollection : Collection<RepositoryItem>
+    {
+        public void AddRange(RepositoryItem[] items) { foreach (var i in items) Add(i); }
+    }
+
+    public class RepositoryItemTextEdit : RepositoryItem { }
+
+    public class RepositoryItemButtonEdit : RepositoryItemTextEdit
+    {
+        TextEditStyles style;
+        public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
+        public TextEditStyles TextEditStyle { get => style; set { style = value; OnChanged(); } }
+        public event ButtonPressedEventHandler ButtonClick;
+
+        internal void RaiseButtonClick(object sender)
+            => ButtonClick?.Invoke(sender, new ButtonPressedEventArgs(Buttons.Count > 0 ? Buttons[0] : new EditorButton()));
+
+        internal override DataGridViewColumn CreateColumn() => new DataGridViewButtonColumn { FlatStyle = FlatStyle.Standard };
+    }
+
+    public class RepositoryItemComboBox : RepositoryItemButtonEdit
+    {
+        public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+        public bool HideSelection { get; set; }
+        public event EventHandler SelectedValueChanged;
+        public event EventHandler SelectedIndexChanged;
+
+        internal void RaiseSelectedValueChanged(object editor, EventArgs e) => SelectedValueChanged?.Invoke(editor, e);
+        internal void RaiseSelectedIndexChanged(object editor, EventArgs e) => SelectedIndexChanged?.Invoke(editor, e);
+
+        internal override DataGridViewColumn CreateColumn() => new ComboBoxEditColumn(this);
+    }
+
+    public class RepositoryItemCheckEdit : RepositoryItem
+    {
+        internal string caption;
+        CheckStyles checkStyle;
+        int radioGroupIndex = -1;
+
+        public string Caption { get => caption; set { caption = value; OnChanged(); } }
+        public CheckStyles CheckStyle { get => checkStyle; set { checkStyle = value; OnChanged(); } }
+        /// <summary>Check edits with the same index (0 or more) in one parent act as radio buttons of one group.</summary>
+        public int RadioGroupIndex { get => radioGroupIndex; set { radioGroupIndex = value; OnChanged(); } }
+        public object ValueChecked { get; set; } = true;
+        public object ValueUnchecked { get; set; } = false;
+
+        internal override DataGridViewColumn CreateColumn()
+            => new DataGridViewCheckBoxColumn { TrueValue = ValueChecked, FalseValue = ValueUnchecked };
+    }
+
+    public class RepositoryItemTrackBar : RepositoryItem
+    {
+        int min, max = 10;
+        public int Minimum { get => min; set { min = value; OnChanged(); } }
+        public int Maximum { get => max; set { max = value; OnChanged(); } }
+    }
+
+    public class RepositoryItemProgressBar : RepositoryItem
+    {
+        int min, max = 100, step = 10;
+        public int Minimum { get => min; set { min = value; OnChanged(); } }
+        public int Maximum { get => max; set { max = value; OnChanged(); } }
+        public int Step { get => step; set { step = value; OnChanged(); } }
+    }
+
+    public class RepositoryItemRadioGroup : RepositoryItem
+    {
+        public RepositoryItemRadioGroup() { Items.Changed = OnChanged; }
+        public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
+    }
+
+    /// <summary>Grid column whose cells are edited with a ComboBoxEdit filled from the repository item.</summary>
+    class ComboBoxEditColumn : DataGridViewColumn
+    {
+        public ComboBoxEditColumn() : base(new ComboBoxEditCell()) { }
+        public ComboBoxEditColumn(RepositoryItemComboBox item) : this() { Item = item; }
+        public RepositoryItemComboBox Item;
+        public override object Clone() { var c = (ComboBoxEditColumn)base.Clone(); c.Item = Item; return c; }
+    }
+
+    class ComboBoxEditCell : DataGridViewTextBoxCell
+    {
+        public override Type EditType => typeof(ComboBoxEditCellEditor);
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle style)
+        {
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, style);
+            var ed = (ComboBoxEditCellEditor)DataGridView.EditingControl;
+            ed.Start(((ComboBoxEditColumn)OwningColumn).Item, Value);
+        }
+
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle style,
+            System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+        {
+            if (ValueType == null || ValueType == typeof(object) || ValueType == typeof(string)) return formattedValue;
+            return base.ParseFormattedValue(formattedValue, style, formattedValueTypeConverter, valueTypeConverter);
+        }
+    }
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public class OptionsColumn
+    {
+        internal Action Changed;
+        bool allowEdit = true, readOnly, allowFocus = true, fixedWidth;
+        DefaultBoolean allowSort = DefaultBoolean.Default;
+        public bool AllowEdit { get => allowEdit; set { allowEdit = value; Changed?.Invoke(); } }
+        public bool ReadOnly { get => readOnly; set { readOnly = value; Changed?.Invoke(); } }
+        public bool AllowFocus { get => allowFocus; set { allowFocus = value; Changed?.Invoke(); } }
+        public bool FixedWidth { get => fixedWidth; set { fixedWidth = value; Changed?.Invoke(); } }
+        public DefaultBoolean AllowSort { get => allowSort; set { allowSort = value; Changed?.Invoke(); } }
+    }
+}
