@@ -1,5 +1,4 @@
 using GeoRoad;
-using GeoRoadLib;
 using SyteLin.DatabaseService.Database;
 using BelteVan.Controllers;
 using System;
@@ -610,8 +609,8 @@ namespace BelteVan
                 double inLength = Math.Sqrt(arcRadius * pi.SpiralInLength);
                 double outLength = Math.Sqrt(arcRadius * pi.SpiralOutLength);
 
-                // Every converted IP is given IPOption.Line.
-                IntersectionPoint ip = new IntersectionPoint(coord, arcRadius, inLength, outLength, IPOption.Line);
+                // Every converted IP is given IntersectionPoint.IPOtion.Line.
+                IntersectionPoint ip = new IntersectionPoint(coord, arcRadius, inLength, outLength, IntersectionPoint.IPOtion.Line);
                 IPs.Add(ip);
             }
             return IPs;

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using SyteLin.DatabaseService.Database;
-using GeoRoadLib;
 using GeoRoad;
+using BelteVan.Constants;
 using BelteVan.StringTable;
-using BelteVan.RoadDesignBase;
-using BelteVan.RoadOutput;
+using SyteLin.Functions;
 
 namespace BelteVan
 {
@@ -30,14 +29,14 @@ namespace BelteVan
             }
             // The start coordinate is passed to the constructor and then set again below, so
             // StartPnt holds these values whatever the constructor keeps.
-            GeoRoadLib.HorizontalAlignment.StartPoint sp = new GeoRoadLib.HorizontalAlignment.StartPoint(GlobalObject.StartStation, new GeoRoadLib.Coordinate(strN, strE));
-            GeoRoadLib.HorizontalAlignment.SpiralDefnType defnType = GeoRoadLib.HorizontalAlignment.SpiralDefnType.Simple;
+            SyteLin.DatabaseService.Database.HorizontalAlignment.StartPoint sp = new SyteLin.DatabaseService.Database.HorizontalAlignment.StartPoint(GlobalObject.StartStation, new Coordinate(strN, strE));
+            SpiralDefnType defnType = SpiralDefnType.Clothoid;
             // Any index other than 0 or 1, including -1 when nothing is selected, keeps the Simple
             // default.
-            if (cb_SpiralType.SelectedIndex == 0) defnType = GeoRoadLib.HorizontalAlignment.SpiralDefnType.Simple;
-            else if (cb_SpiralType.SelectedIndex == 1) defnType = GeoRoadLib.HorizontalAlignment.SpiralDefnType.Revert;
-            m_InfPntData = new GeoRoadLib.HorizontalAlignment(defnType, GlobalObject.StartStation, sp);
-            m_InfPntData.StartPnt.StartCoordinate = new GeoRoadLib.Coordinate(strN, strE);
+            if (cb_SpiralType.SelectedIndex == 0) defnType = SpiralDefnType.Clothoid;
+            else if (cb_SpiralType.SelectedIndex == 1) defnType = SpiralDefnType.KoreanCubicParabola;
+            m_InfPntData = new SyteLin.DatabaseService.Database.HorizontalAlignment(defnType, GlobalObject.StartStation, sp);
+            m_InfPntData.StartPnt.StartCoordinate = new Coordinate(strN, strE);
 
             foreach (DataGridViewRow dr in grid_InflectionPoint.Rows)
             {
@@ -58,10 +57,10 @@ namespace BelteVan
                         else
                         {
                             // A direction text matching neither word leaves the enum default.
-                            RoadEntity.DirectionType direction = default(RoadEntity.DirectionType);
+                            DirectionType direction = default(DirectionType);
                             string str = dr.Cells[col_InfPnt_Direction.DisplayIndex].Value.ToString();
-                            if (str == Messages.Word_Leftward) direction = RoadEntity.DirectionType.Leftward;
-                            else if (str == Messages.Word_Rightward) direction = RoadEntity.DirectionType.Rightward;
+                            if (str == Messages.Word_Leftward) direction = DirectionType.Left;
+                            else if (str == Messages.Word_Rightward) direction = DirectionType.Right;
                             double radius = Convert.ToDouble(dr.Cells[col_InfPnt_Radius.DisplayIndex].Value);
                             // A row whose type is none of line, arc, BTC or ETC is skipped without
                             // an error.
@@ -85,7 +84,7 @@ namespace BelteVan
                         // After a failed row the field gets an empty alignment, and the stored
                         // tunnel alignment is left as it was. It is replaced only after every row
                         // has been read.
-                        m_InfPntData = new GeoRoadLib.HorizontalAlignment();
+                        m_InfPntData = new SyteLin.DatabaseService.Database.HorizontalAlignment();
                         return false;
                     }
                 }
@@ -150,7 +149,7 @@ namespace BelteVan
             // The start point is always the first vertical entry; each later row adds its end
             // point, or a parabola, after it.
             SyteLin.DatabaseService.Database.VerticalPointType t1 = new SyteLin.DatabaseService.Database.VerticalPointType(prev_sta, prev_elv);
-            SyteLin.DatabaseService.Database.VerticalPoint v1 = new SyteLin.DatabaseService.Database.VerticalPoint(VerticalKeyinMethodType.ByPointParameter, t1);
+            SyteLin.DatabaseService.Database.VerticalPoint v1 = new SyteLin.DatabaseService.Database.VerticalPoint(VerticalKeyinMethodType.StartAndEndPoints, t1);
             GlobalObject.TunnelData.VAlignment.Add(v1);
 
             int curRow = 0;
@@ -172,7 +171,7 @@ namespace BelteVan
                         {
                             m_VarPos_List.Add(new VerticalVarPos(VerticalVarPos.CurveLineType.Line, prev_sta, prev_elv, sta, elv, vL, g2));
                             SyteLin.DatabaseService.Database.VerticalPointType t2 = new SyteLin.DatabaseService.Database.VerticalPointType(sta, elv);
-                            SyteLin.DatabaseService.Database.VerticalPoint v2 = new SyteLin.DatabaseService.Database.VerticalPoint(VerticalKeyinMethodType.ByPointParameter, t2);
+                            SyteLin.DatabaseService.Database.VerticalPoint v2 = new SyteLin.DatabaseService.Database.VerticalPoint(VerticalKeyinMethodType.StartAndEndPoints, t2);
                             GlobalObject.TunnelData.VAlignment.Add(v2);
 
                             // For a straight row the grade-in cell is overwritten with the
@@ -191,7 +190,7 @@ namespace BelteVan
                             prev_sta += 0.001;
                             SyteLin.DatabaseService.Database.VerticalPointType t3 = new SyteLin.DatabaseService.Database.VerticalPointType(prev_sta, prev_elv);
                             SyteLin.DatabaseService.Database.VerticalPointType t4 = new SyteLin.DatabaseService.Database.VerticalPointType(sta, elv);
-                            SyteLin.DatabaseService.Database.VerticalParabola v3 = new SyteLin.DatabaseService.Database.VerticalParabola(VerticalKeyinMethodType.ByPointParameter, t3, t4, vL, g2, 10.0);
+                            SyteLin.DatabaseService.Database.VerticalParabola v3 = new SyteLin.DatabaseService.Database.VerticalParabola(VerticalKeyinMethodType.StartAndEndPoints, t3, t4, vL, g2, 10.0);
                             GlobalObject.TunnelData.VAlignment.Add(v3);
                         }
                     }
@@ -208,9 +207,6 @@ namespace BelteVan
                     curRow++;
                 }
             }
-            // When showMsg is true the method returns false even though every row was read;
-            // callers must not treat that false as a read failure.
-            if (showMsg) return false;
             return true;
         }
         private bool LoadSuperElevationList()
@@ -262,16 +258,16 @@ namespace BelteVan
             z3 = (z1 * distance_Later + z2 * distance_For) / (distance_Later + distance_For);
         }
         /// <summary>
-        /// Both overloads do the same work for the two IntersectionPoint types. The first point is
-        /// always stored as the straight start at the start station. Later points become an arc
+        /// The first point is always stored as the straight start at the start station. Later
+        /// points become an arc
         /// when R &gt; 0 and there are no spirals, or spiral-arc-spiral when R &gt; 0 and both
         /// spiral lengths are positive. Any other mix keeps the PI's default curve type.
         /// </summary>
         private void ConvertToTXLPI(List<GeoRoad.IntersectionPoint> IPList)
         {
-            SpiralDefnType spiralType = SpiralDefnType.Simple;
-            if (this.cb_SpiralType.SelectedIndex == 0) spiralType = SpiralDefnType.Simple;
-            else if (this.cb_SpiralType.SelectedIndex == 1) spiralType = SpiralDefnType.Revert;
+            SpiralDefnType spiralType = SpiralDefnType.Clothoid;
+            if (this.cb_SpiralType.SelectedIndex == 0) spiralType = SpiralDefnType.Clothoid;
+            else if (this.cb_SpiralType.SelectedIndex == 1) spiralType = SpiralDefnType.KoreanCubicParabola;
             GlobalObject.TunnelData.HAlignmentPIs = new HorizontalAlignmentPIs(spiralType);
             for (int i = 0; i < IPList.Count; i++)
             {
@@ -284,47 +280,12 @@ namespace BelteVan
                 PI ip = new PI(new SyteLin.DatabaseService.Database.Coordinate(N, E));
                 if (i == 0)
                 {
-                    ip.CurveType = PI.PICurveType.Straight;
+                    ip.CurveType = PI.PICurveType.StartPI;
                     ip.StartStation = GlobalObject.StartStation;
                 }
                 else if (R > 0 && L1 <= 0 && L2 <= 0)
                 {
-                    ip.CurveType = PI.PICurveType.Arc;
-                    ip.ArcRadius = R;
-                }
-                else if (R > 0 && L1 > 0 && L2 > 0)
-                {
-                    ip.CurveType = PI.PICurveType.SpiralArcSpiral;
-                    ip.ArcRadius = R;
-                    ip.SpiralInLength = L1;
-                    ip.SpiralOutLength = L2;
-                }
-                GlobalObject.TunnelData.HAlignmentPIs.IntersectionPoints.Add(ip);
-            }
-        }
-        private void ConvertToTXLPI(List<GeoRoadLib.IntersectionPoint> IPList)
-        {
-            SpiralDefnType spiralType = SpiralDefnType.Simple;
-            if (this.cb_SpiralType.SelectedIndex == 0) spiralType = SpiralDefnType.Simple;
-            else if (this.cb_SpiralType.SelectedIndex == 1) spiralType = SpiralDefnType.Revert;
-            GlobalObject.TunnelData.HAlignmentPIs = new HorizontalAlignmentPIs(spiralType);
-            for (int i = 0; i < IPList.Count; i++)
-            {
-                GeoRoadLib.IntersectionPoint pnt = IPList[i];
-                double N = pnt.Position.N;
-                double E = pnt.Position.E;
-                double R = pnt.R;
-                double L1 = pnt.L1;
-                double L2 = pnt.L2;
-                PI ip = new PI(new SyteLin.DatabaseService.Database.Coordinate(N,E));
-                if (i == 0)
-                {
-                    ip.CurveType = PI.PICurveType.Straight;
-                    ip.StartStation = GlobalObject.StartStation;
-                }
-                else if (R > 0 && L1 <= 0 && L2 <= 0)
-                {
-                    ip.CurveType = PI.PICurveType.Arc;
+                    ip.CurveType = PI.PICurveType.Circular;
                     ip.ArcRadius = R;
                 }
                 else if (R > 0 && L1 > 0 && L2 > 0)
@@ -379,7 +340,7 @@ namespace BelteVan
         private void Refresh_Grid_StnInfo()
         {
             grid_StnInfo.Rows.Clear();
-            foreach (GeoRoadLib.StationInfo sta in m_StnInfo_List)
+            foreach (GeoRoad.StationInfo sta in m_StnInfo_List)
             {
                 object[] values = new object[grid_StnInfo.ColumnCount];
                 values[col_STN.DisplayIndex] = GeoUtils.GetStationName(sta.Station, GlobalObject.StnNameStyle);
@@ -388,7 +349,7 @@ namespace BelteVan
                 values[col_Z.DisplayIndex] = String.Format("{0:F3}", sta.Position.Z);
                 values[col_Azimuth.DisplayIndex] = GeoUtils.RadianToDMS(sta.Azimuth);
                 // A begin-of-spiral-in station is listed with the IP code.
-                if (sta.StationType != StationType.BeginOfSpiralIn)
+                if (sta.StationType != StationType.BTC)
                     values[col_Code.DisplayIndex] = sta.StationType;
                 else values[col_Code.DisplayIndex] = StationType.IP;
                 grid_StnInfo.Rows.Add(values);
@@ -595,7 +556,7 @@ namespace BelteVan
         /// counts closed curves and picks the radius from m_IPList, so the IP list must stay in
         /// step with the stations, or the index runs past its end.
         /// </summary>
-        private List<Intersection> ComputeStations(List<GeoRoadLib.StationInfo> m_StnInfo_List, List<GeoRoadLib.IntersectionPoint> m_IPList)
+        private List<Intersection> ComputeStations(List<GeoRoad.StationInfo> m_StnInfo_List, List<GeoRoad.IntersectionPoint> m_IPList)
         {
             List<Intersection> list = new List<Intersection>();
 
@@ -608,7 +569,7 @@ namespace BelteVan
             for (int i = 1; i < m_StnInfo_List.Count; i++)
             {
                 //2in
-                if (m_StnInfo_List[k].StationType == StationType.BeginOfRoad)
+                if (m_StnInfo_List[k].StationType == StationType.Start)
                 {
                     if (m_StnInfo_List[i].StationType != StationType.IP)
                     {
@@ -624,9 +585,9 @@ namespace BelteVan
                     }
                 }
                 //4in
-                else if (m_StnInfo_List[k].StationType == StationType.BeginOfCircle)
+                else if (m_StnInfo_List[k].StationType == StationType.BC)
                 {
-                    if (m_StnInfo_List[i].StationType != StationType.EndOfCircle)
+                    if (m_StnInfo_List[i].StationType != StationType.EC)
                     {
                         inter = new Intersection(IntersectionType.CurveArc,
                             m_StnInfo_List[k].Station, m_StnInfo_List[k].Azimuth, new SyteLin.DatabaseService.Database.Coordinate(m_StnInfo_List[k].Position.N, m_StnInfo_List[k].Position.E, m_StnInfo_List[k].Position.Z),
@@ -639,9 +600,9 @@ namespace BelteVan
                     }
                 }
                 //4out
-                else if (m_StnInfo_List[k].StationType == StationType.BeginOfSpiralOut)
+                else if (m_StnInfo_List[k].StationType == StationType.ECC)
                 {
-                    if (m_StnInfo_List[i].StationType != StationType.EndOfSpiralOut)
+                    if (m_StnInfo_List[i].StationType != StationType.ETC)
                     {
                         inter = new Intersection(IntersectionType.SpiralArc,
                             m_StnInfo_List[k].Station, m_StnInfo_List[k].Azimuth, new SyteLin.DatabaseService.Database.Coordinate(m_StnInfo_List[k].Position.N, m_StnInfo_List[k].Position.E, m_StnInfo_List[k].Position.Z),
@@ -654,11 +615,11 @@ namespace BelteVan
                     }
                 }
                 //6in
-                else if (m_StnInfo_List[k].StationType == StationType.BeginOfSpiralAndCircle)
+                else if (m_StnInfo_List[k].StationType == StationType.BTC)
                 {
-                    if (m_StnInfo_List[i].StationType != StationType.EndOfQuarterCurve && m_StnInfo_List[i].StationType != StationType.IP)
+                    if (m_StnInfo_List[i].StationType != StationType.ECC && m_StnInfo_List[i].StationType != StationType.IP)
                     {
-                        if (m_StnInfo_List[i].StationType == StationType.EndOfSpiralAndCircle)
+                        if (m_StnInfo_List[i].StationType == StationType.ETC)
                         {
                             inter = new Intersection(IntersectionType.VerySpiralArcIn,
                                 m_StnInfo_List[k].Station, m_StnInfo_List[k].Azimuth, new SyteLin.DatabaseService.Database.Coordinate(m_StnInfo_List[k].Position.N, m_StnInfo_List[k].Position.E, m_StnInfo_List[k].Position.Z),
@@ -669,7 +630,7 @@ namespace BelteVan
 
                             k = i;
                         }
-                        else if (m_StnInfo_List[i].StationType == StationType.BeginOfCircle || m_StnInfo_List[i].StationType == StationType.BeginOfSpiralOut || m_StnInfo_List[i].StationType == StationType.BeginOfVeryCurve)
+                        else if (m_StnInfo_List[i].StationType == StationType.BC || m_StnInfo_List[i].StationType == StationType.ECC || m_StnInfo_List[i].StationType == StationType.BCC)
                         {
                             inter = new Intersection(IntersectionType.CurveClose1,
                                 m_StnInfo_List[k].Station, m_StnInfo_List[k].Azimuth, new SyteLin.DatabaseService.Database.Coordinate(m_StnInfo_List[k].Position.N, m_StnInfo_List[k].Position.E, m_StnInfo_List[k].Position.Z),
@@ -684,7 +645,7 @@ namespace BelteVan
                         }
                     }
                 }
-                else if (m_StnInfo_List[k].StationType == StationType.EndOfSpiralAndCircle)
+                else if (m_StnInfo_List[k].StationType == StationType.ETC)
                 {
                     if (m_StnInfo_List[i].StationType != StationType.IP)
                     {
@@ -765,13 +726,12 @@ namespace BelteVan
         private void grid_StnInfo_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             // The edit is read from the first selected cell, not from e. Text that is not a number
-            // throws here. Column 4 is parsed as a plain number, although the grid shows it in
-            // degrees, minutes and seconds.
+            // throws here. Column 4 is read in the degrees-minutes-seconds form the grid shows.
             DataGridViewCell cel = this.grid_StnInfo.SelectedCells[0];
             int row = cel.RowIndex;
             int col = cel.ColumnIndex;
             string val = cel.Value.ToString();
-            GeoRoadLib.StationInfo t = m_StnInfo_List[row];
+            GeoRoad.StationInfo t = m_StnInfo_List[row];
             switch (col)
             {
                 case 0:
@@ -787,7 +747,7 @@ namespace BelteVan
                     t.Position.Z = Convert.ToDouble(val);
                     break;
                 case 4:
-                    t.Azimuth = Convert.ToDouble(val);
+                    t.Azimuth = GeoMath.GetAzimuthFromStrDegree(val);
                     break;
                 default:
                     break;

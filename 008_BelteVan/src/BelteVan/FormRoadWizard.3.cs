@@ -5,12 +5,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 
+using BelteVan.Constants;
 using BelteVan.Controllers;
 using BelteVan.StringTable;
-using BelteVan.Controls.Road;
 
 using GeoRoad;
-using GeoRoadLib;
 
 namespace BelteVan
 {	
@@ -83,11 +82,11 @@ namespace BelteVan
                 // Update_grid_Longitudinal shows it in the SlopeIn/SlopeOut columns.
                 vip_bc.SlopeOut = vip_ec.SlopeIn = grade;
                 
-                SyteLin.DatabaseService.Database.VerticalPoint vpoint1 = new SyteLin.DatabaseService.Database.VerticalPoint( SyteLin.DatabaseService.Database.VerticalKeyinMethodType.VIP, new SyteLin.DatabaseService.Database.VerticalPointType(BC_sta, BC_elv));
+                SyteLin.DatabaseService.Database.VerticalPoint vpoint1 = new SyteLin.DatabaseService.Database.VerticalPoint( SyteLin.DatabaseService.Database.VerticalKeyinMethodType.VPI, new SyteLin.DatabaseService.Database.VerticalPointType(BC_sta, BC_elv));
                 vpoint1.GradeOut = grade;
                 GlobalObject.TunnelData.VAlignment.Add(vpoint1);
 
-                SyteLin.DatabaseService.Database.VerticalPoint vpoint2 = new SyteLin.DatabaseService.Database.VerticalPoint(SyteLin.DatabaseService.Database.VerticalKeyinMethodType.VIP, new SyteLin.DatabaseService.Database.VerticalPointType(EC_sta, EC_elv));
+                SyteLin.DatabaseService.Database.VerticalPoint vpoint2 = new SyteLin.DatabaseService.Database.VerticalPoint(SyteLin.DatabaseService.Database.VerticalKeyinMethodType.VPI, new SyteLin.DatabaseService.Database.VerticalPointType(EC_sta, EC_elv));
                 vpoint2.GradeIn = grade;
                 GlobalObject.TunnelData.VAlignment.Add(vpoint2);
             }
@@ -139,7 +138,7 @@ namespace BelteVan
                     // station order.
                     if (i == 1)
                     {
-                        SyteLin.DatabaseService.Database.VerticalPoint vpoint1 = new SyteLin.DatabaseService.Database.VerticalPoint(SyteLin.DatabaseService.Database.VerticalKeyinMethodType.VIP, new SyteLin.DatabaseService.Database.VerticalPointType(BC_sta, BC_elv));
+                        SyteLin.DatabaseService.Database.VerticalPoint vpoint1 = new SyteLin.DatabaseService.Database.VerticalPoint(SyteLin.DatabaseService.Database.VerticalKeyinMethodType.VPI, new SyteLin.DatabaseService.Database.VerticalPointType(BC_sta, BC_elv));
                         vpoint1.GradeOut = grade1;
                         GlobalObject.TunnelData.VAlignment.Add(vpoint1);
                     }
@@ -147,14 +146,14 @@ namespace BelteVan
                     SyteLin.DatabaseService.Database.VerticalPointType vptype = new SyteLin.DatabaseService.Database.VerticalPointType(EC_sta, EC_elv);
                     if (tX == 0.0)
                     {
-                        SyteLin.DatabaseService.Database.VerticalPoint vpoint = new SyteLin.DatabaseService.Database.VerticalPoint(SyteLin.DatabaseService.Database.VerticalKeyinMethodType.VIP, vptype);
+                        SyteLin.DatabaseService.Database.VerticalPoint vpoint = new SyteLin.DatabaseService.Database.VerticalPoint(SyteLin.DatabaseService.Database.VerticalKeyinMethodType.VPI, vptype);
                         vpoint.GradeIn = grade1;
                         vpoint.GradeOut = grade2;
                         GlobalObject.TunnelData.VAlignment.Add(vpoint);
                     }
                     else
                     {
-                        SyteLin.DatabaseService.Database.VerticalArc varc = new SyteLin.DatabaseService.Database.VerticalArc(SyteLin.DatabaseService.Database.VerticalKeyinMethodType.VIP, vptype);
+                        SyteLin.DatabaseService.Database.VerticalArc varc = new SyteLin.DatabaseService.Database.VerticalArc(SyteLin.DatabaseService.Database.VerticalKeyinMethodType.VPI, vptype);
                         varc.GradeIn = grade1;
                         varc.GradeOut = grade2;
                         varc.Length = tL;
@@ -166,7 +165,7 @@ namespace BelteVan
                     // nothing follows it.
                     if (i == m_VIP_List.Count - 2)
                     {
-                        SyteLin.DatabaseService.Database.VerticalPoint vpoint2 = new SyteLin.DatabaseService.Database.VerticalPoint(SyteLin.DatabaseService.Database.VerticalKeyinMethodType.VIP, new SyteLin.DatabaseService.Database.VerticalPointType(EN_sta, EN_elv));
+                        SyteLin.DatabaseService.Database.VerticalPoint vpoint2 = new SyteLin.DatabaseService.Database.VerticalPoint(SyteLin.DatabaseService.Database.VerticalKeyinMethodType.VPI, new SyteLin.DatabaseService.Database.VerticalPointType(EN_sta, EN_elv));
                         vpoint2.GradeIn = grade2;
                         GlobalObject.TunnelData.VAlignment.Add(vpoint2);
                     }
@@ -222,7 +221,7 @@ namespace BelteVan
                 // A type other than Straight or Curve leaves the Type cell empty.
                 switch (varpos.Type)
                 {
-                    case GeoRoad.VerticalVarPos.CurveLineType.Straight:
+                    case GeoRoad.VerticalVarPos.CurveLineType.Line:
                         row[this.col_VarPos_Type.DisplayIndex] = Messages.Word_Straight;
                         break;
                     case GeoRoad.VerticalVarPos.CurveLineType.Curve:
@@ -490,14 +489,14 @@ namespace BelteVan
                         try { tB = Convert.ToDouble(row.Cells[this.Col_tmp2.DisplayIndex].Value); }
                         catch { }
 
-                        GeoRoadLib.IntersectionPoint IP = null;
+                        GeoRoad.IntersectionPoint IP = null;
 
                         // No IP is created for an IPOption index other than 0 or 1, so that row is
                         // skipped without an error.
                         if (cb_IPOption.SelectedIndex == 0)
-                            IP = new GeoRoadLib.IntersectionPoint(new GeoRoadLib.Coordinate(tN, tE), tR, tL, tC, tA2, tB, GeoRoadLib.IPOption.IA_);
+                            IP = new GeoRoad.IntersectionPoint(new SyteLin.DatabaseService.Database.Coordinate(tN, tE), tR, tP, tA, tA2, tL, tC, tB, GeoRoad.IntersectionPoint.IPOtion.IA_);
                         else if (cb_IPOption.SelectedIndex == 1)
-                            IP = new GeoRoadLib.IntersectionPoint(new GeoRoadLib.Coordinate(tN, tE), tR, tL, tC, tA2, tB, GeoRoadLib.IPOption.XX_);
+                            IP = new GeoRoad.IntersectionPoint(new SyteLin.DatabaseService.Database.Coordinate(tN, tE), tR, tP, tA, tA2, tL, tC, tB, GeoRoad.IntersectionPoint.IPOtion.XX_);
 
                         if (IP != null)
                         {
@@ -582,7 +581,7 @@ namespace BelteVan
             // This relies on the combo's item order matching the CurveLineType enum values.
             switch (comboBox.SelectedIndex)
             {
-                case (int)VerticalVarPos.CurveLineType.Straight:
+                case (int)VerticalVarPos.CurveLineType.Line:
                     style1.BackColor = Color.LightGray;
                     style2.BackColor = Color.LightGray;
                     cell1.Style = style1;

@@ -2,10 +2,11 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using GeoRoad.GeoAlignment;
 using System.IO;
 
-using GeoRoadLib;
+using BelteVan.Constants;
+using GeoRoad;
+using SyteLin.Functions;
 
 namespace BelteVan
 {

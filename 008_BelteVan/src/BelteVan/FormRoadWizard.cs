@@ -5,17 +5,15 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
+using BelteVan.Constants;
 using BelteVan.Controllers;
 
 using GeoRoad;
-using GeoRoadLib;
-using SyteLin.DatabaseService.Controllers;
+using SyteLin.Functions;
 
-using ISE_SP.Geometry._3D;
 using SyteLin.DatabaseService;
 using SyteLin.DatabaseService.Database;
 using Microsoft.Office.Interop;
-using BelteVan.Controls.Road;
 
 
 namespace BelteVan
@@ -35,12 +33,12 @@ namespace BelteVan
         /// </summary>
         List<GeoRoad.IntersectionPoint> new_IP_sj_ = new List<GeoRoad.IntersectionPoint>();
 
-        List<GeoRoadLib.IntersectionPoint> m_IPList;
-        GeoRoadLib.HorizontalAlignment m_InfPntData;
+        List<GeoRoad.IntersectionPoint> m_IPList;
+        SyteLin.DatabaseService.Database.HorizontalAlignment m_InfPntData;
         List<GeoRoad.VerticalIP> m_VIP_List;
         List<GeoRoad.VerticalVarPos> m_VarPos_List;
         List<GeoRoad.SuperElevationData> m_SuperElevationData_List;
-        List<GeoRoadLib.StationInfo> m_StnInfo_List;
+        List<GeoRoad.StationInfo> m_StnInfo_List;
         bool m_bSuperElevationAdded;
 
         Color COLOR_DATA_APPLY_SUCCESS = Color.SkyBlue;
@@ -192,11 +190,11 @@ namespace BelteVan
             col_Code.HeaderText = StringTable.Messages.Word_Code;
 
             // 내용 초기화
-            m_IPList = new List<GeoRoadLib.IntersectionPoint>();
-            m_InfPntData = new GeoRoadLib.HorizontalAlignment();
+            m_IPList = new List<GeoRoad.IntersectionPoint>();
+            m_InfPntData = new SyteLin.DatabaseService.Database.HorizontalAlignment();
             m_VIP_List = new List<GeoRoad.VerticalIP>();
             m_VarPos_List = new List<GeoRoad.VerticalVarPos>();
-            m_StnInfo_List = new List<GeoRoadLib.StationInfo>();
+            m_StnInfo_List = new List<GeoRoad.StationInfo>();
             m_SuperElevationData_List = new List<GeoRoad.SuperElevationData>();
 
             // The cant choice is locked. The SelectedIndex set just below replaces the earlier
@@ -208,12 +206,6 @@ namespace BelteVan
             cb_StnOption.SelectedIndex = 0;   //Distance
             cb_CantOption.SelectedIndex = 0;  //Cant1
             m_bSuperElevationAdded = false;
-
-            // Data is loaded in the constructor only when a project is open; otherwise every list
-            // stays empty until Load refreshes from GlobalObject.
-            if( ProjectController.IsProjectOpened ) {
-                AutoLoadData();
-            }
         }
 
         private void RoadWizard_Load(object sender, EventArgs e)
@@ -241,6 +233,12 @@ namespace BelteVan
             }
             catch (Exception)
             {
+            }
+
+            // The project's files are loaded after the refresh above, which would otherwise
+            // clear the grids they fill.
+            if( ProjectController.IsProjectOpened ) {
+                AutoLoadData();
             }
 
             if (grid_HAlignment.RowCount <= 1 && grid_InflectionPoint.RowCount > 1)
@@ -277,7 +275,7 @@ namespace BelteVan
 
             for (int i = 0; i < m_IPList.Count; i++)
             {
-                GeoRoadLib.IntersectionPoint ip = m_IPList[i];
+                GeoRoad.IntersectionPoint ip = m_IPList[i];
                 object[] obj = new object[grid_HAlignment.ColumnCount];
 
                 // The IP number shown is the zero-based list index, so the first IP is "0".
@@ -287,8 +285,8 @@ namespace BelteVan
                 // R, P1 and P2 are shown as strings with three decimals, e.g. 250 becomes
                 // "250.000".
                 obj[Col_R.DisplayIndex] = string.Format("{0:F3}", ip.R);
-                obj[Col_A1.DisplayIndex] = string.Format("{0:F3}", ip.P1);
-                obj[Col_A2.DisplayIndex] = string.Format("{0:F3}", ip.P2);
+                obj[Col_A1.DisplayIndex] = string.Format("{0:F3}", ip.A1);
+                obj[Col_A2.DisplayIndex] = string.Format("{0:F3}", ip.A2);
 
                 grid_HAlignment.Rows.Add(obj);
             }
@@ -326,7 +324,7 @@ namespace BelteVan
 
                 // These defaults stay in place for an element that is none of the four known
                 // types: its type is empty, its radius shows "0" and its direction shows leftward.
-                RoadEntity.DirectionType dir = RoadEntity.DirectionType.Leftward;
+                DirectionType dir = DirectionType.Left;
                 double dRadius = 0.0;
 
                 if (rdEntity is Straight)
@@ -361,9 +359,9 @@ namespace BelteVan
                 {
                     strRadius = dRadius.ToString();
 
-                    if (dir == RoadEntity.DirectionType.Leftward)
+                    if (dir == DirectionType.Left)
                         strDirection = StringTable.Messages.Word_Leftward;
-                    else if (dir == RoadEntity.DirectionType.Rightward)
+                    else if (dir == DirectionType.Right)
                         strDirection = StringTable.Messages.Word_Rightward;
                 }
 
@@ -404,7 +402,7 @@ namespace BelteVan
             {
                 VerticalElement vertEle = GlobalObject.TunnelData.VAlignment.VerticalElements[i];
 
-                if (vertEle.KeyinMethod == VerticalKeyinMethodType.VerticalIP)
+                if (vertEle.KeyinMethod == VerticalKeyinMethodType.VPI)
                 {
                     double dSta = vertEle.IntersectionPoint.Station;
                     double dElv = vertEle.IntersectionPoint.Elevation;
@@ -432,7 +430,7 @@ namespace BelteVan
 
                     m_VIP_List.Add(new GeoRoad.VerticalIP(dSta, dElv, dLengthOfVArc));
                 }
-                else if (vertEle.KeyinMethod == VerticalKeyinMethodType.VerticalVar)
+                else if (vertEle.KeyinMethod == VerticalKeyinMethodType.StartAndEndPoints)
                 {
                     string strType = "";
                     double dStartSta = double.NaN, dStartElv = double.NaN;

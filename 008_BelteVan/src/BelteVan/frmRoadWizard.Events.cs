@@ -21,19 +21,18 @@ namespace BelteVan
                 FillGridWithData(grid_HAlignment, MetricList);
             }
 
-            // The profile and variable-position lists are kept in fields. The grids are filled
-            // with whatever MetricList held from the previous step, which is empty when no IP file
-            // was set.
+            // The profile and variable-position lists are kept in fields, and the grids are
+            // drawn from them.
             if (ProjectController.PathVIP != "")
             {
                 m_VIP_List = DataController.ParseVIP(ProjectController.PathVIP);
-                FillGridWithData(grid_Longitudinal, MetricList);
+                Update_grid_Longitudinal(0);
             }
 
             if (ProjectController.PathVAR != "")
             {
                 m_VarPos_List = DataController.ParseVAR(ProjectController.PathVAR);
-                FillGridWithData(grid_VarPos, MetricList);
+                Update_grid_VarPos(0);
             }
 
             if (ProjectController.PathELV != "")
@@ -196,7 +195,7 @@ namespace BelteVan
                 double Start_D1 = GlobalObject.StartStation;
                 double interval_D = GlobalObject.StationInterval;
 
-                GeoRoadLib.GeoRoad Road = new GeoRoadLib.GeoRoad();
+                GeoRoad.GeoRoad Road = new GeoRoad.GeoRoad();
                 // The station list is cleared before branching, so when no branch fills it, later
                 // steps work on an empty list.
                 m_StnInfo_List.Clear();
@@ -209,7 +208,7 @@ namespace BelteVan
                     {
                         // Both libraries compute in parallel. The GeoRoadLib result feeds the
                         // station list, and the intersection list feeds the element table.
-                        m_StnInfo_List = Road.ComputeHorizontalAlignment(m_IPList, Start_D1, interval_D, GeoRoadLib.SpiralDefnType.Clothoid, 0);
+                        m_StnInfo_List = Road.ComputeHorizontalAlignment(m_IPList, Start_D1, interval_D, GeoRoad.GeoRoad.SpiralDefnType.Clothoid);
                         GeoRoad.Clothoid curve_sj = new GeoRoad.Clothoid();
 
                         IPList = curve_sj.ComputeStations_sj(new_IP_sj_, Start_D1, interval_D);
@@ -223,7 +222,7 @@ namespace BelteVan
                         int disposicionIPs = cb_IPOption.SelectedIndex;
 
                         // The first train type uses 0.16 and every other type uses 0.18. The value
-                        // is passed to both cubic-parabola computations.
+                        // is passed to the intersection computation.
                         if (TrainType == 0)
                         {
                             mvr = 0.16;
@@ -234,32 +233,24 @@ namespace BelteVan
                         }
 
                         GeoRoad.CubicalParabola curve_sj = new GeoRoad.CubicalParabola();
-                        // The last argument of the GeoRoadLib call differs by IP option: true for
-                        // option 0 and false otherwise. Only option 0 also recomputes the
-                        // intersection list.
+                        // Only option 0 also recomputes the intersection list.
                         if (disposicionIPs == 0)
                         {
-                            m_StnInfo_List = Road.ComputeHorizontalAlignment(
+                            m_StnInfo_List = curve_sj.ComputeStations(
                                 m_IPList, 
                                 Start_D1, 
                                 interval_D, 
-                                GeoRoadLib.SpiralDefnType.Cubical, 
-                                cb_CantOption.SelectedIndex, 
-                                mvr, 
-                                true);
+                                cb_CantOption.SelectedIndex);
                             IPList = curve_sj.ComputeStations_sj(new_IP_sj_, Start_D1, interval_D, mvr);
                             HorData(IPList);
                         }
                         else
                         {
-                            m_StnInfo_List = Road.ComputeHorizontalAlignment(
+                            m_StnInfo_List = curve_sj.ComputeStations(
                                 m_IPList, 
                                 Start_D1, 
                                 interval_D, 
-                                GeoRoadLib.SpiralDefnType.Cubical, 
-                                cb_CantOption.SelectedIndex, 
-                                mvr,
-                                false);
+                                cb_CantOption.SelectedIndex);
                         }
                         // HorData runs again after the option-0 branch has already called it, so
                         // the element table is rebuilt twice in that case.
@@ -281,7 +272,7 @@ namespace BelteVan
                         // steps and HorData see the recomputed station.
                         GlobalObject.StartStation = Start_D1;
 
-                        m_StnInfo_List = Road.ComputeHorizontalAlignment(m_IPList, Start_D1, interval_D);
+                        m_StnInfo_List = Road.ComputeHorizontalAlignment(m_IPList, Start_D1, interval_D, GeoRoad.GeoRoad.SpiralDefnType.Clothoid);
 
                         GeoRoad.Clothoid curve_sj = new GeoRoad.Clothoid();
                         IPList = curve_sj.ComputeStations_Concentric(new_IP_sj_, Start_D1, interval_D);
@@ -294,7 +285,7 @@ namespace BelteVan
                     {
                         GeoRoad.Clothoid curve_sj = new GeoRoad.Clothoid();
 
-                        m_StnInfo_List = Road.ComputeHorizontalAlignment(m_InfPntData, Start_D1, interval_D);
+                        m_StnInfo_List = curve_sj.ComputeStations(m_InfPntData, Start_D1, interval_D);
                     }
                     else if (cb_SpiralType.SelectedIndex == 1)
                     {
@@ -330,7 +321,7 @@ namespace BelteVan
                 #region GlobalObject 연결
                 {
                     GlobalObject.StationInfoList.Clear();
-                    foreach (GeoRoadLib.StationInfo _s in m_StnInfo_List)
+                    foreach (GeoRoad.StationInfo _s in m_StnInfo_List)
                     {
                         StationInfo _si = new StationInfo();
                         // The coordinate is built from fresh N, E and Z values instead of sharing
@@ -397,7 +388,7 @@ namespace BelteVan
                     }
                     else
                     {
-                        m_InfPntData_sj = new SyteLin.DatabaseService.Database.HorizontalAlignment(SyteLin.DatabaseService.Database.SpiralDefnType.Pt_Radius_Length, GlobalObject.StartStation, _spnt);
+                        m_InfPntData_sj = new SyteLin.DatabaseService.Database.HorizontalAlignment(SyteLin.DatabaseService.Database.SpiralDefnType.KoreanCubicParabola, GlobalObject.StartStation, _spnt);
                     }
                     
                     m_InfPntData_sj.StartPnt.StartCoordinate = new SyteLin.DatabaseService.Database.Coordinate(_it.coorSt.N, _it.coorSt.E);
@@ -593,7 +584,7 @@ namespace BelteVan
                     txt_VarPos_HAlign_E.Text = _it.coorSt.E.ToString();
                     SyteLin.DatabaseService.Database.HorizontalAlignment.StartPoint _spnt = new SyteLin.DatabaseService.Database.HorizontalAlignment.StartPoint(GlobalObject.StartStation, new SyteLin.DatabaseService.Database.Coordinate(_it.coorSt.N, _it.coorSt.E));
 
-                    m_InfPntData_sj = new SyteLin.DatabaseService.Database.HorizontalAlignment(SyteLin.DatabaseService.Database.SpiralDefnType.Pt_Radius_Length, GlobalObject.StartStation, _spnt);
+                    m_InfPntData_sj = new SyteLin.DatabaseService.Database.HorizontalAlignment(SyteLin.DatabaseService.Database.SpiralDefnType.KoreanCubicParabola, GlobalObject.StartStation, _spnt);
 
                     m_InfPntData_sj.StartPnt.StartCoordinate = new SyteLin.DatabaseService.Database.Coordinate(_it.coorSt.N, _it.coorSt.E);
                 }
@@ -769,27 +760,27 @@ namespace BelteVan
                         catch { }
 
 
-                        GeoRoadLib.IntersectionPoint new_intersection_R = null;
+                        GeoRoad.IntersectionPoint new_intersection_R = null;
 
                         // An IP option other than 0 or 1 creates no point, and that row is
                         // silently skipped.
                         if (cb_IPOption.SelectedIndex == 0)
                         {
-                            new_intersection_R = new GeoRoadLib.IntersectionPoint(
-                                    new GeoRoadLib.Coordinate(dN, dE),
+                            new_intersection_R = new GeoRoad.IntersectionPoint(
+                                    new SyteLin.DatabaseService.Database.Coordinate(dN, dE),
                                     dIPRadi,
                                     dIPAzimuth1,
                                     dIPAzimuth2,
-                                    GeoRoadLib.IPOption.ForwardAzimuth);
+                                    GeoRoad.IntersectionPoint.IPOtion.ForwardAzimuth);
                         }
                         else if (cb_IPOption.SelectedIndex == 1)
                         {
-                            new_intersection_R = new GeoRoadLib.IntersectionPoint(
-                                    new GeoRoadLib.Coordinate(dN, dE),
+                            new_intersection_R = new GeoRoad.IntersectionPoint(
+                                    new SyteLin.DatabaseService.Database.Coordinate(dN, dE),
                                     dIPRadi,
                                     dIPAzimuth1,
                                     dIPAzimuth2,
-                                    GeoRoadLib.IPOption.Direction);
+                                    GeoRoad.IntersectionPoint.IPOtion.Direction);
                         }
 
                         if (null != new_intersection_R)
@@ -876,12 +867,12 @@ namespace BelteVan
                         if (cb_IPOption.SelectedIndex == 0)
                         {
                             m_IPList.Add(
-                                new GeoRoadLib.IntersectionPoint(
-                                    new GeoRoadLib.Coordinate(dN, dE),
+                                new GeoRoad.IntersectionPoint(
+                                    new SyteLin.DatabaseService.Database.Coordinate(dN, dE),
                                     dIPRadi,
                                     dIPAzimuth1,
                                     dIPAzimuth2,
-                                    GeoRoadLib.IPOption.ForwardAzimuth)
+                                    GeoRoad.IntersectionPoint.IPOtion.ForwardAzimuth)
                                 );
 
                             new_IP_sj_.Add(new GeoRoad.IntersectionPoint(
@@ -894,12 +885,12 @@ namespace BelteVan
                         else
                         {
                             m_IPList.Add(
-                                new GeoRoadLib.IntersectionPoint(
-                                    new GeoRoadLib.Coordinate(dN, dE),
+                                new GeoRoad.IntersectionPoint(
+                                    new SyteLin.DatabaseService.Database.Coordinate(dN, dE),
                                     dIPRadi,
                                     dIPAzimuth1,
                                     dIPAzimuth2,
-                                    GeoRoadLib.IPOption.Cubical)
+                                    GeoRoad.IntersectionPoint.IPOtion.Cubical)
                                 );
                         }
                     }

@@ -4,6 +4,7 @@ namespace BelteVan.Controllers
 	using System.IO;
 	using System.Windows.Forms;
 
+	using BelteVan.Constants;
 	using BelteVan.Controllers;
 
 	/// <summary>

@@ -1,10 +1,7 @@
 namespace BelteVan.Controllers
 {
 	using System.Windows.Forms;
-	using GeoRoad.GeoRoadModel;
-	using GeoRoadLib.GeoRoadModel;
 	using BelteVan.Controllers;
-	using BelteVan.Models;
 	using Microsoft.Office.Interop.Excel;
 
 	class UtilController
