@@ -365,6 +365,7 @@ namespace GeoUtil2._0
                     {
                             //Progress 상태바 입력부
                         case 1:
+                        case 5:
                             // Point report maximum counts PointRecordList three times plus
                             // PointList once, presumably one progress step per record in each pass
                             // Make_Excel makes. For example, 10 records and 4 points give 34
@@ -372,13 +373,12 @@ namespace GeoUtil2._0
                             this.excel_progressbar.Properties.Maximum = (file2.PointRecordList.COUNT) + (file2.PointList.COUNT) + (file2.PointRecordList.COUNT) + (file2.PointRecordList.COUNT);
                             break;
                         case 2:
+                        case 4:
                             this.excel_progressbar.Properties.Maximum = file2.PointRecordList.COUNT;
                             break;
                         case 3:
                             this.excel_progressbar.Properties.Maximum = file2.PointRecordList.COUNT;
                             break;
-                        // Choices 4 and 5 leave the previous maximum in place, so the bar can fill
-                        // early or stop short for them.
                         default:
                             break;
 
@@ -451,8 +451,7 @@ namespace GeoUtil2._0
                         if (this.file_view_check.Checked)
                         {
                             // The path rebuilt here must match the name Make_Excel writes, for
-                            // example site1_포인트보고서.xls for choice 1. Choice 4 has no case, so the
-                            // unsuffixed site1.xls is opened for it.
+                            // example site1_포인트보고서.xls for choice 1.
                             switch (choice)
                             {
                                 case 1:
@@ -466,6 +465,9 @@ namespace GeoUtil2._0
                                     break;
                                 case 5:
                                     move_path2 = Path.GetDirectoryName(move_path2) + "\\" + Path.GetFileNameWithoutExtension(move_path2) + "_" + pub + ".xls";
+                                    break;
+                                case 4:
+                                    move_path2 = Path.GetDirectoryName(move_path2) + "\\" + Path.GetFileNameWithoutExtension(move_path2) + "_새포인트.xls";
                                     break;
                             }
 

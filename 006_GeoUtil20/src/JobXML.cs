@@ -148,7 +148,7 @@ namespace GeoUtil2._0
         /// an array of cell text. Row 1 is skipped as a header row, and empty cells become empty
         /// strings.
         /// </summary>
-        private List<string[]> readExcel(String filename)
+        internal static List<string[]> readExcel(String filename)
         {
             String[] strtemp = null;
             List<string[]> retval = new List<string[]>();

@@ -1599,7 +1599,6 @@ namespace GeoUtil2._0
             default_path = path_str + "\\" + Path.GetFileNameWithoutExtension(files_path) + ".xls";
             file_make_C fmc = new file_make_C();
             JobXML jobxmlhd = new JobXML(files_path);
-            files_path = default_path;
 
             bool chk_stl = false;
             if (Path.GetExtension(files_path) == ".gmf")
@@ -1611,7 +1610,7 @@ namespace GeoUtil2._0
                 chk_stl = true;
             }
 
-            string chk_sub_dir = Path.GetDirectoryName(files_path) + "\\" + Path.GetFileNameWithoutExtension(files_path);
+            string chk_sub_dir = Path.GetDirectoryName(default_path) + "\\" + Path.GetFileNameWithoutExtension(files_path);
 
             if (!Directory.Exists(chk_sub_dir))
             {
@@ -1808,7 +1807,7 @@ namespace GeoUtil2._0
                 }
                 else
                 {
-                    default_path = chk_sub_dir + "\\Google\\" + Path.GetFileNameWithoutExtension(files_path) + ".xls";
+                    default_path = chk_sub_dir + "\\Google\\" + Path.GetFileNameWithoutExtension(files_path) + ".kml";
                 }
                 fmc.Make_Kml(files_path, default_path, jobxmlhd, 0);
             }
@@ -1829,7 +1828,7 @@ namespace GeoUtil2._0
                 }
                 else
                 {
-                    default_path = chk_sub_dir + "\\SHP\\" + Path.GetFileNameWithoutExtension(files_path) + ".xls";
+                    default_path = chk_sub_dir + "\\SHP\\" + Path.GetFileNameWithoutExtension(files_path) + ".shp";
                 }
                 fmc.Make_SHP(files_path, default_path, jobxmlhd);
             }
@@ -1906,7 +1905,6 @@ namespace GeoUtil2._0
 
                     default_path = GetAvailablePathname(chk_sub_dir + "\\CAD\\", Path.GetFileNameWithoutExtension(str55) + ".dxf");
                     fmc.Make_CAD(files_path, default_path, jobxmlhd, "DXF", SelObjcet, fTXT, fPoint, fLine, fPolyline, fTextsize, fCirscale, fLtscale, layerType, 2);
-                    System.IO.File.Move(default_path, Path.ChangeExtension(default_path, "dxf"));
                
                 }
                 else
@@ -1920,8 +1918,6 @@ namespace GeoUtil2._0
                     {
 
                         default_path = GetAvailablePathname(chk_sub_dir + "\\CAD\\", Path.GetFileNameWithoutExtension(str66) + ".scr");
-                        fmc.Make_CAD(files_path, default_path, jobxmlhd, "DXF", SelObjcet, fTXT, fPoint, fLine, fPolyline, fTextsize, fCirscale, fLtscale, layerType, 2);
-                        System.IO.File.Move(default_path, Path.ChangeExtension(default_path, "scr"));
                     }
                     else
                     {
@@ -2158,7 +2154,7 @@ namespace GeoUtil2._0
             return result.ToString();
         }
 
-        private void option_ok(string str, out string val1, out bool val2, out bool val3, out bool val4, out bool val5, out decimal val6, out decimal val7, out decimal val8, out int val9)
+        internal static void option_ok(string str, out string val1, out bool val2, out bool val3, out bool val4, out bool val5, out decimal val6, out decimal val7, out decimal val8, out int val9)
         {
             string[] str_1 = str.Split('|');
             val1 = null;

@@ -27,13 +27,13 @@ namespace GeoUtil2._0
         private bool pcNpda;
         public bool fx_run;
        
-        private PointObject pointSet = new PointObject();
-        private List<PolylineObject> polylineSet = new List<PolylineObject>();
-        private List<PolygonObject> polygonSet = new List<PolygonObject>();
+        internal PointObject pointSet = new PointObject();
+        internal List<PolylineObject> polylineSet = new List<PolylineObject>();
+        internal List<PolygonObject> polygonSet = new List<PolygonObject>();
 
-        private PointInfo pointInfo = new PointInfo();
-        private polylineinfo polylineInfo = new polylineinfo();
-        private polygoninfo polygonInfo = new polygoninfo();
+        internal PointInfo pointInfo = new PointInfo();
+        internal polylineinfo polylineInfo = new polylineinfo();
+        internal polygoninfo polygonInfo = new polygoninfo();
         private ShpFileList shpList = new ShpFileList();
 
         public kml_old(string file_names, RAPI tmp_apid, bool tmp_pcNpda)
