@@ -166,6 +166,9 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemCheckEdit Properties { get; }
 
+        /// <summary>Set through CheckState, so CheckStateChanged is raised too (Mono's CheckBox raises only CheckedChanged).</summary>
+        public new bool Checked { get => base.Checked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
+
         public object EditValue
         {
             get => Checked ? Properties.ValueChecked : Properties.ValueUnchecked;
