@@ -184,12 +184,12 @@ namespace FileConvertAR
         //파일명과 파일경로 분리
         private string[] GetFileDirAndName(string value)
         {
-            // Splits at the last backslash and keeps it on the directory part: "C:\data\roads.shp"
-            // gives "C:\data\" and "roads.shp". With no backslash, the directory is empty and the
-            // name is the whole value.
+            // Splits at the last backslash (or slash, as paths come under Mono) and keeps it on the
+            // directory part: "C:\data\roads.shp" gives "C:\data\" and "roads.shp". With neither, the
+            // directory is empty and the name is the whole value.
             string[] result = new string[2];
 
-            int index = value.LastIndexOf("\\");
+            int index = value.LastIndexOfAny(new[] { '\\', '/' });
 
             result[0] = value.Substring(0, index + 1);
             result[1] = value.Substring(index + 1, value.Length - index - 1);
