@@ -829,6 +829,7 @@ namespace BelteVan
 
                             if (ofd.ShowDialog() != DialogResult.OK)
                                 return;
+                            ProjectController.PathVIP = ofd.FileName;
                             #region 메모리에 적재
                             string fileExt = Path.GetExtension(ofd.FileName);
                             if (fileExt == ".vip")
@@ -843,8 +844,6 @@ namespace BelteVan
                                 _prtFileTextList = DataController.ParseCSV(ofd.FileName);
                             }
                             #endregion //메모리에 적재
-
-                            ProjectController.PathVIP = ofd.FileName;
                         }
                         #endregion //종단곡선
 
@@ -859,6 +858,7 @@ namespace BelteVan
 
                             if (ofd.ShowDialog() != DialogResult.OK)
                                 return;
+                            ProjectController.PathVAR = ofd.FileName;
 
                             #region 메모리에 적재
                             string fileExt = Path.GetExtension(ofd.FileName);
@@ -873,7 +873,6 @@ namespace BelteVan
 
                             // Only a .var file is handled in this tab. Any other extension reaches
                             // here with an empty list, so the grid is just cleared.
-                            ProjectController.PathVAR = ofd.FileName;
                         }
                         #endregion //변곡점목록
                     }

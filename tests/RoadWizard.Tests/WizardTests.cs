@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+using BelteVan;
+using BelteVan.Constants;
+using BelteVan.Controllers;
+using GeoRoad;
+using SyteLin.DatabaseService.Database;
+using SyteLin.Functions;
+using Xunit;
+
+namespace RoadWizard.Tests
+{
+    /// <summary>
+    /// The small project in data/: IP0 (1000,1000) north to IP1 (1100,1000), R = 50 without spirals,
+    /// east to IP2 (1100,1100). Hand-worked: deflection 90°, tangent T = R·tan45° = 50, arc R·π/2 =
+    /// 78.540, so BC at 50 (1050,1000), EC at 128.540 (1100,1050), end at 178.540 (1100,1100); the arc
+    /// centre is (1050,1050), so station 100 lies 1 rad round: (1050 + 50 sin 1, 1050 − 50 cos 1).
+    /// </summary>
+    public class WizardTests
+    {
+        static readonly string Data = Path.Combine(Path.GetDirectoryName(typeof(WizardTests).Assembly.Location), "data");
+
+        static string D(string name) { return Path.Combine(Data, name); }
+
+        static string Temp(string ext)
+        {
+            return Path.Combine(Path.GetTempPath(), "roadwiz-" + Guid.NewGuid().ToString("N") + ext);
+        }
+
+        // ---- DataController: parse, export, parse again ----
+
+        [Fact]
+        public void IpdRoundTrip()
+        {
+            List<string[]> rows = DataController.ParseIPD(D("road.ipd"));
+            Assert.Equal(new[] { "1", "1100", "1000", "50", "0", "0" }, rows[1]);
+            string f = Temp(".ipd");
+            Assert.True(DataController.ExportIPD(f, rows));
+            Assert.Equal(rows, DataController.ParseIPD(f));
+        }
+
+        [Fact]
+        public void CubRoundTrip()
+        {
+            List<string[]> rows = DataController.ParseCUB(D("road.cub"));
+            Assert.Equal(new[] { "1", "1400", "1000", "300", "60", "300" }, rows[1]);
+            string f = Temp(".cub");
+            Assert.True(DataController.ExportCUB(f, rows.Select(r => (object[])r).ToList()));
+            Assert.Equal(rows, DataController.ParseCUB(f));
+        }
+
+        [Fact]
+        public void VipRoundTrip()
+        {
+            List<VerticalIP> vips = DataController.ParseVIP(D("road.vip"));
+            Assert.Equal(2, vips.Count);
+            Assert.Equal(178.54, vips[1].Station);
+            Assert.Equal(103.5708, vips[1].Elevation);
+            string f = Temp(".vip");
+            DataController.ExportVIP(f, vips.Select(v => new[] { v.No.ToString(), v.Station.ToString(), v.Elevation.ToString(), v.L.ToString(), "0", "0" }).ToList());
+            Assert.Equal(178.54, DataController.ParseVIP(f)[1].Station);
+        }
+
+        [Fact]
+        public void VarRoundTripKeepsLineTypes()
+        {
+            List<VerticalVarPos> var = DataController.ParseVAR(D("road.var"));
+            Assert.Equal(new[] { VerticalVarPos.CurveLineType.Line, VerticalVarPos.CurveLineType.Curve, VerticalVarPos.CurveLineType.Line }, var.Select(v => v.Type).ToArray());
+            Assert.Equal(-2, var[1].GradeOut);
+            string f = Temp(".var");
+            DataController.ExportVAR(f, new List<string[]> { new[] { "1", "곡선", "60", "101.2", "100", "101.2", "2", "-2" } });
+            Assert.Equal(VerticalVarPos.CurveLineType.Curve, DataController.ParseVAR(f)[0].Type);
+        }
+
+        [Fact]
+        public void ElvRoundTrip()
+        {
+            List<string[]> rows = DataController.ParseELV(D("road.elv")).ELVList;
+            Assert.Equal(new[] { "2", "50", "6", "-6", "3.5", "3.5" }, rows[1]);
+            string f = Temp(".elv");
+            Assert.True(DataController.ExportELV(f, rows));
+            Assert.Equal(rows, DataController.ParseELV(f).ELVList);
+        }
+
+        [Fact]
+        public void CsvRowsAreNumbered()
+        {
+            List<string[]> rows = DataController.ParseCSV(D("road.csv"));
+            Assert.Equal(new[] { "2", "1100", "1000", "50", "0", "0" }, rows[1]);
+            Assert.Equal(new[] { "1", "0", "-2", "-2", "3.5", "3.5" }, DataController.ParseCSVData(D("superelev.csv"), 6)[0]);
+        }
+
+        // ---- GeoMath.ComputeRoad ----
+
+        static List<GeoRoad.IntersectionPoint> Ips()
+        {
+            return DataController.ParseIPD(D("road.ipd")).Select(r => new GeoRoad.IntersectionPoint(
+                new Coordinate(double.Parse(r[1]), double.Parse(r[2])), double.Parse(r[3]), double.Parse(r[4]), double.Parse(r[5]),
+                GeoRoad.IntersectionPoint.IPOtion.ForwardAzimuth)).ToList();
+        }
+
+        [Fact]
+        public void ComputeRoadMatchesHandWorkedStations()
+        {
+            GlobalObject.StationInterval = 20;
+            GlobalObject.StnNameStyle = GlobalObject.StationNameStyle.ByChain;
+            List<GeoRoad.StationInfo> stations;
+            List<Intersection> elements;
+            List<BelteVan.Controllers.StationInfo> infos;
+            GeoMath.ComputeRoad(Ips(), 0, 20, 0, 0, 0, 0, 0, Ips(), new HorizontalAlignment(),
+                0, DataController.ParseVIP(D("road.vip")), new List<VerticalVarPos>(), new List<SuperElevationData>(), false,
+                out stations, out elements, out infos);
+
+            Action<double, double, double> at = (stn, n, e) =>
+            {
+                GeoRoad.StationInfo s = stations.First(x => Math.Abs(x.Station - stn) < 0.001);
+                Assert.Equal(n, s.Position.N, 3);
+                Assert.Equal(e, s.Position.E, 3);
+            };
+            at(50, 1050, 1000);
+            at(100, 1050 + 50 * Math.Sin(1), 1050 - 50 * Math.Cos(1));
+            at(128.540, 1100, 1050);
+            at(178.540, 1100, 1100);
+            // VIP grade 2 %: 100 m at station 0, so 102 m at station 100.
+            Assert.Equal(102.0, stations.First(x => x.Station == 100).Position.Z, 3);
+            // Elements: straight, arc of 78.540, straight.
+            Assert.Equal(78.540, elements.Single(x => x.type == IntersectionType.Arc).length, 3);
+            // Chain naming with a 20 m chain: 50 → No.2+10.000.
+            Assert.Equal("No.2+10.000", infos.First(x => x.StationDistance == 50).StationName);
+            Assert.Equal("0+050.000", GeoUtils.GetStationName(50, GlobalObject.StationNameStyle.ByDistance));
+            GlobalObject.StnNameStyle = GlobalObject.StationNameStyle.ByDistance;
+        }
+
+        // ---- the wizard: open a project, apply, compute, export RXL, close ----
+
+        [Fact]
+        public void WizardComputesProjectAndExportsRxl()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "roadwiz-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string ini = Path.Combine(dir, "project.ini");
+            File.WriteAllText(ini, File.ReadAllText(D("project.ini")).Replace("=road", "=" + Data + "/road"));
+            Assert.True(ProjectController.OpenProject(ini));
+
+            FormRoadWizard form = FormRoadWizard.GetInstance();
+            form.Show();
+            Call(form, "btn_SaveData_Click");   // Apply
+            Call(form, "btn_Apply_Click");      // Compute
+            List<GeoRoad.StationInfo> stations = (List<GeoRoad.StationInfo>)typeof(FormRoadWizard)
+                .GetField("m_StnInfo_List", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Assert.Equal(178.540, stations.Last().Station, 3);
+
+            // Data > Export RXL writes the computed alignment through 005's writer.
+            string rxl = Path.Combine(dir, "road.rxl");
+            SyteLin.DatabaseService.RXL.RXLWriter writer = new SyteLin.DatabaseService.RXL.RXLWriter(rxl, 1.1);
+            writer.Create("road", GlobalObject.StationInterval);
+            writer.WriteHorizontalAlignment(GlobalObject.TunnelData.HAlignment_gd, "Clothoid");
+            writer.Close();
+            XmlDocument doc = new XmlDocument();
+            doc.Load(rxl);
+            Assert.Equal(2, doc.GetElementsByTagName("Straight").Count);
+            Assert.Equal("50", doc.GetElementsByTagName("Arc")[0]["Radius"].InnerText);
+
+            form.Close();
+            Assert.Equal(3, GlobalObject.IPList.Count);
+            Assert.Same(stations, GlobalObject.HrzAlignmentStations);
+        }
+
+        static void Call(FormRoadWizard form, string handler)
+        {
+            typeof(FormRoadWizard).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        // ---- INIController and ProjectController ----
+
+        [Fact]
+        public void OpenProjectReadsIniKeys()
+        {
+            Assert.True(ProjectController.OpenProject(D("project.ini")));
+            Assert.Equal("road.ipd", ProjectController.PathIPD);
+            Assert.Equal("", ProjectController.PathVAR);
+            Assert.Equal(20, GlobalObject.StationInterval);
+            Assert.Equal(7, GlobalObject.RoadWidth);
+            Assert.Equal("project", ProjectController.ProjectName);
+        }
+
+        [Fact]
+        public void NewProjectStampsIniAndLoadsCodes()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "roadwiz-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string ini = Path.Combine(dir, "p.ini");
+            File.Copy(D("project.ini"), ini);
+            File.Copy(D("default.code"), Path.Combine(dir, "default.code"));
+            Assert.True(ProjectController.NewProject(ini));
+            Assert.NotEqual("", new INIController(ini).ReadValue("TimeStamp", "Created"));
+            Assert.Equal("중심선", GlobalObject.CodeInfoDict["CL"].Description);
+            Assert.True(GlobalObject.CodeInfoDict["CL"].DisplaySurveyLine);
+        }
+
+        // ---- error paths ----
+
+        [Fact]
+        public void MissingFilesGiveEmptyListsAndRefusal()
+        {
+            string none = Temp(".ipd");
+            Assert.Empty(DataController.ParseIPD(none));
+            Assert.Empty(DataController.ParseVIP(none));
+            Assert.Empty(DataController.ParseCSV(none));
+            Assert.False(ProjectController.OpenProject(none));
+            Assert.False(ProjectController.NewProject(none));
+        }
+
+        [Fact]
+        public void BadNumbers()
+        {
+            // A VIP with a bad station ends the import there, keeping the rows before it.
+            string f = Temp(".vip");
+            File.WriteAllText(f, File.ReadAllText(D("road.vip")).Replace("<STN>178.54</STN>", "<STN>x</STN>"));
+            Assert.Single(DataController.ParseVIP(f));
+            // A non-integer chain setting stops the read; the keys read before it stay.
+            string ini = Temp(".ini");
+            File.WriteAllText(ini, File.ReadAllText(D("project.ini")).Replace("ChainStartDist=0", "ChainStartDist=abc").Replace("ChainInterval=20", "ChainInterval=25"));
+            GlobalObject.StationInterval = 20;
+            Assert.True(ProjectController.OpenProject(ini));
+            Assert.Equal("road.ipd", ProjectController.PathIPD);
+            Assert.Equal(20, GlobalObject.StationInterval);
+            Assert.Throws<FormatException>(() => GeoMath.GetAzimuthFromStrDegree("30-15-xx"));
+            // Fewer than two IPs is refused by the IPD export.
+            Assert.False(DataController.ExportIPD(f, new List<string[]> { new[] { "0", "1", "1", "0", "0", "0" } }));
+        }
+    }
+}
