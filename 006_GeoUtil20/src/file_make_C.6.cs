@@ -62,9 +62,7 @@ namespace GeoUtil2._0
         public void Stf_Make_Kml2(int coordSystem, int zone, int north5060, string strOutputFileName, PointObject pointSet, List<PolylineObject> polylineSet,
             List<PolygonObject> polygonSet, PointInfo pointInfo, polylineinfo polylineInfo, polygoninfo polygonInfo, int choice)
         {
-            // GeoLibrary's origins: 중부 0, 동부 1, 서부 2, 동해 3; ZONE runs 서부, 중부, 동부, 동해.
-            int[] location = { 2, 0, 1, 3 };
-            GeoLibrary.SetCoordinate(coordSystem, location[zone], north5060);
+            Set_Coordinate(coordSystem, zone, north5060);
             double lat, lon;
 
             TransKML kml = new TransKML((int)kml_in_option.ExportType.Consrtuct, strOutputFileName);
@@ -101,6 +99,17 @@ namespace GeoUtil2._0
                 }
             }
             kml.WriteKMLFile();
+        }
+
+        /// <summary>
+        /// Chooses GeoLibrary's TM grid from COORDSYSTEM (GRS80 0, BESSEL 1, GeoLibrary's own
+        /// numbers), ZONE and NORTH. GeoLibrary's origins are 중부 0, 동부 1, 서부 2, 동해 3, while
+        /// ZONE runs 서부, 중부, 동부, 동해.
+        /// </summary>
+        internal static void Set_Coordinate(int coordSystem, int zone, int north5060)
+        {
+            int[] location = { 2, 0, 1, 3 };
+            GeoLibrary.SetCoordinate(coordSystem, location[zone], north5060);
         }
 
         private void Stf_To_WGS84(int coordSystem, double x, double y, double z, out double lat, out double lon)
