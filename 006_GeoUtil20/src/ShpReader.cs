@@ -71,9 +71,8 @@ namespace GeoUtil2._0
 
         void ParseSHP(string filelist, string gmfPath)
         {
-            // One point_record and one point are reused for every record, and each AddPoint
-            // receives that same object, so fields not set by a record keep the values of the one
-            // before.
+            // Each record starts from a copy of the one before, so fields not set by a record keep
+            // the values of the one before.
             JxlPointRecord point_record = new JxlPointRecord();
             JxlPoint point = new JxlPoint();
 
@@ -111,6 +110,8 @@ namespace GeoUtil2._0
                 field = shp.GetAttributeFieldNames();
                 for (int k = 0; k < shp.RecordCount; k++)
                 {
+                    point_record = new JxlPointRecord(point_record);
+                    point = new JxlPoint(point);
                     shp.GetShapeData(k);
                     // Only the first vertex of the first part is read, which is the location when
                     // the shape is a point.
@@ -124,9 +125,7 @@ namespace GeoUtil2._0
 
                     for (int j = 0; j < field.Length; j++)
                     {
-                        // Field values are fetched per field index j and then indexed by j again,
-                        // so the same j picks both the field row and the column.
-                        record1 = shp.GetAttributeFieldValues(j);
+                        record1 = shp.GetAttributeFieldValues(k);
                         if (field[j] == "PointName" || field[j] == "Name")
                         {
                             point_record.Name = record1[j];

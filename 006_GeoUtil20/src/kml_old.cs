@@ -232,10 +232,9 @@ namespace GeoUtil2._0
                     {
                         try
                         {
-                            // The output goes to the folder stored under the EUinit(9) value name,
-                            // not to path_. A missing value or a missing folder sends the KML to
-                            // the desktop.
-                            if (Directory.Exists(regKey.GetValue(EUinit(9)).ToString())) { tmp_kml_name = regKey.GetValue(EUinit(9)).ToString() + "\\" + Path.GetFileNameWithoutExtension(file_name) + ".kml"; }
+                            // The output goes to the save folder (EUinit(16)). A missing value or
+                            // a missing folder sends the KML to the desktop.
+                            if (Directory.Exists(regKey.GetValue(EUinit(16)).ToString())) { tmp_kml_name = regKey.GetValue(EUinit(16)).ToString() + "\\" + Path.GetFileNameWithoutExtension(file_name) + ".kml"; }
                             else { tmp_kml_name = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop) + "\\" + Path.GetFileNameWithoutExtension(file_name) + ".kml"; }
                         }
                         catch (Exception)
@@ -316,7 +315,7 @@ namespace GeoUtil2._0
                     {
                         try
                         {
-                            if (Directory.Exists(regKey.GetValue(EUinit(9)).ToString())) { tmp_kml_name = regKey.GetValue(EUinit(9)).ToString() + "\\" + Path.GetFileNameWithoutExtension(file_name) + ".kml"; }
+                            if (Directory.Exists(regKey.GetValue(EUinit(16)).ToString())) { tmp_kml_name = regKey.GetValue(EUinit(16)).ToString() + "\\" + Path.GetFileNameWithoutExtension(file_name) + ".kml"; }
                             else { tmp_kml_name = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop) + "\\" + Path.GetFileNameWithoutExtension(file_name) + ".kml"; }
                         }
                         catch (Exception)
