@@ -448,10 +448,10 @@ namespace GeoRoad
                     #endregion
 
                     #region   直线段2
-                    stnInfo = new Intersection(IntersectionType.EndLine, totalLen, RefAzimuth,
+                    stnInfo = new Intersection(IntersectionType.EndLine, totalLen, angle2,
                             new Coordinate(ET.N, ET.E,ET.Z), 0, RoadMath.GetDistance(new Coordinate(ip3.Position.N,ip3.Position.E), EC), 
-                            RoadMath.GetDistance(new Coordinate(ip3.Position.N, ip3.Position.E), EC) + previousStationDistance, 
-                            angle1, new Coordinate(ip3.Position.N,ip3.Position.E,ip3.Position.Z), 0, 0);
+                            RoadMath.GetDistance(new Coordinate(ip3.Position.N, ip3.Position.E), EC) + totalLen, 
+                            angle2, new Coordinate(ip3.Position.N,ip3.Position.E,ip3.Position.Z), 0, 0);
                     stnInfoList.Add(stnInfo);
 
                     startPoint = ET;

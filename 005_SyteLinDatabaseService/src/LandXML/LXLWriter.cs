@@ -35,7 +35,9 @@ namespace SyteLin.DatabaseService.LandXML
         /// </summary>
         public void Create(LXL lxl)
         {
-            lw.WriteStartElement("LandXML");
+            // The root is opened in the LandXML namespace that its xmlns attribute names; opened
+            // without it, the writer refuses the xmlns attribute.
+            lw.WriteStartElement("LandXML", "http://www.landxml.org/schema/LandXML-1.2");
             lw.WriteAttributeString("xmlns", "http://www.landxml.org/schema/LandXML-1.2");
             // Both values come from DateTime.Today, so the time attribute is always midnight, and
             // both use the current culture's format.

@@ -76,9 +76,12 @@ namespace SyteLin.DatabaseService.RXL
             }
 
             XmlNodeList rxlDoc = doc.GetElementsByTagName("TrimbleTunnel");
+            // RXLWriter names the root TrimbleRoad.
+            if (rxlDoc.Count == 0)
+                rxlDoc = doc.GetElementsByTagName("TrimbleRoad");
 
-            // A file without exactly one TrimbleTunnel element returns quietly and leaves rxl
-            // unchanged, whereas a bad version attribute throws.
+            // A file without exactly one TrimbleTunnel (or TrimbleRoad) element returns quietly
+            // and leaves rxl unchanged, whereas a bad version attribute throws.
             if (rxlDoc.Count != 1)
             {
                 return;
