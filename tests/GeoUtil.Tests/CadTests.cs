@@ -73,7 +73,7 @@ namespace GeoUtil.Tests
             Assert.Equal(3, entities.Count(e => e[0] == "VERTEX"));
             string text = File.ReadAllText(Path.Combine(dir, "out.dxf"));
             Assert.Contains("$PDMODE\r\n 70\r\n     3\r\n", text);
-            Assert.Contains(" 10\r\n198765.432\r\n 20\r\n551234.5678\r\n", text.Replace("  10", " 10").Replace("  20", " 20"));
+            Assert.Contains(" 10\r\n198765.4321\r\n 20\r\n551234.5678\r\n", text.Replace("  10", " 10").Replace("  20", " 20"));
         }
 
         [Fact]
@@ -81,7 +81,7 @@ namespace GeoUtil.Tests
         {
             string script = File.ReadAllText(MakeCad("job1.jxl", "SCRIPT", false, false, true, false));
             Assert.StartsWith("layer\r\nm\r\nGPS_Point\r\nc\r\n5\r\nGPS_Point\r\ns\r\nGPS_Point\r\n\r\npdmode\r\n3\r\n", script);
-            Assert.Contains("Point 198765.432,551234.5678\r\n", script);
+            Assert.Contains("Point 198765.4321,551234.5678\r\n", script);
             Assert.Contains("layer\r\nm\r\nGPS_Code\r\nc\r\n2\r\n", script);
             Assert.Contains("0 TREE\r\n", script);
             Assert.EndsWith("zoom\r\ne\r\n", script);

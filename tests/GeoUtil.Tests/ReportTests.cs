@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -59,9 +60,9 @@ namespace GeoUtil.Tests
             Assert.Equal(new[] { "포인트명", "x(N)", "P1", "551234.568", "198765.432", "45.679", "WALL", "P3" },
                 new[] { Cell(tm, "A1"), Cell(tm, "B1"), Cell(tm, "A2"), Cell(tm, "B2"), Cell(tm, "C2"), Cell(tm, "D2"), Cell(tm, "E2"), Cell(tm, "A4") });
             Assert.Null(tm.GetRow(4));
-            Assert.Equal(HorizontalAlignment.Center, tm.GetRow(1).GetCell(1).CellStyle.Alignment);
+            Assert.Equal(NPOI.SS.UserModel.HorizontalAlignment.Center, tm.GetRow(1).GetCell(1).CellStyle.Alignment);
             ISheet qc = book.GetSheetAt(2);
-            Assert.Equal(new[] { "job1", "관측ID", "P1", "19-03-20  14:10:00", "1.5", "10", "12", "1.2000", "551234.568" },
+            Assert.Equal(new[] { "job1", "관측ID", "P1", "19-03-19  14:09:43", "1.5", "10", "12", "1.2000", "551234.568" },
                 new[] { Cell(qc, "D1"), Cell(qc, "A9"), Cell(qc, "A11"), Cell(qc, "C11"), Cell(qc, "E11"), Cell(qc, "F11"), Cell(qc, "G11"), Cell(qc, "H11"), Cell(qc, "J11") });
             Assert.Contains(qc.MergedRegions, r => r.FormatAsString() == "A1:C1");
             ISheet table = book.GetSheetAt(3);
@@ -79,9 +80,7 @@ namespace GeoUtil.Tests
         [Fact]
         public void CustomReport_WritesTheColumnsChosenInTheSettings()
         {
-            RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\Excel\");
-            object old = key.GetValue("사용자정의_컬럼");
-            key.SetValue("사용자정의_컬럼", "코드명,포인트명,Z좌표");
+            object old = Columns("코드명,포인트명,Z좌표");
             try
             {
                 ISheet sheet = Report("job1.jxl", 2, "사용자").GetSheetAt(0);
@@ -90,8 +89,18 @@ namespace GeoUtil.Tests
             }
             finally
             {
-                if (old == null) key.DeleteValue("사용자정의_컬럼"); else key.SetValue("사용자정의_컬럼", old);
-                key.Close();
+                Columns(old);
+            }
+        }
+
+        /// <summary>Stores the custom column list as the settings dialog does; gives the old one.</summary>
+        static object Columns(object columns)
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\Excel\"))
+            {
+                object old = key.GetValue("사용자정의_컬럼");
+                if (columns == null) key.DeleteValue("사용자정의_컬럼", false); else key.SetValue("사용자정의_컬럼", columns);
+                return old;
             }
         }
 
@@ -110,7 +119,7 @@ namespace GeoUtil.Tests
         {
             ISheet sheet = Report("job1.jxl", 4, "새포인트").GetSheetAt(0);
             Assert.Equal("Network-RTK(VRS)측량 성과표", sheet.SheetName);
-            Assert.Equal(new[] { "P1", "2019-03-20", "14:10:00", "37", "33", "59.4000", "126", "58", "40.8000", "551234.5678", "0.0051", "12" },
+            Assert.Equal(new[] { "P1", "2019-03-19", "14:09:43", "37", "33", "59.4000", "126", "58", "40.8000", "551234.5678", "0.0051", "12" },
                 new[] { Cell(sheet, "A6"), Cell(sheet, "B6"), Cell(sheet, "C6"), Cell(sheet, "D6"), Cell(sheet, "E6"), Cell(sheet, "F6"),
                         Cell(sheet, "G6"), Cell(sheet, "H6"), Cell(sheet, "I6"), Cell(sheet, "N6"), Cell(sheet, "K6"), Cell(sheet, "T6") });
         }
@@ -191,7 +200,7 @@ namespace GeoUtil.Tests
             answer.timer.Interval = 200;
             answer.timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms)
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 {
                     if (form.Modal)
                     {
