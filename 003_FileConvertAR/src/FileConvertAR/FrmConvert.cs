@@ -254,7 +254,7 @@ namespace FileConvertAR
             {
                 if (treeList1.Selection.Count > 0)
                 {
-                    if (treeList1.Selection[0].ImageIndex > 1 || treeList1.Selection[0].ImageIndex < 3)
+                    if (treeList1.Selection[0].ImageIndex >= 0 && treeList1.Selection[0].ImageIndex < 3)
                     {
                         // Directory.GetFiles throws for a path that is not a folder or cannot be
                         // read; nothing in this method catches it.
