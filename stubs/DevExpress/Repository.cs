@@ -183,22 +183,47 @@ namespace DevExpress.XtraEditors.Repository
         public override object Clone() { var c = (ComboBoxEditColumn)base.Clone(); c.Item = Item; return c; }
     }
 
-    class ComboBoxEditCell : DataGridViewTextBoxCell
+    class ComboBoxEditCell : DataGridViewCell
     {
         public override Type EditType => typeof(ComboBoxEditCellEditor);
+        public override Type FormattedValueType => typeof(string);
+        public override Type ValueType { get => base.ValueType ?? typeof(object); set => base.ValueType = value; }
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle style)
         {
             base.InitializeEditingControl(rowIndex, initialFormattedValue, style);
             var ed = (ComboBoxEditCellEditor)DataGridView.EditingControl;
+            ed.EditingControlDataGridView = DataGridView;
             ed.Start(((ComboBoxEditColumn)OwningColumn).Item, Value);
+        }
+
+        public override void DetachEditingControl()
+        {
+            base.DetachEditingControl();
+            var c = DataGridView?.EditingControl;
+            if (c != null) c.Visible = false;
         }
 
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle style,
             System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
         {
-            if (ValueType == null || ValueType == typeof(object) || ValueType == typeof(string)) return formattedValue;
+            if (ValueType == typeof(object) || ValueType == typeof(string)) return formattedValue;
             return base.ParseFormattedValue(formattedValue, style, formattedValueTypeConverter, valueTypeConverter);
+        }
+
+        /// <summary>The value's text with a drop-down arrow at the right.</summary>
+        protected override void Paint(System.Drawing.Graphics g, System.Drawing.Rectangle clip, System.Drawing.Rectangle b, int rowIndex,
+            DataGridViewElementStates state, object value, object formattedValue, string errorText, DataGridViewCellStyle style,
+            DataGridViewAdvancedBorderStyle border, DataGridViewPaintParts parts)
+        {
+            bool sel = (state & DataGridViewElementStates.Selected) != 0;
+            using (var back = new System.Drawing.SolidBrush(sel ? style.SelectionBackColor : style.BackColor)) g.FillRectangle(back, b);
+            var text = new System.Drawing.Rectangle(b.X + 2, b.Y, b.Width - 20, b.Height);
+            TextRenderer.DrawText(g, Convert.ToString(formattedValue), style.Font, text, sel ? style.SelectionForeColor : style.ForeColor,
+                TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+            int x = b.Right - 12, y = b.Y + b.Height / 2 - 1;
+            g.FillPolygon(System.Drawing.SystemBrushes.ControlDarkDark, new[] { new System.Drawing.Point(x - 4, y - 2), new System.Drawing.Point(x + 4, y - 2), new System.Drawing.Point(x, y + 2) });
+            PaintBorder(g, clip, b, style, border);
         }
     }
 }

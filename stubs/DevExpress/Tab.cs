@@ -94,7 +94,9 @@ namespace DevExpress.XtraTab
             {
                 int at = 0;
                 foreach (var p in TabPages) { if (p == page) break; if (Strip.Contains(p)) at++; }
+                var keep = SelectedTab;
                 Strip.Insert(at, page);
+                if (keep != null) SelectedTab = keep;
             }
             else if (!page.PageVisible && on)
                 Strip.Remove(page);

@@ -364,11 +364,13 @@ namespace DevExpress.XtraTreeList
 
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
         {
+            if (!quiet && e.RowIndex >= 0 && e.ColumnIndex >= 0)
+            {
+                var n = (TreeListNode)Rows[e.RowIndex].Tag;
+                if (e.ColumnIndex >= n.values.Length) Array.Resize(ref n.values, e.ColumnIndex + 1);
+                n.values[e.ColumnIndex] = Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            }
             base.OnCellValueChanged(e);
-            if (quiet || e.RowIndex < 0 || e.ColumnIndex < 0) return;
-            var n = (TreeListNode)Rows[e.RowIndex].Tag;
-            if (e.ColumnIndex >= n.values.Length) Array.Resize(ref n.values, e.ColumnIndex + 1);
-            n.values[e.ColumnIndex] = Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
         }
 
         bool HasImages => SelectImageList != null;
@@ -398,9 +400,10 @@ namespace DevExpress.XtraTreeList
             int indent = Indent(n);
             if (indent == 0) return;
             bool sel = (e.State & DataGridViewElementStates.Selected) != 0;
-            e.PaintBackground(e.ClipBounds, sel);
             var b = e.CellBounds;
             var g = e.Graphics;
+            using (var back = new SolidBrush(sel ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor)) g.FillRectangle(back, b);
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
             int x = b.X + n.Level * Step;
             if (n.HasChildren)
             {
