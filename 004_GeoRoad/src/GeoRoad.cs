@@ -26,6 +26,7 @@ namespace GeoRoad
         /// </summary>
         /// <param name="spiralType">곡선 타입</param>
         /// <param name="startStn">시작 측점</param>
+        /// <param name="stnInterval">측점 간격 (생략하면 20)</param>
         /// <param name="cantOption">3차포물선의 완화곡선 옵션 (0 철도, 1 도로, 2 도시도로)</param>
         public List<StationInfo> ComputeHorizontalAlignment(List<IntersectionPoint> ipList, double startStn, double stnInterval = 20, SpiralDefnType spiralType = SpiralDefnType.Clothoid, int cantOption = 0)
         {
