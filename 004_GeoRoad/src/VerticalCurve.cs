@@ -82,11 +82,13 @@ namespace GeoRoad
                     StationInfo sti = stnInfoList[ii];
 
                     // Once a station reaches the start of v3's curve, the three-point window
-                    // shifts by one and the outer loop resumes from here.
-                    if (sti.Station >= v3.Station - v3.L / 2)
+                    // shifts by one (while a next point is left) and the outer loop resumes from
+                    // this station.
+                    if (sti.Station >= v3.Station - v3.L / 2 && nCnt + 3 < vIPList.Count)
                     {
                         nCnt++;
-                        i = ii;
+                        i = ii - 1;
+                        break;
                     }
 
                     if (sti.Station >= vIPList[0].Station && sti.Station <= vIPList[vIPList.Count - 1].Station)

@@ -179,18 +179,24 @@ namespace GeoRoadLib.Tests
         [Fact]
         public void VerticalProfile_ParabolaAndGradesInPercent()
         {
-            // +2 % to 200, -2 % after, 100 m curve: at 160 the tangent is 103.2 less 0.04/200·10² = 103.18;
-            // at 200 the curve is 0.5 below the VIP (104)
-            var stations = StraightEast(400);
-            var vips = new List<VerticalIP> { new VerticalIP(0, 100, 0), new VerticalIP(200, 104, 100), new VerticalIP(400, 100, 0) };
+            // +2 %, -2 %, +2 % with 100 m curves at 200 and 400: at 160 the tangent is 103.2 less
+            // 0.04/200·10² = 103.18; at 200 the curve is 0.5 below the VIP (104), at 400 0.5 above (100);
+            // at 360 the sag adds 0.02 to 100.8; at 500 the last grade gives 102
+            var stations = StraightEast(600);
+            var vips = new List<VerticalIP> { new VerticalIP(0, 100, 0), new VerticalIP(200, 104, 100), new VerticalIP(400, 100, 100), new VerticalIP(600, 104, 0) };
             new VerticalCurve().AddVerticalInfo(ref stations, vips, 0);
 
             Assert.Equal(102, stations.First(s => s.Station == 100).Position.Z, 6);
             Assert.Equal(103.18, stations.First(s => s.Station == 160).Position.Z, 6);
             Assert.Equal(103.5, stations.First(s => s.Station == 200).Position.Z, 6);
             Assert.Equal(102, stations.First(s => s.Station == 300).Position.Z, 6);
+            Assert.Equal(100.82, stations.First(s => s.Station == 360).Position.Z, 6);
+            Assert.Equal(100.5, stations.First(s => s.Station == 400).Position.Z, 6);
+            Assert.Equal(102, stations.First(s => s.Station == 500).Position.Z, 6);
+            Assert.Equal(104, stations.Last().Position.Z, 6);
             Assert.Equal(2, stations.First(s => s.Station == 100).VerticalSlope, 6);
             Assert.Equal(-2, stations.First(s => s.Station == 300).VerticalSlope, 6);
+            Assert.Equal(2, stations.First(s => s.Station == 500).VerticalSlope, 6);
 
             // two points: one grade, also in percent
             var flat = StraightEast(100);
