@@ -345,6 +345,7 @@ namespace DevExpress.XtraTreeList
             if (focused == n) return;
             var old = focused;
             focused = n;
+            if (n != null && !MultiSelect) { selection.List.Clear(); selection.List.Add(n); } // the focused node is the selection when FocusedNodeChanged comes
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, n));
         }
 
