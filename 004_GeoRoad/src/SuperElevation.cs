@@ -143,6 +143,11 @@ namespace GeoRoad
                             #endregion
                             staListIndex = t + 1;
                         }
+                        else if (stationDistance < stationDistanceLeft)
+                        {
+                            //第一个分界点之前的桩没有超高, 跳过
+                            staListIndex = t + 1;
+                        }
                         else
                         {
                             sedIndex += 1;
@@ -165,6 +170,7 @@ namespace GeoRoad
             {
                 StationInfo presentStation = stnInfoList[t];             //表示此时的桩
                 presentStation.RoadLeftLinePosition = presentStation.Position;//表示桩
+                presentStation.RoadRightLinePosition = presentStation.Position;
 
 
             }

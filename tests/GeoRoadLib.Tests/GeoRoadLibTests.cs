@@ -220,6 +220,16 @@ namespace GeoRoadLib.Tests
             Assert.Equal(0.07, at100.RoadLeftLinePosition.Z, 9);
             Assert.Equal(-3.5, at100.RoadRightLinePosition.N, 9);
             Assert.Equal(-0.14, at100.RoadRightLinePosition.Z, 9);
+
+            // breakpoints from 40 to 160: stations before are passed over, stations after have
+            // both edges on the centre line
+            stations = StraightEast(200);
+            sed = new List<SuperElevationData> { new SuperElevationData(40, 0.02, -0.02, 3, 3), new SuperElevationData(160, 0.02, -0.02, 3, 3) };
+            new SuperElevation().AddSuperElevation(ref stations, sed);
+            Assert.Equal(0.02, stations.First(s => s.Station == 100).SuperElevationInfo.LeftSlopeRate, 9);
+            Assert.Equal(0, stations.First(s => s.Station == 20).SuperElevationInfo.LeftSlopeRate, 9);
+            var at180 = stations.First(s => s.Station == 180);
+            Assert.Same(at180.Position, at180.RoadRightLinePosition);
         }
 
         [Fact]
