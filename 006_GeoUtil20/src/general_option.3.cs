@@ -58,10 +58,10 @@ namespace GeoUtil2._0
 
                     // Booleans are written as REG_SZ, so the stored text is "True" or "False", not
                     // a number.
-                    regKey.SetValue(EUinit(17), gen_check1.Checked, Microsoft.Win32.RegistryValueKind.String);
-                    regKey.SetValue("jxl", gen_check2.Checked, Microsoft.Win32.RegistryValueKind.String);
-                    regKey.SetValue("dc", gen_check3.Checked, Microsoft.Win32.RegistryValueKind.String);
-                    regKey.SetValue("job", gen_check4.Checked, Microsoft.Win32.RegistryValueKind.String);
+                    regKey.SetValue(EUinit(17), gen_check1.Checked.ToString(), Microsoft.Win32.RegistryValueKind.String);
+                    regKey.SetValue("jxl", gen_check2.Checked.ToString(), Microsoft.Win32.RegistryValueKind.String);
+                    regKey.SetValue("dc", gen_check3.Checked.ToString(), Microsoft.Win32.RegistryValueKind.String);
+                    regKey.SetValue("job", gen_check4.Checked.ToString(), Microsoft.Win32.RegistryValueKind.String);
 
                     regKey.Close();
 
@@ -130,12 +130,12 @@ namespace GeoUtil2._0
                     // Reopens the same fast_out key that holds DXF_custom_fast. Several value
                     // names are built from EUinit, so they depend on what EUinit returns.
                     regKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\GeoUtil2\\fast_out\\", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
-                    regKey.SetValue("Excel", fast_check1.Checked, Microsoft.Win32.RegistryValueKind.String);
-                    regKey.SetValue("Excel_" + EUinit(15), fast_excel_2.Checked, Microsoft.Win32.RegistryValueKind.String);
-                    regKey.SetValue("CAD", fast_check2.Checked, Microsoft.Win32.RegistryValueKind.String);
-                    regKey.SetValue("CAD_" + EUinit(18), fast_cad_2.Checked, Microsoft.Win32.RegistryValueKind.String);
-                    regKey.SetValue("Google", fast_check3.Checked, Microsoft.Win32.RegistryValueKind.String);
-                    regKey.SetValue("SHAPE(" + EUinit(15) + ")", fast_check4.Checked, Microsoft.Win32.RegistryValueKind.String);
+                    regKey.SetValue("Excel", fast_check1.Checked.ToString(), Microsoft.Win32.RegistryValueKind.String);
+                    regKey.SetValue("Excel_" + EUinit(15), fast_excel_2.Checked.ToString(), Microsoft.Win32.RegistryValueKind.String);
+                    regKey.SetValue("CAD", fast_check2.Checked.ToString(), Microsoft.Win32.RegistryValueKind.String);
+                    regKey.SetValue("CAD_" + EUinit(18), fast_cad_2.Checked.ToString(), Microsoft.Win32.RegistryValueKind.String);
+                    regKey.SetValue("Google", fast_check3.Checked.ToString(), Microsoft.Win32.RegistryValueKind.String);
+                    regKey.SetValue("SHAPE(" + EUinit(15) + ")", fast_check4.Checked.ToString(), Microsoft.Win32.RegistryValueKind.String);
                     regKey.Close();
 
 
