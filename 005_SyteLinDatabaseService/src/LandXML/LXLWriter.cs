@@ -30,8 +30,8 @@ namespace SyteLin.DatabaseService.LandXML
         }
 
         /// <summary>
-        /// Opens the LandXML root and leaves it open; Close writes its end tag. Units must precede
-        /// Application and Alignments to keep the element order written here.
+        /// Writes the whole LandXML root, ending it too; Close only closes the file. Units must
+        /// precede Application and Alignments to keep the element order written here.
         /// </summary>
         public void Create(LXL lxl)
         {
