@@ -57,7 +57,8 @@ namespace BelteVan
 					int iRow = 0;
 					foreach (StationInfo info in m_StnInfo_List)
 					{
-						excelValue[iRow, 0] = info.StationName;
+						// The station's own StationName stays empty, so the name is made as in the station grid.
+						excelValue[iRow, 0] = GeoUtils.GetStationName(info.Station, GlobalObject.StnNameStyle);
 						// Coordinates and rates go in as text with three decimals. Widths go in as
 						// raw values.
 						excelValue[iRow, 1] = string.Format("{0:F3}", info.Position.N);

@@ -18,17 +18,18 @@ namespace SyteLin.Functions
 		}
 
 		/// <summary>
-		/// 라디안을 "도-분-초" 문자열로 바꿉니다. 예: 0.5281 rad → "30-15-36.00".
+		/// 방위각(라디안)을 0~360도의 "도-분-초" 문자열로 바꿉니다. 예: 0.5281 rad → "30-15-36.00".
 		/// </summary>
 		public static string RadianToDMS(double radian)
 		{
-			double deg = Math.Abs(RadianToDegree(radian));
+			double deg = RadianToDegree(radian) % 360.0;
+			if (deg < 0) deg += 360.0;
 			int d = (int)deg;
 			int m = (int)((deg - d) * 60.0);
 			double s = Math.Round(((deg - d) * 60.0 - m) * 60.0, 2);
 			if (s >= 60.0) { s -= 60.0; m++; }
 			if (m >= 60) { m -= 60; d++; }
-			return string.Format("{0}{1}-{2:00}-{3:00.00}", radian < 0 ? "-" : "", d, m, s);
+			return string.Format("{0}-{1:00}-{2:00.00}", d % 360, m, s);
 		}
 
 		/// <summary>
