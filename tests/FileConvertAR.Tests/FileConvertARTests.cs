@@ -72,8 +72,12 @@ namespace FileConvertAR.Tests
             // The program hands the DXF path over with a backslash before the file name.
             string dxf = Path.Combine(dir, "wells_Convert");
             Directory.CreateDirectory(dxf);
-            Assert.True(FrmConvert.ConvertShpToDxf_MergeLabel(new StringBuilder(MakePointShp()),
-                new StringBuilder(dxf + "\\wells.dxf"), new[] { "NAME" }, 1, 2.5f));
+            // As btnBegin_Click: the source path is appended to an empty builder, listed, then converted.
+            var src = new StringBuilder();
+            src.Append(MakePointShp());
+            int count = -1;
+            FrmConvert.ListShpFieldName(src, new StringBuilder(65535), ref count);
+            Assert.True(FrmConvert.ConvertShpToDxf_MergeLabel(src, new StringBuilder(dxf + "\\wells.dxf"), new[] { "NAME" }, 1, 2.5f));
             string[] lines = File.ReadAllLines(Path.Combine(dxf, "wells.dxf")).Select(l => l.Trim()).ToArray();
             var labels = Enumerable.Range(0, lines.Length).Where(i => lines[i] == "TEXT" || lines[i] == "MTEXT")
                 .Select(i => lines.Skip(i + 1).TakeWhile(l => l != "0").ToList())
@@ -91,12 +95,15 @@ namespace FileConvertAR.Tests
                 "0", "LWPOLYLINE", "8", "ROAD", "90", "3", "70", "0", "10", "0", "20", "0", "10", "10", "20", "0", "10", "20", "20", "5",
                 "0", "LWPOLYLINE", "8", "LOT", "90", "4", "70", "1", "10", "0", "20", "10", "10", "10", "20", "10", "10", "10", "20", "20", "10", "0", "20", "20",
                 "0", "ENDSEC", "0", "EOF", ""));
-            // Shape types in the .shp header: 1 point, 3 polyline, 5 polygon.
+            // Shape types in the .shp header: 1 point, 3 polyline, 5 polygon. One source builder for
+            // the three calls, as btnBegin_Click.
+            var src = new StringBuilder();
+            src.Append(dxf);
             int geoType = 1;
             foreach (var (name, shapeType) in new[] { ("point", 1), ("polyline", 3), ("polygon", 5) })
             {
                 string shp = Path.Combine(dir, "plan-" + name + "-CAD.shp");
-                Assert.True(FrmConvert.ConvertDxfToShp(new StringBuilder(dxf), new StringBuilder(shp), geoType++));
+                Assert.True(FrmConvert.ConvertDxfToShp(src, new StringBuilder(shp), geoType++));
                 Assert.Equal(shapeType, BitConverter.ToInt32(File.ReadAllBytes(shp), 32));
                 // One record each: the closed polyline goes to the polygons only.
                 Assert.Equal(100 + 8, new FileInfo(Path.ChangeExtension(shp, "shx")).Length);

@@ -45,7 +45,9 @@ namespace FileConvertAR
 
         /// <summary>
         /// No CharSet is given on these imports. StringBuilder and string arguments are therefore
-        /// passed as ANSI text, and string[] as an array of ANSI pointers.
+        /// passed as ANSI text, and string[] as an array of ANSI pointers. The source paths that are
+        /// passed again after a call are [In]: Mono copies an ANSI StringBuilder back after the call
+        /// and keeps only its last chunk.
         /// </summary>
         [DllImport("NorteZaConvertDll.dll")]
         public static extern bool ConvertShpToKsp(StringBuilder pShpFilePath, StringBuilder pKspFilePath,int blockLayerCount);
@@ -54,7 +56,7 @@ namespace FileConvertAR
         [DllImport("NorteZaConvertDll.dll")]
         public static extern bool ConvertShpToDxf_MergeLabel(StringBuilder ShpLayerName, StringBuilder outDxfLayerPathName, string[] pszLabelFiled, int nFieldCount, float fLabelHeight);
         [DllImport("NorteZaConvertDll.dll")]
-        public static extern bool ConvertDxfToShp(StringBuilder dxfLayerName, StringBuilder outshpLayerPathName, int geoType);
+        public static extern bool ConvertDxfToShp([In] StringBuilder dxfLayerName, StringBuilder outshpLayerPathName, int geoType);
         [DllImport("NorteZaConvertDll.dll")]
         public static extern bool ConvertKspToDxf_MergeLabel(StringBuilder pKspFilePath, StringBuilder pDxfFilePath, string[] pszLabelFiled, int nFieldCount, float fLabelHeight);
         [DllImport("NorteZaConvertDll.dll")]
@@ -65,7 +67,7 @@ namespace FileConvertAR
         /// must be created with enough capacity for them; callers here use 65535.
         /// </summary>
         [DllImport("NorteZaConvertDll.dll")]
-        public static extern bool ListShpFieldName(StringBuilder pShpLayerName, StringBuilder pszLabelFiled, ref int nFieldCount);
+        public static extern bool ListShpFieldName([In] StringBuilder pShpLayerName, StringBuilder pszLabelFiled, ref int nFieldCount);
 
         [DllImport("NorteZaConvertDll.dll")]
         public static extern bool ListKspFieldName(StringBuilder pKspLayerName, StringBuilder pszLabelFiled, ref int nFieldCount);
