@@ -153,6 +153,8 @@ namespace RoadWizard.Tests
             List<GeoRoad.StationInfo> stations = (List<GeoRoad.StationInfo>)typeof(FormRoadWizard)
                 .GetField("m_StnInfo_List", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             Assert.Equal(178.540, stations.Last().Station, 3);
+            // The profile comes from the project's VIP file (2 % from 100 m), not from the IP rows.
+            Assert.Equal(102.0, stations.First(x => x.Station == 100).Position.Z, 3);
 
             // Data > Export RXL writes the computed alignment through 005's writer.
             string rxl = Path.Combine(dir, "road.rxl");

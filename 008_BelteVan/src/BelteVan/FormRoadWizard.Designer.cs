@@ -837,7 +837,7 @@ namespace BelteVan
             resources.ApplyResources(grid_HAlignment, "grid_HAlignment");
             grid_HAlignment.Name = "grid_HAlignment";
             grid_HAlignment.RowTemplate.Height = 23;
-            grid_HAlignment.Enter += new System.EventHandler(this.cb_StnOption_SelectedIndexChanged);
+            grid_HAlignment.Enter += new System.EventHandler(this.grid_Road_Enter);
             grid_HAlignment.Leave += new System.EventHandler(this.grid_Road_Leave);
             grid_HAlignment.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.auto_Numbering_RowsAdded);
             grid_HAlignment.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.Require_DataSave_CellEndEdit);
