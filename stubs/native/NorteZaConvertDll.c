@@ -38,10 +38,12 @@ static GDALDatasetH create_vector(const char *driver, const char *path)
     return ds;
 }
 
-/* Registers the GDAL/OGR drivers the other functions use. */
+/* Registers the GDAL/OGR drivers the other functions use; polygons go to DXF as closed polylines
+ * (not GDAL's default solid hatches). */
 void ConvertOpenProcess(void)
 {
     GDALAllRegister();
+    CPLSetConfigOption("DXF_WRITE_HATCH", "FALSE");
 }
 
 /* The shapefile's attribute field names joined with '|' into pszLabelFiled (callers give 65535
