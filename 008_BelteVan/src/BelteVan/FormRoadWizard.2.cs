@@ -31,8 +31,8 @@ namespace BelteVan
             // StartPnt holds these values whatever the constructor keeps.
             SyteLin.DatabaseService.Database.HorizontalAlignment.StartPoint sp = new SyteLin.DatabaseService.Database.HorizontalAlignment.StartPoint(GlobalObject.StartStation, new Coordinate(strN, strE));
             SpiralDefnType defnType = SpiralDefnType.Clothoid;
-            // Any index other than 0 or 1, including -1 when nothing is selected, keeps the Simple
-            // default.
+            // Any index other than 0 or 1, including -1 when nothing is selected, keeps the
+            // Clothoid default.
             if (cb_SpiralType.SelectedIndex == 0) defnType = SpiralDefnType.Clothoid;
             else if (cb_SpiralType.SelectedIndex == 1) defnType = SpiralDefnType.KoreanCubicParabola;
             m_InfPntData = new SyteLin.DatabaseService.Database.HorizontalAlignment(defnType, GlobalObject.StartStation, sp);
@@ -259,9 +259,9 @@ namespace BelteVan
         }
         /// <summary>
         /// The first point is always stored as the straight start at the start station. Later
-        /// points become an arc
-        /// when R &gt; 0 and there are no spirals, or spiral-arc-spiral when R &gt; 0 and both
-        /// spiral lengths are positive. Any other mix keeps the PI's default curve type.
+        /// points become an arc when R &gt; 0 and there are no spirals, or spiral-arc-spiral when
+        /// R &gt; 0 and both spiral lengths are positive. Any other mix keeps the PI's default
+        /// curve type.
         /// </summary>
         private void ConvertToTXLPI(List<GeoRoad.IntersectionPoint> IPList)
         {
