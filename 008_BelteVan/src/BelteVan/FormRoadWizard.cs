@@ -282,7 +282,7 @@ namespace BelteVan
                 obj[Col_IP.DisplayIndex] = i.ToString();
                 obj[Col_X.DisplayIndex] = ip.Position.N; // 이전버전 파일은 Northing이 Easting값... 무조건 Converting 하므로 결론적으로는 맞음.
                 obj[Col_Y.DisplayIndex] = ip.Position.E;
-                // R, P1 and P2 are shown as strings with three decimals, e.g. 250 becomes
+                // R, A1 and A2 are shown as strings with three decimals, e.g. 250 becomes
                 // "250.000".
                 obj[Col_R.DisplayIndex] = string.Format("{0:F3}", ip.R);
                 obj[Col_A1.DisplayIndex] = string.Format("{0:F3}", ip.A1);

@@ -206,7 +206,7 @@ namespace BelteVan
                     //완화곡선: 클로소이드, 지수, 반경 방사 방식
                     if (cb_SpiralType.SelectedIndex == 0)
                     {
-                        // Both libraries compute in parallel. The GeoRoadLib result feeds the
+                        // Both computations run in parallel. The station computation feeds the
                         // station list, and the intersection list feeds the element table.
                         m_StnInfo_List = Road.ComputeHorizontalAlignment(m_IPList, Start_D1, interval_D, GeoRoad.GeoRoad.SpiralDefnType.Clothoid);
                         GeoRoad.Clothoid curve_sj = new GeoRoad.Clothoid();
@@ -825,7 +825,7 @@ namespace BelteVan
 
         /// <summary>
         /// Option 0 loads forward-azimuth points into both lists. Any other option loads cubical
-        /// points into the GeoRoadLib list only, so the two lists differ in length and no
+        /// points into m_IPList only, so the two lists differ in length and no
         /// conversion runs.
         /// </summary>
         private bool LoadCubList()
