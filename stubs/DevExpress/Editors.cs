@@ -310,6 +310,7 @@ namespace DevExpress.XtraEditors
         {
             Properties = new RepositoryItemProgressBar();
             Properties.Changed = () => { Minimum = Properties.Minimum; Maximum = Properties.Maximum; Step = Properties.Step; };
+            Properties.Changed();
         }
         public RepositoryItemProgressBar Properties { get; }
         public int Position { get => Value; set => Value = Math.Max(Minimum, Math.Min(Maximum, value)); }

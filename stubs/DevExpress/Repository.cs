@@ -162,7 +162,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        int min, max = 100, step = 10;
+        int min, max = 100, step = 1;
         public int Minimum { get => min; set { min = value; OnChanged(); } }
         public int Maximum { get => max; set { max = value; OnChanged(); } }
         public int Step { get => step; set { step = value; OnChanged(); } }
