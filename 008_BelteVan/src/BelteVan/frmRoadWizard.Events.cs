@@ -146,8 +146,10 @@ namespace BelteVan
                 GlobalObject.StationInfoList = stationInfoList;
 
                 // The element table is rebuilt only when the computation succeeds. Any exception
-                // returns false and leaves the grids as they were.
-                HorData(IPList);
+                // returns false and leaves the grids as they were. On the inflection-point tab the
+                // table holds the elements just computed from, so it is left as it is.
+                if (tab_HAlignment.SelectedIndex == 0)
+                    HorData(IPList);
             }
             catch (Exception ex)
             {
