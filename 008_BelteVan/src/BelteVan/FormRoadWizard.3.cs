@@ -212,6 +212,13 @@ namespace BelteVan
         {
             this.grid_VarPos.Rows.Clear();
 
+            // The first row's start is the start point the rows added below are filled from.
+            if (m_VarPos_List.Count > 0)
+            {
+                txt_VarPos_VAlign_Stn.Text = m_VarPos_List[0].StartStation.ToString();
+                txt_VarPos_VAlign_Elv.Text = m_VarPos_List[0].StartElevation.ToString();
+            }
+
             int current_num = 1;
             foreach (VerticalVarPos varpos in m_VarPos_List)
             {
