@@ -1520,7 +1520,15 @@ namespace FileConvertAR
 
         private void button1_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.mapvendor.example/");
+            // As for the output folders above: with no handler for the page (no xdg-open under
+            // Mono) the start fails and is ignored.
+            try
+            {
+                System.Diagnostics.Process.Start("http://www.mapvendor.example/");
+            }
+            catch
+            {
+            }
         }
 
         private void checkEdit2_CheckedChanged(object sender, EventArgs e)
