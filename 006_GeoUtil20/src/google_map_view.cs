@@ -11,7 +11,7 @@ namespace GeoUtil2._0
 {
     /// <summary>
     /// 작업의 포인트를 지도에서 보기: KML을 임시 폴더에 만들어(Make_Kml, 포인트 + 포인트명 + 라인연결)
-    /// 시스템에 등록된 지도 프로그램으로 연다.
+    /// 탐색기(explorer.exe)로 열면 시스템에 등록된 지도 프로그램이 연다.
     /// </summary>
     public partial class google_map_view : XtraForm
     {
@@ -50,7 +50,7 @@ namespace GeoUtil2._0
                 file_make_C file = new file_make_C();
                 file.Make_Kml(input, kml_name, new JobXML(input), (int)KMLFormat.NameIconLine);
                 map_label.Text = kml_name;
-                Process.Start(kml_name);
+                Process.Start("explorer.exe", kml_name);
             }
             catch (Exception ex)
             {
