@@ -22,7 +22,7 @@ mono "$runner" "${dlls[@]}" -noshadow -parallel none | tee /tmp/xunit-$$.log
 rc=${PIPESTATUS[0]}
 set -e
 # One plain closing line for the whole run.
-awk -F'[:,]' '/Total: [0-9]+, Errors/ { t+=$2; e+=$4; f+=$6; s+=$8 }
+awk -F'[:,]' '/Total: +[0-9]+, Errors/ { t+=$2; e+=$4; f+=$6; s+=$8 }
   END { printf "%d passed, %d failed, %d skipped\n", t-e-f-s, f+e, s }' /tmp/xunit-$$.log
 rm -f /tmp/xunit-$$.log
 exit $rc
