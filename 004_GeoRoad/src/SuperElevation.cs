@@ -44,14 +44,13 @@ namespace GeoRoad
                         }
                         //获取右侧边点的坐标
                         Coordinate rightP = RoadMath.GetCoordinate(stnInfo.Position, stnInfo.Azimuth + Math.PI/2, sed.RightWidth);
-                        // Edge elevation equals width × slope rate, applied as a ratio here, not
-                        // as a percentage. For example, a width of 3.5 and a rate of −0.02 lower
-                        // the edge by 0.07.
-                        rightP.Z += sed.RightWidth * sed.RightSlopeRate;
+                        // Edge elevation equals width × slope rate, the rate in percent. For
+                        // example, a width of 3.5 and a rate of −2 lower the edge by 0.07.
+                        rightP.Z += sed.RightWidth * sed.RightSlopeRate / 100;
                         stnInfo.RoadRightLinePosition = rightP;
                         //获取左侧边点的坐标
                         Coordinate leftP = RoadMath.GetCoordinate(stnInfo.Position, stnInfo.Azimuth - Math.PI/2, sed.LeftWidth);
-                        leftP.Z += sed.LeftWidth * sed.LeftSlopeRate;
+                        leftP.Z += sed.LeftWidth * sed.LeftSlopeRate / 100;
                         stnInfo.RoadLeftLinePosition = leftP;
                         stnInfo.SuperElevationInfo = sed;
                     }
@@ -115,13 +114,13 @@ namespace GeoRoad
                             double deltLeftSlopeRate = deltDistance * leftDeltSlopeRate;
                             double tempLeftSlopeRate = leftSlopeRateLeft + deltLeftSlopeRate;
                             Coordinate tempLeftPline = RoadMath.GetCoordinate(presentStation.Position,presentStation.Azimuth - Math.PI / 2,sedLeft.LeftWidth);
-                            tempLeftPline.Z += sedLeft.LeftWidth * tempLeftSlopeRate;
+                            tempLeftPline.Z += sedLeft.LeftWidth * tempLeftSlopeRate / 100;
                             presentStation.RoadLeftLinePosition = tempLeftPline;
 
                             double deltRightSlopeRate = deltDistance * rightDeltSlopeRate;
                             double tempRightSlopeRate = rightSlopeRateLeft + deltRightSlopeRate;
                             Coordinate tempRightPline = RoadMath.GetCoordinate(presentStation.Position,presentStation.Azimuth + Math.PI / 2,sedLeft.RightWidth);
-                            tempRightPline.Z += sedLeft.RightWidth * tempRightSlopeRate;
+                            tempRightPline.Z += sedLeft.RightWidth * tempRightSlopeRate / 100;
                             presentStation.RoadRightLinePosition = tempRightPline;
                             presentStation.SuperElevationInfo = new SuperElevationData(stationDistance, tempLeftSlopeRate, tempRightSlopeRate, sedLeft.LeftWidth, sedLeft.RightWidth);
                             #endregion
@@ -132,11 +131,11 @@ namespace GeoRoad
                             #region 处理分界点对应的桩
                             //左侧点数据
                             Coordinate tempLeftPline = RoadMath.GetCoordinate(presentStation.Position, presentStation.Azimuth - Math.PI / 2,sedRight.LeftWidth);
-                            tempLeftPline.Z += sedRight.LeftWidth * sedRight.LeftSlopeRate;
+                            tempLeftPline.Z += sedRight.LeftWidth * sedRight.LeftSlopeRate / 100;
                             presentStation.RoadLeftLinePosition = tempLeftPline;
                             //右侧点数据
                             Coordinate tempRightPline = RoadMath.GetCoordinate(presentStation.Position,presentStation.Azimuth + Math.PI / 2,sedRight.RightWidth);
-                            tempRightPline.Z += sedRight.RightWidth * sedRight.RightSlopeRate;
+                            tempRightPline.Z += sedRight.RightWidth * sedRight.RightSlopeRate / 100;
                             presentStation.RoadRightLinePosition = tempRightPline;
                             //坡度
                             presentStation.SuperElevationInfo = new SuperElevationData(stationDistance, sedRight.LeftSlopeRate, sedRight.RightSlopeRate, sedRight.LeftWidth, sedRight.RightWidth);

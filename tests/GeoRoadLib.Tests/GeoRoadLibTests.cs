@@ -209,13 +209,13 @@ namespace GeoRoadLib.Tests
         public void SuperElevation_InterpolatesRatesAndPlacesEdges()
         {
             var stations = StraightEast(200);
-            var sed = new List<SuperElevationData> { new SuperElevationData(0, -0.02, -0.02, 3.5, 3.5), new SuperElevationData(200, 0.06, -0.06, 3.5, 3.5) };
+            var sed = new List<SuperElevationData> { new SuperElevationData(0, -2, -2, 3.5, 3.5), new SuperElevationData(200, 6, -6, 3.5, 3.5) };
             new SuperElevation().AddSuperElevation(ref stations, sed);
 
             var at100 = stations.First(s => s.Station == 100);
-            Assert.Equal(0.02, at100.SuperElevationInfo.LeftSlopeRate, 9);
-            Assert.Equal(-0.04, at100.SuperElevationInfo.RightSlopeRate, 9);
-            // heading east: left edge is north, right edge south
+            Assert.Equal(2, at100.SuperElevationInfo.LeftSlopeRate, 9);
+            Assert.Equal(-4, at100.SuperElevationInfo.RightSlopeRate, 9);
+            // heading east: left edge is north, right edge south; rates in percent
             Assert.Equal(3.5, at100.RoadLeftLinePosition.N, 9);
             Assert.Equal(0.07, at100.RoadLeftLinePosition.Z, 9);
             Assert.Equal(-3.5, at100.RoadRightLinePosition.N, 9);
