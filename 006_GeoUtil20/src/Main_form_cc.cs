@@ -295,7 +295,8 @@ namespace GeoUtil2._0
                 // 파일이 존재 하면.
                 if (File.Exists(path + "\\" + fileName + "." + format))
                 {
-                    Image img = Image.FromFile(path + "\\" + fileName + "." + format);
+                    // 그림 파일은 .NET 쪽에서 읽어서 넘김 (Mono의 GDI+는 '\' 경로를 열지 못함)
+                    Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(path + "\\" + fileName + "." + format)));
                     
                     FtpItems.Add(new FtpFileList(fileName, url, format, img));
                 }
