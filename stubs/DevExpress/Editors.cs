@@ -22,9 +22,9 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
-        public EditorButton() : this(ButtonPredefines.Ellipsis) { }
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
-        public ButtonPredefines Kind { get; set; }
+        /// <summary>The kind only picks the button's glyph and is not shown.</summary>
+        public EditorButton() { }
+        public EditorButton(ButtonPredefines kind) { }
     }
 
     public class EditorButtonCollection : Collection<EditorButton>
@@ -32,28 +32,18 @@ namespace DevExpress.XtraEditors.Controls
         public void AddRange(EditorButton[] buttons) { foreach (var b in buttons) Add(b); }
     }
 
-    public class ButtonPressedEventArgs : EventArgs
-    {
-        public ButtonPressedEventArgs(EditorButton button) { Button = button; }
-        public EditorButton Button { get; }
-    }
+    public class ButtonPressedEventArgs : EventArgs { }
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
 
     /// <summary>The items of a combo box; the list of a ComboBoxEdit itself when it belongs to one.</summary>
-    public class ComboBoxItemCollection : IEnumerable
+    public class ComboBoxItemCollection
     {
         internal IList Inner = new ArrayList();
         public int Count => Inner.Count;
-        public object this[int index] { get => Inner[index]; set => Inner[index] = value; }
+        public object this[int index] => Inner[index];
         public int Add(object item) => Inner.Add(item);
         public void AddRange(object[] items) { foreach (var i in items) Inner.Add(i); }
-        public void Insert(int index, object item) => Inner.Insert(index, item);
-        public void Remove(object item) => Inner.Remove(item);
-        public void RemoveAt(int index) => Inner.RemoveAt(index);
         public void Clear() => Inner.Clear();
-        public int IndexOf(object item) => Inner.IndexOf(item);
-        public bool Contains(object item) => Inner.Contains(item);
-        public IEnumerator GetEnumerator() => Inner.GetEnumerator();
     }
 
     public class RadioGroupItem
@@ -169,12 +159,6 @@ namespace DevExpress.XtraEditors
         /// <summary>Set through CheckState, so CheckStateChanged is raised too (Mono's CheckBox raises only CheckedChanged).</summary>
         public new bool Checked { get => base.Checked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
 
-        public object EditValue
-        {
-            get => Checked ? Properties.ValueChecked : Properties.ValueUnchecked;
-            set => Checked = Equals(value, Properties.ValueChecked);
-        }
-
         protected override void OnTextChanged(EventArgs e) { Properties.caption = Text; base.OnTextChanged(e); }
 
         protected override void OnClick(EventArgs e)
@@ -242,7 +226,6 @@ namespace DevExpress.XtraEditors
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            Source.RaiseSelectedIndexChanged(this, e);
             Source.RaiseSelectedValueChanged(this, e);
         }
     }
@@ -257,7 +240,7 @@ namespace DevExpress.XtraEditors
         {
             Source = None;
             Items.Clear();
-            foreach (var i in item.Items) Items.Add(i);
+            foreach (var i in item.Items.Inner) Items.Add(i);
             DropDownStyle = item.TextEditStyle == TextEditStyles.HideTextEditor ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
             EditValue = value;
             Source = item;
@@ -289,7 +272,6 @@ namespace DevExpress.XtraEditors
 
     public class SpinEdit : NumericUpDown
     {
-        public object EditValue { get => Value; set => Value = Convert.ToDecimal(value); }
     }
 
     public class TrackBarControl : TrackBar
@@ -309,8 +291,9 @@ namespace DevExpress.XtraEditors
         public ProgressBarControl()
         {
             Properties = new RepositoryItemProgressBar();
-            Properties.Changed = () => { Minimum = Properties.Minimum; Maximum = Properties.Maximum; Step = Properties.Step; };
+            Properties.Changed = () => { Minimum = Properties.Minimum; Maximum = Properties.Maximum; };
             Properties.Changed();
+            Step = 1;
         }
         public RepositoryItemProgressBar Properties { get; }
         public int Position { get => Value; set => Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
@@ -339,7 +322,6 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemRadioGroup Properties { get; }
-        public event EventHandler SelectedIndexChanged;
 
         public int SelectedIndex
         {
@@ -349,14 +331,7 @@ namespace DevExpress.XtraEditors
                 if (value == selected) return;
                 selected = value;
                 for (int i = 0; i < Controls.Count; i++) ((RadioButton)Controls[i]).Checked = i == value;
-                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
             }
-        }
-
-        public object EditValue
-        {
-            get => selected >= 0 && selected < Properties.Items.Count ? Properties.Items[selected].Value : null;
-            set { for (int i = 0; i < Properties.Items.Count; i++) if (Equals(Properties.Items[i].Value, value)) SelectedIndex = i; }
         }
 
         void Build()

@@ -59,7 +59,7 @@ namespace DevExpress.XtraGrid
         protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
         {
             base.OnCellMouseClick(e);
-            if (e.RowIndex >= 0) View?.OnRowClick(new RowClickEventArgs(e, e.RowIndex));
+            if (e.RowIndex >= 0) View?.OnRowClick(new RowClickEventArgs(e));
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -132,13 +132,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public void EndInit() => Attached();
     }
 
-    public class FocusedRowChangedEventArgs : EventArgs
-    {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
-        { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
-    }
+    public class FocusedRowChangedEventArgs : EventArgs { }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 }
 
@@ -148,8 +142,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowClickEventArgs : MouseEventArgs
     {
-        public RowClickEventArgs(MouseEventArgs e, int rowHandle) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { RowHandle = rowHandle; }
-        public int RowHandle { get; }
+        public RowClickEventArgs(MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { }
     }
     public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
 
@@ -295,7 +288,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 ? ((DataRowView)GridControl.Rows[rowHandle].DataBoundItem).Row : null;
         }
 
-        public object GetRowCellValue(int rowHandle, string fieldName)
+        object GetRowCellValue(int rowHandle, string fieldName)
         {
             var r = GetDataRow(rowHandle);
             if (r == null || !r.Table.Columns.Contains(fieldName)) return null;
@@ -392,9 +385,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             int now = GridControl?.CurrentCell?.RowIndex ?? -1;
             if (now == focusedRow) return;
-            int prev = focusedRow;
             focusedRow = now;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, now));
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs());
         }
     }
 }

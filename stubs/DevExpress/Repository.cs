@@ -21,7 +21,6 @@ namespace DevExpress.XtraEditors.Repository
         protected void OnChanged() => Changed?.Invoke();
 
         public string Name { get; set; }
-        public bool AutoHeight { get; set; } = true;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
@@ -118,7 +117,7 @@ namespace DevExpress.XtraEditors.Repository
         public event ButtonPressedEventHandler ButtonClick;
 
         internal void RaiseButtonClick(object sender)
-            => ButtonClick?.Invoke(sender, new ButtonPressedEventArgs(Buttons.Count > 0 ? Buttons[0] : new EditorButton()));
+            => ButtonClick?.Invoke(sender, new ButtonPressedEventArgs());
 
         internal override DataGridViewColumn CreateColumn() => new DataGridViewButtonColumn { FlatStyle = FlatStyle.Standard };
     }
@@ -128,10 +127,8 @@ namespace DevExpress.XtraEditors.Repository
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public bool HideSelection { get; set; }
         public event EventHandler SelectedValueChanged;
-        public event EventHandler SelectedIndexChanged;
 
         internal void RaiseSelectedValueChanged(object editor, EventArgs e) => SelectedValueChanged?.Invoke(editor, e);
-        internal void RaiseSelectedIndexChanged(object editor, EventArgs e) => SelectedIndexChanged?.Invoke(editor, e);
 
         internal override DataGridViewColumn CreateColumn() => new ComboBoxEditColumn(this);
     }
@@ -146,11 +143,10 @@ namespace DevExpress.XtraEditors.Repository
         public CheckStyles CheckStyle { get => checkStyle; set { checkStyle = value; OnChanged(); } }
         /// <summary>Check edits with the same index (0 or more) in one parent act as radio buttons of one group.</summary>
         public int RadioGroupIndex { get => radioGroupIndex; set { radioGroupIndex = value; OnChanged(); } }
-        public object ValueChecked { get; set; } = true;
         public object ValueUnchecked { get; set; } = false;
 
         internal override DataGridViewColumn CreateColumn()
-            => new DataGridViewCheckBoxColumn { TrueValue = ValueChecked, FalseValue = ValueUnchecked };
+            => new DataGridViewCheckBoxColumn { TrueValue = true, FalseValue = ValueUnchecked };
     }
 
     public class RepositoryItemTrackBar : RepositoryItem
@@ -162,10 +158,9 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        int min, max = 100, step = 1;
+        int min, max = 100;
         public int Minimum { get => min; set { min = value; OnChanged(); } }
         public int Maximum { get => max; set { max = value; OnChanged(); } }
-        public int Step { get => step; set { step = value; OnChanged(); } }
     }
 
     public class RepositoryItemRadioGroup : RepositoryItem

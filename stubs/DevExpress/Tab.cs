@@ -8,12 +8,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraTab
 {
-    public class TabPageChangedEventArgs : EventArgs
-    {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; }
-        public XtraTabPage Page { get; }
-    }
+    public class TabPageChangedEventArgs : EventArgs { }
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
 
     public class XtraTabPage : TabPage
@@ -113,9 +108,8 @@ namespace DevExpress.XtraTab
         {
             var now = SelectedTabPage;
             if (now == shown) return;
-            var prev = shown;
             shown = now;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, now));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
         }
 
         public void BeginInit() { }

@@ -22,7 +22,7 @@ namespace DevExpress.XtraTreeList.Columns
         internal TreeList TreeList;
         protected override void Changed() => TreeList?.ColumnsChanged();
         public ColumnFilterMode FilterMode { get; set; }
-        public int AbsoluteIndex => TreeList == null ? -1 : TreeList.Columns.IndexOf(this);
+        internal int AbsoluteIndex => TreeList == null ? -1 : TreeList.Columns.IndexOf(this);
     }
 
     public class TreeListColumnCollection : Collection<TreeListColumn>
@@ -49,12 +49,12 @@ namespace DevExpress.XtraTreeList.Nodes
             Nodes = new TreeListNodes(tree, this);
         }
 
-        public TreeList TreeList { get; internal set; }
+        internal TreeList TreeList;
         public TreeListNode ParentNode { get; internal set; }
         public TreeListNodes Nodes { get; }
         public object Tag { get; set; }
-        public bool HasChildren => Nodes.Count > 0;
-        public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
+        internal bool HasChildren => Nodes.Count > 0;
+        internal int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
 
         int imageIndex = -1, selectImageIndex = -1;
         public int ImageIndex { get => imageIndex; set { imageIndex = value; TreeList?.InvalidateNode(this); } }
@@ -86,7 +86,7 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public bool Selected
         {
-            get => TreeList != null && TreeList.Selection.Contains(this);
+            get => TreeList != null && TreeList.Selection.List.Contains(this);
             set => TreeList?.SelectNode(this, value);
         }
 
@@ -103,7 +103,6 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public int Count => list.Count;
         public TreeListNode this[int index] => list[index];
-        public TreeListNode FirstNode => list.Count > 0 ? list[0] : null;
 
         internal void Add(TreeListNode node) { list.Add(node); tree?.NodesChanged(); }
 
@@ -139,8 +138,7 @@ namespace DevExpress.XtraTreeList
 
     public class FocusedNodeChangedEventArgs : NodeEventArgs
     {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node) { OldNode = oldNode; }
-        public TreeListNode OldNode { get; }
+        public FocusedNodeChangedEventArgs(TreeListNode node) : base(node) { }
     }
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
 
@@ -156,14 +154,11 @@ namespace DevExpress.XtraTreeList
         public bool EnableFooterMenu { get; set; } = true;
     }
 
-    public class TreeListMultiSelection : IEnumerable<TreeListNode>
+    public class TreeListMultiSelection
     {
         internal readonly List<TreeListNode> List = new List<TreeListNode>();
         public int Count => List.Count;
         public TreeListNode this[int index] => List[index];
-        public bool Contains(TreeListNode node) => List.Contains(node);
-        public IEnumerator<TreeListNode> GetEnumerator() => List.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => List.GetEnumerator();
     }
 
     public class TreeList : DataGridView, ISupportInitialize
@@ -197,7 +192,6 @@ namespace DevExpress.XtraTreeList
         public object SelectImageList { get; set; }
 
         public TreeListMultiSelection Selection { get { Sync(); return selection; } }
-        public TreeListNode FocusedNode { get { Sync(); return focused; } set => SelectNode(value, true); }
 
         public event NodeEventHandler AfterExpand;
         public event NodeEventHandler AfterCollapse;
@@ -280,7 +274,7 @@ namespace DevExpress.XtraTreeList
                     n.row = Rows.Add(r);
                 }
                 ClearSelection();
-                foreach (var n in selection) if (n.row >= 0) Rows[n.row].Selected = true;
+                foreach (var n in selection.List) if (n.row >= 0) Rows[n.row].Selected = true;
                 if (focused != null && focused.row >= 0) CurrentCell = FirstShownCell(focused.row);
                 else if (Rows.Count > 0) { CurrentCell = null; }
             }
@@ -343,10 +337,9 @@ namespace DevExpress.XtraTreeList
         void ChangeFocus(TreeListNode n)
         {
             if (focused == n) return;
-            var old = focused;
             focused = n;
             if (n != null && !MultiSelect) { selection.List.Clear(); selection.List.Add(n); } // the focused node is the selection when FocusedNodeChanged comes
-            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, n));
+            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(n));
         }
 
         protected override void OnSelectionChanged(EventArgs e)
