@@ -9,8 +9,8 @@ namespace DevExpress.XtraWaitForm
     public class ProgressPanel : Panel
     {
         readonly ProgressBar bar = new ProgressBar { Style = ProgressBarStyle.Marquee, MarqueeAnimationSpeed = 40 };
-        readonly Label caption = new Label { Text = "Please Wait", AutoSize = false, TextAlign = ContentAlignment.BottomLeft };
-        readonly Label description = new Label { Text = "Loading ...", AutoSize = false, TextAlign = ContentAlignment.TopLeft };
+        readonly Label caption = new Label { AutoSize = false, TextAlign = ContentAlignment.BottomLeft };
+        readonly Label description = new Label { AutoSize = false, TextAlign = ContentAlignment.TopLeft };
 
         public ProgressPanel()
         {
