@@ -262,21 +262,27 @@ namespace DevExpress.XtraTreeList
             try
             {
                 EndEdit();
+                // The row shown at the top stays at the top, so expanding a node doesn't move the view.
+                var top = FirstDisplayedScrollingRowIndex >= 0 && FirstDisplayedScrollingRowIndex < Rows.Count
+                    ? (TreeListNode)Rows[FirstDisplayedScrollingRowIndex].Tag : null;
                 foreach (DataGridViewRow r in Rows) ((TreeListNode)r.Tag).row = -1;
                 Rows.Clear();
                 if (base.Columns.Count == 0) return;
+                var rows = new List<DataGridViewRow>();
                 foreach (var n in Shown(Nodes))
                 {
                     var r = new DataGridViewRow();
                     r.CreateCells(this);
                     for (int i = 0; i < r.Cells.Count; i++) r.Cells[i].Value = n.GetValue(i);
                     r.Tag = n;
-                    n.row = Rows.Add(r);
+                    n.row = rows.Count;
+                    rows.Add(r);
                 }
+                Rows.AddRange(rows.ToArray());
                 ClearSelection();
                 foreach (var n in selection.List) if (n.row >= 0) Rows[n.row].Selected = true;
-                if (focused != null && focused.row >= 0) CurrentCell = FirstShownCell(focused.row);
-                else if (Rows.Count > 0) { CurrentCell = null; }
+                CurrentCell = focused != null && focused.row >= 0 ? FirstShownCell(focused.row) : null;
+                if (top != null && top.row >= 0) FirstDisplayedScrollingRowIndex = top.row;
             }
             finally { quiet = false; }
         }
@@ -418,16 +424,18 @@ namespace DevExpress.XtraTreeList
             e.Handled = true;
         }
 
-        /// <summary>A click on the expand box, or a double click on the node, shows or hides its children.</summary>
-        protected override void OnCellMouseDown(DataGridViewCellMouseEventArgs e)
+        /// <summary>A click on the expand box, or a double click on the node, shows or hides its children; the
+        /// click on the box neither selects nor focuses the node.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
         {
-            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.Button == MouseButtons.Left && IsTreeColumn(e.ColumnIndex))
+            var hit = HitTest(e.X, e.Y);
+            if (e.Button == MouseButtons.Left && hit.Type == DataGridViewHitTestType.Cell && IsTreeColumn(hit.ColumnIndex))
             {
-                var n = (TreeListNode)Rows[e.RowIndex].Tag;
-                int x = n.Level * Step;
-                if (n.HasChildren && e.X >= x && e.X < x + Step) { n.Expanded = !n.Expanded; return; }
+                var n = (TreeListNode)Rows[hit.RowIndex].Tag;
+                int x = e.X - GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false).X - n.Level * Step;
+                if (n.HasChildren && x >= 0 && x < Step) { n.Expanded = !n.Expanded; return; }
             }
-            base.OnCellMouseDown(e);
+            base.OnMouseDown(e);
         }
 
         protected override void OnCellDoubleClick(DataGridViewCellEventArgs e)
