@@ -2712,7 +2712,8 @@ namespace GeoUtil2._0
         {
             try
             {
-                Process.Start(Application.StartupPath + "\\GeoRoad\\GeoRoad.exe");
+                // 실행 파일의 폴더가 그 프로그램의 기준 폴더가 되도록 경로 구분자를 시스템에 맞춤
+                Process.Start(Path.Combine(Application.StartupPath, "GeoRoad", "GeoRoad.exe"));
             }
             catch (Win32Exception ex)
             {

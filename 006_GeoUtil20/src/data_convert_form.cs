@@ -148,8 +148,9 @@ namespace GeoUtil2._0
             else
             {
                 // The converter path is relative to the startup folder; this form closes only
-                // after Start returns.
-                System.Diagnostics.Process.Start(Application.StartupPath + "\\converter\\FileConvertAR.exe");
+                // after Start returns. The path is built with the system's separator so that the
+                // converter's own folder is where it finds its assemblies.
+                System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "converter", "FileConvertAR.exe"));
                 this.Close();
             }
         }
