@@ -1318,7 +1318,8 @@ namespace GeoUtil2._0
                 string url = null;
                 IsConnectedToInternet();
                 url = "http://" + System.Configuration.ConfigurationManager.AppSettings["ManualHost"] + "/지오유틸2_사용자매뉴얼_Rev.B.pdf";
-                System.Diagnostics.Process.Start(url);
+                // 주소는 사이트 버튼처럼 탐색기에 넘겨 시스템의 기본 처리기로 엶
+                System.Diagnostics.Process.Start("explorer.exe", url);
         }
 
 
@@ -2650,15 +2651,16 @@ namespace GeoUtil2._0
         private void banner_btn_Click_1(object sender, EventArgs e)
         {
 
+            // 주소는 사이트 버튼처럼 탐색기에 넘겨 시스템의 기본 처리기로 엶
             if (lc == null)
             {
-                Process.Start("http://www.surveyvendor.example/");
+                Process.Start("explorer.exe", "http://www.surveyvendor.example/");
             }
             else
             {
                 if (lc.fileList[lc.nowCounter].Uri == null)
                 {
-                    Process.Start("http://www.surveyvendor.example/");
+                    Process.Start("explorer.exe", "http://www.surveyvendor.example/");
                 }
                 else
                 {
@@ -2666,11 +2668,11 @@ namespace GeoUtil2._0
                     if (Uri.TryCreate(lc.fileList[lc.nowCounter].Uri, UriKind.Absolute, out link)
                         && (link.Scheme == Uri.UriSchemeHttp || link.Scheme == Uri.UriSchemeHttps))
                     {
-                        Process.Start(link.AbsoluteUri);
+                        Process.Start("explorer.exe", link.AbsoluteUri);
                     }
                     else
                     {
-                        Process.Start("http://www.surveyvendor.example/");
+                        Process.Start("explorer.exe", "http://www.surveyvendor.example/");
                     }
                 }
             }
