@@ -201,7 +201,7 @@ namespace GeoUtil2._0
                 this.Invoke(new MethodInvoker(() =>
                 {
                     sel_file_text.Text = "";
-                    stats.Text = "연결됨";
+                    stats.Text = "연결 안됨";
                     stats.BackColor = Color.Red;
                     PC_radio.Checked = true;
                     PDA_radio.Enabled = false;
