@@ -166,7 +166,7 @@ namespace GeoUtil2._0
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "CAD_form";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "CAD 변환";
             this.Load += new System.EventHandler(this.CAD_form_Load);
             this.option_group.ResumeLayout(false);

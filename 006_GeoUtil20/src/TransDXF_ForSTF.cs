@@ -533,18 +533,6 @@ namespace GeoUtil2._0
             double sumX = 0.0;
             double sumY = 0.0;
 
-            // Count is the total vertex count over all areas, not per area. The same total is
-            // written as group 90 on every LWPOLYLINE.
-            int Count=0;
-            for (int k = 0; k < _polys.Count; k++) {
-                PolygonObject poly= new PolygonObject();
-                poly = _polys[k];
-
-                for (int i = 0; i < poly.polygonX.Count; i++) {
-                    Count++;
-                }
-            }
-
             for (int k = 0; k < _polys.Count; k++)
             {
                 sumX = 0.0;
@@ -563,7 +551,7 @@ namespace GeoUtil2._0
                 strTemp = strTemp + "100" + brkLine + "AcDbPolyline" + brkLine;
                 // Flag 70 = 0 marks the polyline as open, which is why the closing vertex is
                 // written explicitly below.
-                strTemp = strTemp + " 90" + brkLine + "        " + Count.ToString()+ brkLine + " 70" + brkLine + "     0" + brkLine + " 43" + brkLine + "0.0" + brkLine;
+                strTemp = strTemp + " 90" + brkLine + "        " + (poly.polygonX.Count + 1).ToString()+ brkLine + " 70" + brkLine + "     0" + brkLine + " 43" + brkLine + "0.0" + brkLine;
                 for (int i = 0; i < poly.polygonX.Count; i++)
                 {
                     double pointX = poly.polygonX[i];

@@ -96,6 +96,8 @@ namespace GeoUtil.Tests
             Assert.Contains(entities, e => e[1] == "CURB_polyline");
             Assert.Contains(entities, e => e[0] == "LWPOLYLINE" && e[1] == "BLDG_polygon");
             Assert.Contains(entities, e => e[0] == "TEXT" && e[2] == "G1");
+            // The area's vertex count (group 90) holds its closing vertex too.
+            Assert.Matches(" 90\r\n +6\r\n( 70[^L]*?)(  10\r\n[^\r]*\r\n  20\r\n[^\r]*\r\n){6}  0", File.ReadAllText(Path.Combine(dir, "out.dxf")));
         }
 
         class ExcelToDxf : cad_in_dfx
