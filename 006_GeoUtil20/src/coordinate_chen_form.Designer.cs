@@ -119,12 +119,12 @@ namespace GeoUtil2._0
             this.to_tm_btn.Location = new System.Drawing.Point(12, 140);
             this.to_tm_btn.Name = "to_tm_btn";
             this.to_tm_btn.Size = new System.Drawing.Size(213, 30);
-            this.to_tm_btn.Text = "WGS84 → TM";
+            this.to_tm_btn.Text = "WGS84 -> TM";
             this.to_tm_btn.Click += new System.EventHandler(this.to_tm_btn_Click);
             this.to_wgs_btn.Location = new System.Drawing.Point(250, 140);
             this.to_wgs_btn.Name = "to_wgs_btn";
             this.to_wgs_btn.Size = new System.Drawing.Size(222, 30);
-            this.to_wgs_btn.Text = "TM → WGS84";
+            this.to_wgs_btn.Text = "TM -> WGS84";
             this.to_wgs_btn.Click += new System.EventHandler(this.to_wgs_btn_Click);
             // 
             // coordinate_chen_form

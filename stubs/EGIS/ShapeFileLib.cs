@@ -152,8 +152,9 @@ namespace EGIS.ShapeFileLib
         }
     }
 
-    /// <summary>Writes a point shapefile record by record. Text values are cut to their field's length;
-    /// floating point columns are written as numbers with four decimals. A column left without a name is not written.</summary>
+    /// <summary>Writes a point shapefile record by record, its text in UTF-8 (named in the .cpg). Text
+    /// values are cut to their field's length; floating point columns are written as numbers with four
+    /// decimals. A column left without a name is not written.</summary>
     public class ShapeFileWriter
     {
         private readonly ShapefileWriter _writer;
@@ -166,7 +167,7 @@ namespace EGIS.ShapeFileLib
             if (shapeType != ShapeType.Point) throw new NotSupportedException("Only point shapefiles are written: " + shapeType);
             DbfField[] fields = dataFields.Where(d => d.FieldName != null).Select(d => d.FieldType == DbfFieldType.FloatingPoint
                 ? (DbfField)new DbfNumericDoubleField(d.FieldName, d.FieldLength, 4) : new DbfCharacterField(d.FieldName, d.FieldLength)).ToArray();
-            ShapefileWriterOptions options = new ShapefileWriterOptions(Nts.ShapeType.Point, fields) { Encoding = Encoding.Default };
+            ShapefileWriterOptions options = new ShapefileWriterOptions(Nts.ShapeType.Point, fields) { Encoding = Encoding.UTF8 };
             string path = Path.ChangeExtension(Path.Combine(directory, fileName), ".shp");
             return new ShapeFileWriter(Nts.Shapefile.OpenWrite(path, options), dataFields);
         }
