@@ -161,7 +161,7 @@ namespace GeoUtil2._0
                 {
                     try
                     {
-                        Process.Start(out_path);
+                        Process.Start("explorer.exe", "\"" + out_path + "\"");
                     }
                     catch (Exception)
                     {

@@ -473,7 +473,8 @@ namespace GeoUtil2._0
 
                             try
                             {
-                                System.Diagnostics.Process.Start(move_path2);
+                                // 보고서는 탐색기에 넘겨 시스템의 기본 처리기로 엶
+                                System.Diagnostics.Process.Start("explorer.exe", "\"" + move_path2 + "\"");
                             }
                             catch (Exception)
                             {
@@ -611,7 +612,8 @@ namespace GeoUtil2._0
             string open_path = null;
             open_path = Application.StartupPath + "\\report\\survey_report.xls";
 
-            System.Diagnostics.Process.Start(open_path);
+            // 통합 문서는 탐색기에 넘겨 시스템의 기본 처리기로 엶
+            System.Diagnostics.Process.Start("explorer.exe", "\"" + open_path + "\"");
         }
 
         private void height_report_Click(object sender, EventArgs e)
@@ -619,7 +621,8 @@ namespace GeoUtil2._0
             string open_path = null;
             open_path = Application.StartupPath + "\\report\\height_report.xls";
 
-            System.Diagnostics.Process.Start(open_path);
+            // 통합 문서는 탐색기에 넘겨 시스템의 기본 처리기로 엶
+            System.Diagnostics.Process.Start("explorer.exe", "\"" + open_path + "\"");
         }
 
         private void simpleButton1_Click(object sender, EventArgs e)
