@@ -156,6 +156,19 @@ namespace GeoUtil2._0
                 }
                 cad_write(job, out_path, type, sel, name_check.Checked, elev_check.Checked, code_check.Checked, line_check.Checked,
                     text_spin.Value, size_spin.Value, digit_spin.Value, (dim_combo.SelectedIndex == 1) ? 3 : 2);
+                if (pcNpda)
+                {
+                    // As for the Excel reports, the device job's copy stays only when the settings keep jxl files.
+                    regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\");
+                    if (regKey != null)
+                    {
+                        if (regKey.GetValue("jxl") != null && regKey.GetValue("jxl").ToString() != "True")
+                        {
+                            File.Delete(job);
+                        }
+                        regKey.Close();
+                    }
+                }
 
                 if (this.file_view_check.Checked)
                 {
