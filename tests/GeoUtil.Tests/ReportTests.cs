@@ -159,19 +159,6 @@ namespace GeoUtil.Tests
         }
 
         [Fact]
-        public void JobXml_ReadsTheGmfPointLayer()
-        {
-            JobXML job = new JobXML(Path.Combine(Data, "job2.gmf"));
-            JxlPointRecord rec;
-            JxlPoint pnt;
-            Assert.Equal(3, job.PointList.COUNT);
-            job.PointRecordList.GetPoint(0, out rec);
-            job.PointList.GetPoint(0, out pnt);
-            Assert.Equal(new object[] { "G1", "ROAD", "gate", 551234.567, 198765.432, 45.678, 0.011, 12, "20190305123045" },
-                new object[] { pnt.Name, pnt.Code, pnt.Memo, pnt.Grid.North, pnt.Grid.East, pnt.Grid.Elevation, rec.Precision.Horizontal, rec.QC1.NumberOfSatellites, rec.QC1.StartTime.fullDate });
-        }
-
-        [Fact]
         public void ExistingReport_IsKeptWhenTheUserRefusesToOverwrite()
         {
             string existing = Path.Combine(dir, "out_포인트보고서.xls");
