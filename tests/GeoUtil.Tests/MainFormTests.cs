@@ -118,6 +118,11 @@ namespace GeoUtil.Tests
         [Fact]
         public void SettingsOk_StoresTheChoicesTheFastOutputFollows()
         {
+            // The dialog opens on the stored save folder, which must exist.
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\general\"))
+            {
+                key.SetValue("저장경로", dir);
+            }
             using (general_option settings = new general_option("Main설정"))
             {
                 settings.Show();
