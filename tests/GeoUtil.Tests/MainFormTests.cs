@@ -200,14 +200,25 @@ namespace GeoUtil.Tests
         [Fact]
         public void DegreeToDms_KeepsTheSignAndTheSettingsDecimals()
         {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\CharType\"))
+            try
             {
-                key.SetValue("CharType", 4);
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\CharType\"))
+                {
+                    key.SetValue("CharType", 4);
+                }
+                ParseData parse = new ParseData();
+                Assert.Equal("127-1-30.1242", parse.DegreeToDMS(127.0250345));
+                Assert.Equal("37-30-4.4442", parse.DegreeToDMS(37.5012345, 1));
+                Assert.Equal("-037--030--4.4442", parse.DegreeToDMS(-37.5012345));
             }
-            ParseData parse = new ParseData();
-            Assert.Equal("127-1-30.1242", parse.DegreeToDMS(127.0250345));
-            Assert.Equal("37-30-4.4442", parse.DegreeToDMS(37.5012345, 1));
-            Assert.Equal("-037--030--4.4442", parse.DegreeToDMS(-37.5012345));
+            finally
+            {
+                // Back to the decimals the settings dialog starts with, for the other tests.
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\CharType\"))
+                {
+                    key.SetValue("CharType", 3);
+                }
+            }
         }
     }
 }
