@@ -222,10 +222,9 @@ namespace GeoUtil2._0
                         }
                         catch (Exception err)
                         {
-                            // Only a null value, matched through its Korean exception message
-                            // text, falls back to the desktop. Any other error leaves move_path
-                            // null.
-                            if (err.Message == EUinit(0))
+                            // Only a null value falls back to the desktop. Any other error
+                            // leaves move_path null.
+                            if (err is NullReferenceException || err.Message == EUinit(0))
                             {
                                 move_path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
                             }

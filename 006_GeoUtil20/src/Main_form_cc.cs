@@ -576,7 +576,7 @@ namespace GeoUtil2._0
                 catch (Exception ex)
                 {
                     regKey.Close();
-                    if (ex.Message == EUinit(3))
+                    if (ex is NullReferenceException || ex.Message == EUinit(3))
                     {
                         path_textbox.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                         regKey = Registry.LocalMachine.CreateSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
@@ -1278,7 +1278,7 @@ namespace GeoUtil2._0
                 }
                 catch (Exception ex)
                 {
-                    if (ex.Message == EUinit(3))
+                    if (ex is NullReferenceException || ex.Message == EUinit(3))
                     {
                         path_textbox.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 
@@ -1394,7 +1394,7 @@ namespace GeoUtil2._0
                     }
                     catch (Exception ex)
                     {
-                        if (ex.Message == EUinit(3))
+                        if (ex is NullReferenceException || ex.Message == EUinit(3))
                         {
                             path_str = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 
@@ -1872,7 +1872,7 @@ namespace GeoUtil2._0
                     }
                     catch (Exception ex)
                     {
-                        if (ex.Message == EUinit(3))
+                        if (ex is NullReferenceException || ex.Message == EUinit(3))
                         {
                             option = "0|10000|Blue,Green,Cyan,Yellow,White|0.5|0.5|3.0|2";
 

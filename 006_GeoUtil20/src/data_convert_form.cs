@@ -117,9 +117,9 @@ namespace GeoUtil2._0
                         }
                         catch (Exception ex)
                         {
-                            // Only an exception whose message equals EUinit(0) falls back to the
-                            // desktop; any other failure leaves save_path_ref null.
-                            if (ex.Message == EUinit(0))
+                            // Only a null reference falls back to the desktop; any other
+                            // failure leaves save_path_ref null.
+                            if (ex is NullReferenceException || ex.Message == EUinit(0))
                             {
                                 save_path_ref = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                             }

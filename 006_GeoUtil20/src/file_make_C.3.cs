@@ -551,11 +551,9 @@ namespace GeoUtil2._0
 
                                     catch (Exception e)
                                     {
-                                        // The fallback is keyed to the exception's message text,
-                                        // which is the Korean wording of NullReferenceException.
-                                        // Any other exception, or another UI language, leaves the
-                                        // list as it was.
-                                        if (e.Message == "개체 참조가 개체의 인스턴스로 설정되지 않았습니다.")
+                                        // The fallback is for a null reference (a missing value).
+                                        // Any other exception leaves the list as it was.
+                                        if (e is NullReferenceException || e.Message == "개체 참조가 개체의 인스턴스로 설정되지 않았습니다.")
                                         {
                                             myUserCols.Add("포인트명");
                                             myUserCols.Add("X좌표");
@@ -1553,7 +1551,7 @@ namespace GeoUtil2._0
 
                                 catch (Exception e)
                                 {
-                                    if (e.Message == "개체 참조가 개체의 인스턴스로 설정되지 않았습니다.")
+                                    if (e is NullReferenceException || e.Message == "개체 참조가 개체의 인스턴스로 설정되지 않았습니다.")
                                     {
                                         myUserCols.Add("포인트명");
                                         myUserCols.Add("X좌표");

@@ -726,10 +726,10 @@ namespace GeoUtil2._0
                             }
                             catch (Exception E)
                             {
-                                // The default columns are used only when the exception message
-                                // equals this exact text. Any other exception, and a key that has
-                                // no values, leaves Collect empty.
-                                if (E.Message == "개체 참조가 개체의 인스턴스로 설정되지 않았습니다.")
+                                // The default columns are used only for a null reference. Any
+                                // other exception, and a key that has no values, leaves Collect
+                                // empty.
+                                if (E is NullReferenceException || E.Message == "개체 참조가 개체의 인스턴스로 설정되지 않았습니다.")
                                 {
                                     #region List_ADD
 

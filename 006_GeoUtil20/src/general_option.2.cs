@@ -483,9 +483,9 @@ namespace GeoUtil2._0
                     }
                     catch (Exception ex)
                     {
-                        // The default is applied only when the exception message equals EUinit(0).
-                        // Any other failure leaves the control as it was.
-                        if (ex.Message == EUinit(0))
+                        // The default is applied only for a null reference. Any other failure
+                        // leaves the control as it was.
+                        if (ex is NullReferenceException || ex.Message == EUinit(0))
                         {
                             gen_save_path_textbox.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                         }
@@ -499,7 +499,7 @@ namespace GeoUtil2._0
                     }
                     catch (Exception ex)
                     {
-                        if (ex.Message == EUinit(0))
+                        if (ex is NullReferenceException || ex.Message == EUinit(0))
                         {
                             gen_check1.Checked = true;
                         }
@@ -513,7 +513,7 @@ namespace GeoUtil2._0
                     }
                     catch (Exception ex)
                     {
-                        if (ex.Message == EUinit(0))
+                        if (ex is NullReferenceException || ex.Message == EUinit(0))
                         {
                             gen_check2.Checked = true;
                         }
@@ -577,7 +577,7 @@ namespace GeoUtil2._0
                 {
                     // When the Excel value is missing, fast_excel_2 is also turned on here. The
                     // next block still reads its own value afterwards and overrides this.
-                    if (ex.Message == EUinit(0))
+                    if (ex is NullReferenceException || ex.Message == EUinit(0))
                     {
                         fast_check1.Checked = true;
                         fast_excel_1.Checked = true;
@@ -608,7 +608,7 @@ namespace GeoUtil2._0
                 }
                 catch (Exception ex)
                 {
-                    if (ex.Message == EUinit(0))
+                    if (ex is NullReferenceException || ex.Message == EUinit(0))
                     {
                         // When the CAD value is missing, fast_cad_2 is also turned on. The
                         // following block can still override it.
@@ -626,7 +626,7 @@ namespace GeoUtil2._0
                 }
                 catch (Exception ex)
                 {
-                    if (ex.Message == EUinit(0))
+                    if (ex is NullReferenceException || ex.Message == EUinit(0))
                     { fast_cad_2.Checked = true; }
                 }
 
@@ -638,7 +638,7 @@ namespace GeoUtil2._0
                 }
                 catch (Exception ex)
                 {
-                    if (ex.Message == EUinit(0))
+                    if (ex is NullReferenceException || ex.Message == EUinit(0))
                     { fast_check3.Checked = true; }
                 }
                 try
@@ -649,7 +649,7 @@ namespace GeoUtil2._0
                 }
                 catch (Exception ex)
                 {
-                    if (ex.Message == EUinit(0))
+                    if (ex is NullReferenceException || ex.Message == EUinit(0))
                     { fast_check4.Checked = true; }
                 }
                 regKey.Close();

@@ -141,7 +141,7 @@ namespace GeoUtil2._0
                     // string is also a registry value name. A folder that no longer exists falls
                     // back to the desktop after a notice.
                     try { path_ = regKey.GetValue(EUinit(16)).ToString(); if (!Directory.Exists(path_)) { MessageBox.Show("'" + path_ + "' " + EUinit(12), EUinit(13), MessageBoxButtons.OK, MessageBoxIcon.Asterisk); path_ = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop); } }
-                    catch (Exception ex) { if (ex.Message == EUinit(0)) { path_ = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop); } }
+                    catch (Exception ex) { if (ex is NullReferenceException || ex.Message == EUinit(0)) { path_ = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop); } }
                     try { if (regKey.GetValue(EUinit(16)).ToString() != "True") { } } catch (Exception) { }
                     // Each flag starts true and is cleared only when its value is present and not
                     // exactly "True". A missing value throws, and the catch keeps the default, so
