@@ -14,6 +14,8 @@ if [ -z "${DISPLAY:-}" ]; then
   sleep 1
 fi
 export MONO_IOMAP=all
+# The tests read and write settings in Mono's file-backed registry: give them a fresh one, apart from the machine's.
+export MONO_REGISTRY_PATH=$(mktemp -d)
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 mapfile -t dlls < <(ls tests/*/bin/Debug/*.Tests.dll 2>/dev/null)
 if [ ${#dlls[@]} -eq 0 ]; then echo "no test assemblies"; exit 1; fi
@@ -24,5 +26,5 @@ set -e
 # One plain closing line for the whole run.
 awk -F'[:,]' '/Total: +[0-9]+, Errors/ { t+=$2; e+=$4; f+=$6; s+=$8 }
   END { printf "%d passed, %d failed, %d skipped\n", t-e-f-s, f+e, s }' /tmp/xunit-$$.log
-rm -f /tmp/xunit-$$.log
+rm -rf /tmp/xunit-$$.log "$MONO_REGISTRY_PATH"
 exit $rc
