@@ -1282,15 +1282,15 @@ namespace FileConvertAR
             }
 
             // opct gets one entry per converted row, so a folder used by several rows is opened
-            // once per row. Starting a folder path opens it in the shell, and failures are
-            // ignored.
+            // once per row. The folder is handed to explorer.exe, as GeoUtil2.0 shows its folders,
+            // and failures are ignored.
             if (opens == true)
             {
                 for (int j = 0; j < opct.Count; j++)
                 {
                     try
                     {
-                        System.Diagnostics.Process.Start(opct[j]);
+                        System.Diagnostics.Process.Start("explorer.exe", opct[j]);
                     }
                     catch
                     {
@@ -1520,11 +1520,11 @@ namespace FileConvertAR
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // As for the output folders above: with no handler for the page (no xdg-open under
-            // Mono) the start fails and is ignored.
+            // As for the output folders above: the page goes to explorer.exe, and a failed start
+            // is ignored.
             try
             {
-                System.Diagnostics.Process.Start("http://www.mapvendor.example/");
+                System.Diagnostics.Process.Start("explorer.exe", "http://www.mapvendor.example/");
             }
             catch
             {
