@@ -83,6 +83,12 @@ namespace DevExpress.XtraEditors
     {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        /// <summary>Mono keeps the outer size when the window is made with a caption that the size was not
+        /// reckoned with (Text set after ControlBox went off), so the client area would shrink: it is kept.</summary>
+        Size client;
+        protected override void CreateHandle() { client = ClientSize; base.CreateHandle(); }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); ClientSize = client; }
     }
 
     public class SimpleButton : Button
@@ -125,8 +131,10 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>Sizes itself to its text, whatever size the designer gives it.</summary>
     public class LabelControl : Label
     {
+        public LabelControl() { AutoSize = true; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
