@@ -239,7 +239,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (source != null) g.DataSource = null;
             g.Columns.Clear();
             g.AutoGenerateColumns = Columns.Count == 0;
-            foreach (var c in Columns)
+            // Made in the order of VisibleIndex (hidden ones last): Mono's DataGridView does not move the other
+            // columns when one column's DisplayIndex is set, so the columns could not be put in order afterwards.
+            foreach (var c in Columns.OrderBy(c => c.VisibleIndex < 0 ? int.MaxValue : c.VisibleIndex))
             {
                 var col = c.MakeColumn();
                 col.DataPropertyName = c.FieldName;
@@ -251,7 +253,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 col.HeaderCell.Style.Alignment = Align(c.AppearanceHeader);
                 g.Columns.Add(col);
             }
-            EditorColumn.Order(Columns, g);
             if (source != null) g.DataSource = source;
         }
 
