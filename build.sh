@@ -16,7 +16,7 @@ fi
 export MONO_IOMAP=all
 # The tests read and write settings in Mono's file-backed registry: give them a fresh one, apart from the machine's.
 export MONO_REGISTRY_PATH=$(mktemp -d)
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 mapfile -t dlls < <(ls tests/*/bin/Debug/*.Tests.dll 2>/dev/null)
 if [ ${#dlls[@]} -eq 0 ]; then echo "no test assemblies"; exit 1; fi
 set +e
