@@ -14,7 +14,7 @@ namespace SyteLin.Functions
 		/// </summary>
 		public static double RadianToDegree(double radian)
 		{
-			return radian * 180.0 / Math.PI;
+			return GeoRoad.RoadMath.ToDegree(radian);
 		}
 
 		/// <summary>
