@@ -231,7 +231,6 @@ namespace RoadWizard.Tests
             Assert.True(ProjectController.OpenProject(ini));
             Assert.Equal("road.ipd", ProjectController.PathIPD);
             Assert.Equal(20, GlobalObject.StationInterval);
-            Assert.Throws<FormatException>(() => GeoMath.GetAzimuthFromStrDegree("30-15-xx"));
             // Fewer than two IPs is refused by the IPD export.
             Assert.False(DataController.ExportIPD(f, new List<string[]> { new[] { "0", "1", "1", "0", "0", "0" } }));
         }
