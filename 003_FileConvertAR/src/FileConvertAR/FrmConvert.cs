@@ -1520,15 +1520,8 @@ namespace FileConvertAR
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // As for the output folders above: the page goes to explorer.exe, and a failed start
-            // is ignored.
-            try
-            {
-                System.Diagnostics.Process.Start("explorer.exe", "http://www.mapvendor.example/");
-            }
-            catch
-            {
-            }
+            // As for the output folders above: the page goes to explorer.exe.
+            System.Diagnostics.Process.Start("explorer.exe", "http://www.mapvendor.example/");
         }
 
         private void checkEdit2_CheckedChanged(object sender, EventArgs e)
