@@ -382,7 +382,7 @@ namespace GeoUtil2._0
                 if (cE != null)
                 {
                     H_result.Text = EUinit(2) + string.Format("{0:F8}", cE.scale) + "\r\n" + "\r\n" + EUinit(4) + string.Format("{0:F8}", cE.theta) + "\r\n" + "\r\n" + " dx : " + string.Format("{0:F8}", cE.deltaE) + "\r\n" + "\r\n" + " dy : " + string.Format("{0:F8}", cE.deltaN);
-                    V_result.Text = EUinit(3) + string.Format("{0:F8}", cE.dN) + "\r\n" + "\r\n" + EUinit(5) + string.Format("{0:F8}", cE.dE) + "\r\n" + "\r\n" + EUinit(6) + string.Format("{0:F8}", cE.dH) + "\r\n" + "\r\n" + EUinit(7) + string.Format("{0:F8}", value_V_max);
+                    V_result.Text = EUinit(3) + string.Format("{0:F8}", cE.dE) + "\r\n" + "\r\n" + EUinit(5) + string.Format("{0:F8}", cE.dN) + "\r\n" + "\r\n" + EUinit(6) + string.Format("{0:F8}", cE.dH) + "\r\n" + "\r\n" + EUinit(7) + string.Format("{0:F8}", value_V_max);
                 }
                 MessageBox.Show(EUinit(1));
                 return true;

@@ -6,9 +6,9 @@ namespace GeoUtil2._0
     /// <summary>
     /// The elements of a site calibration. Horizontal: a similarity transform, x' = deltaE +
     /// scale (x cos theta - y sin theta), y' = deltaN + scale (x sin theta + y cos theta), theta in
-    /// radians. Vertical: an inclined plane added to the height, z' = z + dH + dN (y - N0) +
-    /// dE (x - E0), with dN and dE the slopes north and east and (E0, N0) the centre of the points
-    /// the plane was fitted on.
+    /// radians. Vertical: an inclined plane added to the height, z' = z + dH + dE (y - N0) +
+    /// dN (x - E0), with dE the slope north and dN the slope east (as Cal_View shows them) and
+    /// (E0, N0) the centre of the points the plane was fitted on.
     /// </summary>
     class CalibrationElement
     {
@@ -25,7 +25,7 @@ namespace GeoUtil2._0
         public Point3d Calculate(Point3d p)
         {
             double c = scale * Math.Cos(theta), s = scale * Math.Sin(theta);
-            return new Point3d(deltaE + c * p.x - s * p.y, deltaN + s * p.x + c * p.y, p.z + dH + dN * (p.y - N0) + dE * (p.x - E0));
+            return new Point3d(deltaE + c * p.x - s * p.y, deltaN + s * p.x + c * p.y, p.z + dH + dE * (p.y - N0) + dN * (p.x - E0));
         }
     }
 
@@ -80,8 +80,8 @@ namespace GeoUtil2._0
             element.E0 = e0;
             element.N0 = n0;
             element.dH = dz0;
-            element.dE = (sez * snn - snz * sen) / det;
-            element.dN = (snz * see - sez * sen) / det;
+            element.dN = (sez * snn - snz * sen) / det;
+            element.dE = (snz * see - sez * sen) / det;
         }
     }
 }

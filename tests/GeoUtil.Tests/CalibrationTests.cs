@@ -56,7 +56,7 @@ namespace GeoUtil.Tests
             Assert.Equal(known.dN, fitted.dN, 9);
             Assert.Equal(known.dE, fitted.dE, 9);
             // The known plane turns about (0, 0), the fitted one about the points' centre.
-            Assert.Equal(-1.2 + 3e-5 * 2300 + 4e-5 * 1200, fitted.dH, 6);
+            Assert.Equal(-1.2 + 4e-5 * 2300 + 3e-5 * 1200, fitted.dH, 6);
             for (int i = 0; i < from.Count; i++)
             {
                 Point3d p = fitted.Calculate(from[i]);
