@@ -1,6 +1,4 @@
 using System;
-using System.Globalization;
-using System.Threading;
 using OpenNETCF.Desktop.Communication;
 
 namespace GeoUtil2._0
@@ -10,14 +8,10 @@ namespace GeoUtil2._0
     /// </summary>
     public partial class cad_in_dfx : CAD_form
     {
-        private string mode;
-
         public cad_in_dfx(string mode, string xls_name, RAPI tmp_api, bool tmp_pcNpda)
             : base(xls_name, tmp_api, tmp_pcNpda)
         {
             InitializeComponent();
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo("ko");
-            this.mode = mode;
         }
 
         /// <summary>

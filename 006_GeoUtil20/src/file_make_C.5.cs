@@ -52,10 +52,6 @@ namespace GeoUtil2._0
             catch (Exception)
             {
             }
-            finally
-            {
-                GC.Collect();
-            }
         }
 
         /// <summary>
@@ -86,10 +82,6 @@ namespace GeoUtil2._0
                 _jobXml.PointList.GetPoint(i, out pnt);
                 // X is the grid north and Y the east, as TransDXF writes them.
                 dxf.AddPoint(pnt.Name, pnt.Grid.North, pnt.Grid.East, pnt.Grid.Elevation, pnt.Code);
-                if (type_choice == (int)file_make.Write_plus)
-                {
-                    ProcBar__PerformStep();
-                }
             }
             Write_CAD(dxf, type, SelObject, fTXT, fPoint, fLine, fPolyline, fTextsize, fCirscale, fLtscale, layerType);
         }
