@@ -1,6 +1,6 @@
 /* Stands in for the native GeoLibrary.dll, as 006_GeoUtil20/src/GeoLibrary.cs imports it:
- * WGS84 <-> Korean TM grids, WGS84 <-> Korean Bessel datum, WGS84 <-> ECEF and decimal degrees
- * to degrees-minutes-seconds. PROJ does the maths (tmerc, cart, helmert through proj_trans).
+ * the functions GeoUtil2.0 calls: WGS84 <-> Korean TM grids and decimal degrees to
+ * degrees-minutes-seconds. PROJ does the maths (tmerc, cart, helmert through proj_trans).
  * SetCoordinate(system, origin, north5060) chooses the grid the TM functions use:
  *   system 0 (named UTM there; GeoUtil2.0 passes COORDSYSTEM.GRS80): TM on GRS80, no datum shift;
  *   system 1 (BESSEL TM): TM on Bessel 1841 over the Korean datum, origins 10.405" east of the
@@ -10,7 +10,7 @@
  *   k 1, false easting 200 km; north5060 0 = false northing 500 km, 1 = 600 km.
  * Korean datum <-> WGS84: the published 7-parameter shift (position vector) -115.80, 474.99,
  * 674.11 m, 1.16, -2.31, -1.63 ", 6.43 ppm. TM output: X easting, Y northing, H the ellipsoidal
- * height on the grid's datum. GetWGS84Geoid needs a geoid grid that isn't here: it answers false.
+ * height on the grid's datum.
  * Until SetCoordinate is called the grid is system 0, central, 600 km. */
 #include <math.h>
 #include <stdio.h>
@@ -60,33 +60,6 @@ void WGS84LLHToTM(double lat, double lon, double h, double *tmx, double *tmy, do
 void TMToWGS84LLH(double tmx, double tmy, double tmh, double *lat, double *lon, double *h)
 {
     run(g_tm, PJ_INV, 0, 1, tmx, tmy, tmh, lon, lat, h);
-}
-
-void WGS84LLHToBesselLLH(double lat, double lon, double h, double *blat, double *blon, double *bh)
-{
-    run("+proj=pipeline " KOREAN_DATUM, PJ_FWD, 1, 1, lon, lat, h, blon, blat, bh);
-}
-
-void BesselLLHToWGS84LLH(double blat, double blon, double bh, double *lat, double *lon, double *h)
-{
-    run("+proj=pipeline " KOREAN_DATUM, PJ_INV, 1, 1, blon, blat, bh, lon, lat, h);
-}
-
-void WGS84LLHToECEFXYZ(double lat, double lon, double h, double *x, double *y, double *z)
-{
-    run("+proj=cart +ellps=WGS84", PJ_FWD, 1, 0, lon, lat, h, x, y, z);
-}
-
-void ECEFXYZToWGS84LLH(double x, double y, double z, double *lat, double *lon, double *h)
-{
-    run("+proj=cart +ellps=WGS84", PJ_INV, 0, 1, x, y, z, lon, lat, h);
-}
-
-int GetWGS84Geoid(double lat, double lon, double *geoidh)
-{
-    (void)lat; (void)lon;
-    *geoidh = 0;
-    return 0;
 }
 
 /* Whole degrees, whole minutes and decimal seconds, each carrying the sign of decDeg, so that

@@ -62,8 +62,6 @@ static int new_gauss(int type, int has_zone, int custom, double lon0)
 }
 int KWG_GAUSSPROJECTION_CREATE_STANDARD(int type, int has_zone) { return new_gauss(type, has_zone, 0, 0); }
 int KWG_GAUSSPROJECTION_CREATE_CUSTOM(int type, double line) { return new_gauss(type, 0, 1, line); }
-int KWG_GAUSSPROJECTION_GET_TYPE(int h) { gauss *g = kwg_get(h, 1 << K_GAUSS); return g ? g->type : 0; }
-int KWG_PROJECTION_GET_TYPE(int h) { return kwg_get(h, 1 << K_GAUSS) ? 1 : 0; } /* ProjectionType.Gauss */
 void KWG_PROJECTION_DELETE(int h) { kwg_delete(h, 1 << K_GAUSS); }
 
 static double central_meridian(const gauss *g, int zone)
