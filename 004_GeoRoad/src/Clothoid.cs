@@ -175,10 +175,10 @@ namespace GeoRoad
                     lastIPAzimut = outAzimut;
                     if (L2 > 0)
                     {
-                        outEndAzimut = RoadMath.GetEndAzimuthTransitionOut(ECC, lastIPAzimut, L2, R, direction, ref curvePnt);
-                        interPoint = new Intersection(IntersectionType.ETC, Dis, lastIPAzimut, new Coordinate(ECC.N, ECC.E, ECC.Z), direction, L2, Dis + L2, outEndAzimut, new Coordinate(ETC.N, ETC.E, ETC.Z), R, L2);
+                        outEndAzimut = RoadMath.GetEndAzimuthTransitionOut(ECC, lastIPAzimut, L1, R, direction, ref curvePnt);
+                        interPoint = new Intersection(IntersectionType.ETC, Dis, lastIPAzimut, new Coordinate(ECC.N, ECC.E, ECC.Z), direction, L2, Dis + L2, outEndAzimut, new Coordinate(ETC.N, ETC.E, ETC.Z), R, L1);
                         PlanStations.Add(interPoint);
-                        Dis = Dis + L2;
+                        Dis = Dis + L1;
                         lastIPAzimut = outEndAzimut;
                     }
                     // Only after the last bent IP is the closing straight to the final IP added.
@@ -926,8 +926,8 @@ namespace GeoRoad
                     lastIPAzimut = outAzimut;
                     if (L2 > 0)
                     {
-                        outEndAzimut = RoadMath.GetEndAzimuthTransitionOut(ECC, lastIPAzimut, L2, R, DoubleCurveDire, ref curvePnt);
-                        interPoint = new Intersection(IntersectionType.ETC, Dis, lastIPAzimut, new Coordinate(ECC.N, ECC.E, ECC.Z), DoubleCurveDire, L2, ETCClo, outEndAzimut, new Coordinate(ETC.N, ETC.E, ETC.Z), R, L2);
+                        outEndAzimut = RoadMath.GetEndAzimuthTransitionOut(ECC, lastIPAzimut, L1, R, DoubleCurveDire, ref curvePnt);
+                        interPoint = new Intersection(IntersectionType.ETC, Dis, lastIPAzimut, new Coordinate(ECC.N, ECC.E, ECC.Z), DoubleCurveDire, L2, ETCClo, outEndAzimut, new Coordinate(ETC.N, ETC.E, ETC.Z), R, L1);
                         PlanStations.Add(interPoint);
                         Dis = ETCClo;
                         lastIPAzimut = outEndAzimut;

@@ -44,13 +44,14 @@ namespace GeoRoad
                         }
                         //获取右侧边点的坐标
                         Coordinate rightP = RoadMath.GetCoordinate(stnInfo.Position, stnInfo.Azimuth + Math.PI/2, sed.RightWidth);
-                        // Edge elevation equals width × slope rate, the rate in percent. For
-                        // example, a width of 3.5 and a rate of −2 lower the edge by 0.07.
-                        rightP.Z += sed.RightWidth * sed.RightSlopeRate / 100;
+                        // Edge elevation equals width × slope rate, applied as a ratio here, not
+                        // as a percentage. For example, a width of 3.5 and a rate of −0.02 lower
+                        // the edge by 0.07.
+                        rightP.Z += sed.RightWidth * sed.RightSlopeRate;
                         stnInfo.RoadRightLinePosition = rightP;
                         //获取左侧边点的坐标
                         Coordinate leftP = RoadMath.GetCoordinate(stnInfo.Position, stnInfo.Azimuth - Math.PI/2, sed.LeftWidth);
-                        leftP.Z += sed.LeftWidth * sed.LeftSlopeRate / 100;
+                        leftP.Z += sed.LeftWidth * sed.LeftSlopeRate;
                         stnInfo.RoadLeftLinePosition = leftP;
                         stnInfo.SuperElevationInfo = sed;
                     }
