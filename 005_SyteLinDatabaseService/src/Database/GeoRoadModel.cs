@@ -65,7 +65,7 @@ namespace SyteLin.DatabaseService.Database
 
   /// <summary>
   /// Kind of one element of the element table. The names after etc are the ones the computations
-  /// (Clothoid, CubicalParabola) write and the wizard reads, given as the element they stand for.
+  /// (Clothoid, CubicalParabola) and the wizard use, given as the element they stand for.
   /// </summary>
   public enum IntersectionType
   {

@@ -454,7 +454,7 @@ namespace SyteLin.DatabaseService.TXL
 
             foreach (SyteLin.DatabaseService.Database.PI pi in horizontalPIs.IntersectionPoints)
             {
-                // The StartPI point is written as StartPI. It has no CurveType child but does
+                // A StartPI-type point is written as StartPI. It has no CurveType child but does
                 // carry a StartStation. Every other type becomes a PI with its CurveType written
                 // first.
                 if (pi.CurveType == PI.PICurveType.StartPI)
