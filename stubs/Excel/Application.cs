@@ -55,8 +55,6 @@ namespace Microsoft.Office.Interop.Excel
 
         internal Workbooks(Application app) { this.app = app; }
 
-        public int Count => Books.Count;
-
         /// <summary>A new workbook with three empty sheets.</summary>
         public Workbook Add(object Template = null)
         {

@@ -65,28 +65,17 @@ namespace Microsoft.Office.Interop.Excel
                     yield return At(r, c);
         }
 
-        /// <summary>The value of a single cell, or an object[,] counted from 1 for a block.</summary>
+        /// <summary>The value of the (single) cell; written, one value for every cell or a 2-D array for the block.</summary>
         public object Value2
         {
-            get
-            {
-                if (R1 == R2 && C1 == C2) return ValueOf(Sheet.GetRow(R1)?.GetCell(C1));
-                int rows = RowEnd - R1 + 1, cols = ColEnd - C1 + 1;
-                Array block = Array.CreateInstance(typeof(object), new[] { rows, cols }, new[] { 1, 1 });
-                for (int r = 0; r < rows; r++)
-                    for (int c = 0; c < cols; c++)
-                        block.SetValue(ValueOf(Sheet.GetRow(R1 + r)?.GetCell(C1 + c)), r + 1, c + 1);
-                return block;
-            }
+            get { return ValueOf(Sheet.GetRow(R1)?.GetCell(C1)); }
             set
             {
-                if (value is Array a && a.Rank <= 2)
+                if (value is Array a)
                 {
-                    int rows = a.Rank == 2 ? a.GetLength(0) : 1, cols = a.GetLength(a.Rank - 1);
-                    for (int r = 0; r < rows && R1 + r <= R2; r++)
-                        for (int c = 0; c < cols && C1 + c <= C2; c++)
-                            if (!Hidden(R1 + r, C1 + c))
-                                Put(At(R1 + r, C1 + c), a.Rank == 2 ? a.GetValue(a.GetLowerBound(0) + r, a.GetLowerBound(1) + c) : a.GetValue(a.GetLowerBound(0) + c));
+                    for (int r = 0; r < a.GetLength(0) && R1 + r <= R2; r++)
+                        for (int c = 0; c < a.GetLength(1) && C1 + c <= C2; c++)
+                            if (!Hidden(R1 + r, C1 + c)) Put(At(R1 + r, C1 + c), a.GetValue(r, c));
                 }
                 else
                     foreach (ICell cell in Each())
@@ -128,8 +117,6 @@ namespace Microsoft.Office.Interop.Excel
                 case string s when s.Length == 0: cell.SetBlank(); break;
                 case string s when s.Length > 1 && s[0] == '=': cell.SetCellFormula(s.Substring(1)); break;
                 case string s: cell.SetCellValue(s); break;
-                case bool b: cell.SetCellValue(b); break;
-                case DateTime d: cell.SetCellValue(d.ToOADate()); break;
                 case IConvertible n when n.GetTypeCode() >= TypeCode.SByte && n.GetTypeCode() <= TypeCode.Decimal:
                     cell.SetCellValue(Convert.ToDouble(n)); break;
                 default: cell.SetCellValue(value.ToString()); break;
@@ -205,25 +192,10 @@ namespace Microsoft.Office.Interop.Excel
 
         public Borders Borders => new Borders(this);
 
-        /// <summary>Merges the block into one cell (each row on its own when Across is true).</summary>
-        public void Merge(object Across = null)
-        {
-            if (Across is bool across && across)
-                for (int r = R1; r <= R2; r++) MergeBlock(r, C1, r, C2);
-            else
-                MergeBlock(R1, C1, R2, C2);
-        }
+        /// <summary>Merges the block into one cell.</summary>
+        public void Merge(object Across = null) => MergeBlock(R1, C1, R2, C2);
 
-        public object MergeCells
-        {
-            set
-            {
-                if (Convert.ToBoolean(value)) Merge();
-                else
-                    for (int i = Sheet.NumMergedRegions - 1; i >= 0; i--)
-                        if (Sheet.GetMergedRegion(i).Intersects(new CellRangeAddress(R1, R2, C1, C2))) Sheet.RemoveMergedRegion(i);
-            }
-        }
+        public object MergeCells { set { if (Convert.ToBoolean(value)) Merge(); } }
 
         /// <summary>Merges taking in every merged area it overlaps, as Excel does.</summary>
         private void MergeBlock(int r1, int c1, int r2, int c2)
@@ -322,16 +294,8 @@ namespace Microsoft.Office.Interop.Excel
 
         public object Bold { set { range.Restyle((l, r, c) => l.Bold = Convert.ToBoolean(value)); } }
 
-        /// <summary>"Regular", "Bold", "Italic" or "Bold Italic"; other words change nothing.</summary>
-        public object FontStyle
-        {
-            set
-            {
-                string s = value.ToString();
-                if (s != "Regular" && !s.Contains("Bold") && !s.Contains("Italic")) return;
-                range.Restyle((l, r, c) => { l.Bold = s.Contains("Bold"); l.Italic = s.Contains("Italic"); });
-            }
-        }
+        /// <summary>The callers give a font name here, which names no style ("Bold", "Italic"...): nothing changes.</summary>
+        public object FontStyle { set { } }
     }
 
     public class Interior
@@ -392,7 +356,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         internal HAlign H = HAlign.General;
         internal VAlign V = VAlign.Bottom;
-        internal bool Wrap, Bold, Italic;
+        internal bool Wrap, Bold;
         internal short Rotation, Fill = -1;
         internal double Size;
         internal string Format;
@@ -405,7 +369,7 @@ namespace Microsoft.Office.Interop.Excel
             return l;
         }
 
-        internal string Key() => string.Join("|", H, V, Wrap, Bold, Italic, Rotation, Fill, Size, Format, string.Join(",", Edges));
+        internal string Key() => string.Join("|", H, V, Wrap, Bold, Rotation, Fill, Size, Format, string.Join(",", Edges));
 
         internal ICellStyle Make(IWorkbook book)
         {
@@ -426,7 +390,6 @@ namespace Microsoft.Office.Interop.Excel
             font.FontName = plain.FontName;
             font.FontHeightInPoints = Size > 0 ? Size : plain.FontHeightInPoints;
             font.IsBold = Bold;
-            font.IsItalic = Italic;
             style.SetFont(font);
             return style;
         }

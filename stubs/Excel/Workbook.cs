@@ -52,10 +52,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null)
         {
-            if (SaveChanges is bool save && save && !ReadOnly)
-            {
-                if (Given(Filename)) SaveAs(Filename); else Save();
-            }
+            if (SaveChanges is bool save && save && !ReadOnly) Save();
             App.Workbooks.Books.Remove((Workbook)this);
         }
 
@@ -102,14 +99,14 @@ namespace Microsoft.Office.Interop.Excel
             return new Worksheet(book, sheet);
         }
 
-        /// <summary>Adds an empty sheet before Before, after After, or else before the active sheet, and activates it.</summary>
+        /// <summary>Adds an empty sheet after After and activates it.</summary>
         public object Add(object Before = null, object After = null, object Count = null, object Type = null)
         {
             int n = book.Book.NumberOfSheets + 1;
             while (book.Book.GetSheet("Sheet" + n) != null) n++;
             ISheet sheet = book.Book.CreateSheet("Sheet" + n);
             Worksheet ws = new Worksheet(book, sheet);
-            ws.MoveTo(Before, After, book.Book.ActiveSheetIndex);
+            ws.MoveAfter(After);
             ws.Activate();
             return ws;
         }

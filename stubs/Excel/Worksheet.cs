@@ -30,19 +30,18 @@ namespace Microsoft.Office.Interop.Excel
 
         public void Select(object Replace = null) => Activate();
 
-        /// <summary>Duplicates the sheet before Before or after After (at the end when neither is given).</summary>
+        /// <summary>Duplicates the sheet after After.</summary>
         public void Copy(object Before = null, object After = null)
         {
             ISheet copy = Book.Book.CloneSheet(Index);
-            new Worksheet(Book, copy).MoveTo(Before, After, Book.Book.NumberOfSheets - 1);
+            new Worksheet(Book, copy).MoveAfter(After);
         }
 
-        internal void MoveTo(object Before, object After, int otherwise)
+        /// <summary>Moves this sheet (the last one) to just after the sheet After; the active sheet stays active.</summary>
+        internal void MoveAfter(object After)
         {
-            int at = Before is _Worksheet b ? b.Index : After is _Worksheet a ? a.Index + 1 : otherwise;
-            int active = Book.Book.ActiveSheetIndex;
-            ISheet activeSheet = Book.Book.GetSheetAt(active);
-            Book.Book.SetSheetOrder(Sheet.SheetName, Math.Min(at, Book.Book.NumberOfSheets - 1));
+            ISheet activeSheet = Book.Book.GetSheetAt(Book.Book.ActiveSheetIndex);
+            Book.Book.SetSheetOrder(Sheet.SheetName, ((_Worksheet)After).Index + 1);
             Book.Book.SetActiveSheet(Book.Book.GetSheetIndex(activeSheet));
         }
 
