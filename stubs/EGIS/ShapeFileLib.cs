@@ -53,17 +53,12 @@ namespace EGIS.ShapeFileLib
             using (ShapefileReader reader = Nts.Shapefile.OpenRead(path))
             {
                 _fieldNames = reader.Fields.Select(f => f.Name).ToArray();
+                ShapeType = (ShapeType)(int)reader.ShapeType;
                 while (reader.Read(out bool deleted))
                 {
                     _shapes.Add(reader.Geometry);
                     _values.Add(reader.Fields.Select(f => ToText(f.Value)).ToArray());
                 }
-            }
-            using (FileStream shp = File.OpenRead(path))
-            {
-                byte[] header = new byte[36];
-                shp.Read(header, 0, header.Length);
-                ShapeType = (ShapeType)BitConverter.ToInt32(header, 32);
             }
         }
 

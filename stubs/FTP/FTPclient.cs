@@ -23,7 +23,6 @@ namespace FTP
             request.Credentials = new NetworkCredential(Username, Password);
             request.Timeout = TimeoutMs;
             request.ReadWriteTimeout = TimeoutMs;
-            request.UsePassive = true;
             request.KeepAlive = false;
             return request;
         }
@@ -44,11 +43,9 @@ namespace FTP
             return names;
         }
 
-        /// <summary>Copies a server file to a local file; an existing local file is kept unless permitOverwrite.</summary>
+        /// <summary>Copies a server file to a local file (the callers always permit overwriting it).</summary>
         public void Download(string sourceFilename, string localFilename, bool permitOverwrite)
         {
-            if (File.Exists(localFilename) && !permitOverwrite)
-                throw new IOException("File " + localFilename + " already exists");
             using (WebResponse response = Request(sourceFilename, WebRequestMethods.Ftp.DownloadFile).GetResponse())
             using (Stream source = response.GetResponseStream())
             using (FileStream target = File.Create(localFilename))

@@ -25,7 +25,7 @@ namespace OpenNETCF.Desktop.Communication
 
     public class RAPI : IDisposable
     {
-        public const string FolderVariable = "RAPI_DEVICE_FOLDER";
+        const string FolderVariable = "RAPI_DEVICE_FOLDER";
 
         public event RAPIConnectedHandler RAPIConnected;
         public event RAPIConnectedHandler RAPIDisconnected;
