@@ -16,7 +16,7 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors.Controls
 {
     public enum BorderStyles { Default, HotFlat, Office2003, Style3D, UltraFlat }
-    public enum ButtonPredefines { Ellipsis, Combo }
+    public enum ButtonPredefines { Combo }
     public enum CheckStyles { Standard, Radio, Style1 }
     public enum TextEditStyles { Standard, HideTextEditor }
 
@@ -39,7 +39,6 @@ namespace DevExpress.XtraEditors.Controls
     public class ComboBoxItemCollection
     {
         internal IList Inner = new ArrayList();
-        public int Count => Inner.Count;
         public object this[int index] => Inner[index];
         public int Add(object item) => Inner.Add(item);
         public void AddRange(object[] items) { foreach (var i in items) Inner.Add(i); }
@@ -48,8 +47,8 @@ namespace DevExpress.XtraEditors.Controls
 
     public class RadioGroupItem
     {
-        public RadioGroupItem(object value, string description) { Value = value; Description = description; }
-        public object Value { get; set; }
+        /// <summary>The value is not kept: the programs go by the selected index.</summary>
+        public RadioGroupItem(object value, string description) { Description = description; }
         public string Description { get; set; }
     }
 
@@ -81,7 +80,6 @@ namespace DevExpress.XtraEditors
 
     public class XtraForm : Form
     {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         /// <summary>Mono keeps the outer size when the window is made with a caption that the size was not
@@ -135,12 +133,10 @@ namespace DevExpress.XtraEditors
     public class LabelControl : Label
     {
         public LabelControl() { AutoSize = true; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
     public class GroupControl : GroupBox
     {
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
     public class XtraScrollableControl : Panel
@@ -287,8 +283,7 @@ namespace DevExpress.XtraEditors
         public TrackBarControl()
         {
             Properties = new RepositoryItemTrackBar();
-            Properties.Changed = () => SetRange(Properties.Minimum, Properties.Maximum);
-            SetRange(Properties.Minimum, Properties.Maximum);
+            Properties.Changed = () => Minimum = Properties.Minimum;
         }
         public RepositoryItemTrackBar Properties { get; }
         public object EditValue { get => Value; set => Value = Convert.ToInt32(value); }
@@ -299,8 +294,7 @@ namespace DevExpress.XtraEditors
         public ProgressBarControl()
         {
             Properties = new RepositoryItemProgressBar();
-            Properties.Changed = () => { Minimum = Properties.Minimum; Maximum = Properties.Maximum; };
-            Properties.Changed();
+            Properties.Changed = () => Maximum = Properties.Maximum;
             Step = 1;
         }
         public RepositoryItemProgressBar Properties { get; }

@@ -101,7 +101,6 @@ namespace DevExpress.XtraGrid.Columns
         internal GridColumnCollection(GridView owner) { this.owner = owner; }
 
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
-        public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
 
         /// <summary>A column that is already in the collection stays where it is.</summary>
         protected override void InsertItem(int index, GridColumn c)
@@ -142,7 +141,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowClickEventArgs : MouseEventArgs
     {
-        public RowClickEventArgs(MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { }
+        internal RowClickEventArgs(MouseEventArgs e) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { }
     }
     public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
 
@@ -185,7 +184,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The row handle of the row that AddNewRow started and that is not in the table yet.</summary>
         const int NewItemRowHandle = int.MinValue + 1;
         bool columnsDirty = true, posted;
-        int focusedRow = -1, sorting;
+        int focusedRow = -1;
         DataRow newRow;
 
         public GridView()
@@ -263,7 +262,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 case HorzAlignment.Center: return DataGridViewContentAlignment.MiddleCenter;
                 case HorzAlignment.Far: return DataGridViewContentAlignment.MiddleRight;
-                case HorzAlignment.Near: return DataGridViewContentAlignment.MiddleLeft;
                 default: return DataGridViewContentAlignment.NotSet;
             }
         }
@@ -366,15 +364,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int[] GetSelectedRows()
             => GridControl == null ? new int[0] : GridControl.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToArray();
 
-        /// <summary>Rows change order only after EndSort.</summary>
-        public void BeginSort() { if (sorting++ == 0) GridControl?.SuspendLayout(); }
-
-        public void EndSort()
-        {
-            if (sorting == 0 || --sorting > 0 || GridControl == null) return;
-            GridControl.ResumeLayout();
-            GridControl.Invalidate();
-        }
+        /// <summary>The programs delete rows between BeginSort and EndSort; the grid follows its table by itself.</summary>
+        public void BeginSort() { }
+        public void EndSort() { }
 
         // ---- events from the grid ----
 

@@ -3,10 +3,8 @@
 // ColumnEdit and edits its cells with it (check box, drop-down list, button). Also what grid and tree columns share.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -92,14 +90,6 @@ namespace DevExpress.XtraEditors.Repository
             c.ReadOnly = OptionsColumn.ReadOnly || !OptionsColumn.AllowEdit;
             return c;
         }
-
-        /// <summary>Puts the grid's columns, made one for one from columns, in the order of VisibleIndex.</summary>
-        internal static void Order(IEnumerable<EditorColumn> columns, DataGridView g)
-        {
-            var list = columns.ToList();
-            int at = 0;
-            foreach (var c in list.Where(c => c.VisibleIndex >= 0).OrderBy(c => c.VisibleIndex)) g.Columns[list.IndexOf(c)].DisplayIndex = at++;
-        }
     }
 
     public class RepositoryItemCollection : Collection<RepositoryItem>
@@ -151,15 +141,13 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemTrackBar : RepositoryItem
     {
-        int min, max = 10;
+        int min;
         public int Minimum { get => min; set { min = value; OnChanged(); } }
-        public int Maximum { get => max; set { max = value; OnChanged(); } }
     }
 
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        int min, max = 100;
-        public int Minimum { get => min; set { min = value; OnChanged(); } }
+        int max = 100;
         public int Maximum { get => max; set { max = value; OnChanged(); } }
     }
 

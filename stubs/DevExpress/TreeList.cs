@@ -22,7 +22,6 @@ namespace DevExpress.XtraTreeList.Columns
         internal TreeList TreeList;
         protected override void Changed() => TreeList?.ColumnsChanged();
         public ColumnFilterMode FilterMode { get; set; }
-        internal int AbsoluteIndex => TreeList == null ? -1 : TreeList.Columns.IndexOf(this);
     }
 
     public class TreeListColumnCollection : Collection<TreeListColumn>
@@ -131,14 +130,14 @@ namespace DevExpress.XtraTreeList
 {
     public class NodeEventArgs : EventArgs
     {
-        public NodeEventArgs(TreeListNode node) { Node = node; }
+        internal NodeEventArgs(TreeListNode node) { Node = node; }
         public TreeListNode Node { get; }
     }
     public delegate void NodeEventHandler(object sender, NodeEventArgs e);
 
     public class FocusedNodeChangedEventArgs : NodeEventArgs
     {
-        public FocusedNodeChangedEventArgs(TreeListNode node) : base(node) { }
+        internal FocusedNodeChangedEventArgs(TreeListNode node) : base(node) { }
     }
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
 
@@ -237,10 +236,6 @@ namespace DevExpress.XtraTreeList
                 Rows.Clear();
                 base.Columns.Clear();
                 foreach (var c in Columns) base.Columns.Add(c.MakeColumn());
-                EditorColumn.Order(Columns, this);
-                var first = Columns.Where(c => c.VisibleIndex >= 0).OrderBy(c => c.VisibleIndex).FirstOrDefault();
-                if (first != null && base.Columns[first.AbsoluteIndex] is DataGridViewTextBoxColumn)
-                    base.Columns[first.AbsoluteIndex].DefaultCellStyle.WrapMode = DataGridViewTriState.False;
             }
             finally { quiet = false; }
         }
@@ -322,12 +317,12 @@ namespace DevExpress.XtraTreeList
             Sync();
             if (on)
             {
-                if (!MultiSelect) selection.List.Clear();
-                if (!selection.List.Contains(n)) selection.List.Add(n);
+                selection.List.Clear();
+                selection.List.Add(n);
                 quiet = true;
                 try
                 {
-                    if (!MultiSelect) ClearSelection();
+                    ClearSelection();
                     if (n.row >= 0) { CurrentCell = FirstShownCell(n.row); Rows[n.row].Selected = true; }
                 }
                 finally { quiet = false; }
@@ -344,7 +339,7 @@ namespace DevExpress.XtraTreeList
         {
             if (focused == n) return;
             focused = n;
-            if (n != null && !MultiSelect) { selection.List.Clear(); selection.List.Add(n); } // the focused node is the selection when FocusedNodeChanged comes
+            if (n != null) { selection.List.Clear(); selection.List.Add(n); } // the focused node is the selection when FocusedNodeChanged comes
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(n));
         }
 

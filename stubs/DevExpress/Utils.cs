@@ -1,5 +1,6 @@
 // Stand-in for DevExpress: the helper types (DevExpress.Utils, DevExpress.LookAndFeel, DevExpress.Data) that
-// FileConvertAR and GeoUtil2.0 use. Appearance and look-and-feel settings are kept but only style nothing.
+// FileConvertAR and GeoUtil2.0 use. Appearance and look-and-feel settings are kept; of them only a grid
+// column's text alignment is shown.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -8,8 +9,8 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { Default, True, False }
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum DefaultBoolean { Default, False }
+    public enum HorzAlignment { Default, Center, Far }
     public enum Trimming { Default, None }
 
     public class AppearanceOptions
@@ -29,29 +30,27 @@ namespace DevExpress.Utils
     {
         public Font Font { get; set; }
         public Color BackColor { get; set; }
-        public Color ForeColor { get; set; }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
     }
 
     /// <summary>The images of an ImageCollection as stored in a resource: one strip of square images side by
-    /// side (PNG or any format Bitmap reads), given as bytes or as base64 text.</summary>
+    /// side (PNG or any format Bitmap reads), given as bytes.</summary>
     [TypeConverter(typeof(ImageCollectionStreamerConverter))]
     public class ImageCollectionStreamer
     {
         internal readonly Bitmap Strip;
-        public ImageCollectionStreamer(byte[] data) { Strip = new Bitmap(new MemoryStream(data)); }
+        internal ImageCollectionStreamer(byte[] data) { Strip = new Bitmap(new MemoryStream(data)); }
     }
 
     public class ImageCollectionStreamerConverter : TypeConverter
     {
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
-            => sourceType == typeof(byte[]) || sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+            => sourceType == typeof(byte[]) || base.CanConvertFrom(context, sourceType);
 
         public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
         {
             if (value is byte[] b) return new ImageCollectionStreamer(b);
-            if (value is string s) return new ImageCollectionStreamer(Convert.FromBase64String(s.Trim()));
             return base.ConvertFrom(context, culture, value);
         }
     }
@@ -61,7 +60,6 @@ namespace DevExpress.Utils
         internal readonly ImageList List = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
         ImageCollectionStreamer stream;
 
-        public ImageCollection() { }
         public ImageCollection(IContainer container) { container?.Add(this); }
 
         public ImageList.ImageCollection Images => List.Images;
