@@ -22,8 +22,8 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
-        /// <summary>The kind only picks the button's glyph and is not shown.</summary>
         public EditorButton() { }
+        /// <summary>The kind only picks the button's glyph and is not shown.</summary>
         public EditorButton(ButtonPredefines kind) { }
     }
 
@@ -57,8 +57,6 @@ namespace DevExpress.XtraEditors.Controls
         internal Action Changed;
         public void AddRange(RadioGroupItem[] items) { foreach (var i in items) Add(i); }
         protected override void InsertItem(int index, RadioGroupItem item) { base.InsertItem(index, item); Changed?.Invoke(); }
-        protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(); }
-        protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(); }
     }
 
     /// <summary>Shows one image at a time; nothing in the programs gives it images.</summary>

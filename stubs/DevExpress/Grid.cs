@@ -108,8 +108,6 @@ namespace DevExpress.XtraGrid.Columns
             if (Contains(c)) return;
             base.InsertItem(index, c); c.View = owner; owner.ColumnsChanged();
         }
-
-        protected override void RemoveItem(int index) { this[index].View = null; base.RemoveItem(index); owner.ColumnsChanged(); }
     }
 }
 

@@ -36,23 +36,6 @@ namespace DevExpress.XtraTab
             page.Owner = owner;
             owner.ShowPage(page);
         }
-
-        protected override void RemoveItem(int index)
-        {
-            var page = this[index];
-            base.RemoveItem(index);
-            owner.Strip.Remove(page);
-            page.Owner = null;
-            owner.ShowPage(null);
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (var p in this) p.Owner = null;
-            base.ClearItems();
-            owner.Strip.Clear();
-            owner.ShowPage(null);
-        }
     }
 
     public class XtraTabControl : TabControl, ISupportInitialize
@@ -83,7 +66,6 @@ namespace DevExpress.XtraTab
         /// <summary>Puts the page on the strip at its place among the visible pages, or takes it off.</summary>
         internal void ShowPage(XtraTabPage page)
         {
-            if (page == null) { CheckSelected(); return; }
             bool on = Strip.Contains(page);
             if (page.PageVisible && !on)
             {

@@ -30,7 +30,6 @@ namespace DevExpress.XtraTreeList.Columns
         internal TreeListColumnCollection(TreeList owner) { this.owner = owner; }
         public void AddRange(TreeListColumn[] columns) { foreach (var c in columns) Add(c); }
         protected override void InsertItem(int index, TreeListColumn c) { base.InsertItem(index, c); c.TreeList = owner; owner.ColumnsChanged(); }
-        protected override void RemoveItem(int index) { this[index].TreeList = null; base.RemoveItem(index); owner.ColumnsChanged(); }
     }
 }
 
