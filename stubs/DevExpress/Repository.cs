@@ -2,7 +2,6 @@
 // GeoUtil2.0 use. An editor control keeps its settings in Properties; a grid or tree column takes one as
 // ColumnEdit and edits its cells with it (check box, drop-down list, button). Also what grid and tree columns share.
 using System;
-using System.Collections;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows.Forms;
