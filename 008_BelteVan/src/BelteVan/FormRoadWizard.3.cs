@@ -228,7 +228,7 @@ namespace BelteVan
                 // A type other than Straight or Curve leaves the Type cell empty.
                 switch (varpos.Type)
                 {
-                    case GeoRoad.VerticalVarPos.CurveLineType.Line:
+                    case GeoRoad.VerticalVarPos.CurveLineType.Straight:
                         row[this.col_VarPos_Type.DisplayIndex] = Messages.Word_Straight;
                         break;
                     case GeoRoad.VerticalVarPos.CurveLineType.Curve:
@@ -501,9 +501,9 @@ namespace BelteVan
                         // No IP is created for an IPOption index other than 0 or 1, so that row is
                         // skipped without an error.
                         if (cb_IPOption.SelectedIndex == 0)
-                            IP = new GeoRoad.IntersectionPoint(new SyteLin.DatabaseService.Database.Coordinate(tN, tE), tR, tP, tA, tA2, tL, tC, tB, GeoRoad.IntersectionPoint.IPOtion.IA_);
+                            IP = new GeoRoad.IntersectionPoint(new SyteLin.DatabaseService.Database.Coordinate(tN, tE), tR, tL, tC, tA2, tB, GeoRoad.IntersectionPoint.IPOtion.IA_);
                         else if (cb_IPOption.SelectedIndex == 1)
-                            IP = new GeoRoad.IntersectionPoint(new SyteLin.DatabaseService.Database.Coordinate(tN, tE), tR, tP, tA, tA2, tL, tC, tB, GeoRoad.IntersectionPoint.IPOtion.XX_);
+                            IP = new GeoRoad.IntersectionPoint(new SyteLin.DatabaseService.Database.Coordinate(tN, tE), tR, tL, tC, tA2, tB, GeoRoad.IntersectionPoint.IPOtion.XX_);
 
                         if (IP != null)
                         {
@@ -588,7 +588,7 @@ namespace BelteVan
             // This relies on the combo's item order matching the CurveLineType enum values.
             switch (comboBox.SelectedIndex)
             {
-                case (int)VerticalVarPos.CurveLineType.Line:
+                case (int)VerticalVarPos.CurveLineType.Straight:
                     style1.BackColor = Color.LightGray;
                     style2.BackColor = Color.LightGray;
                     cell1.Style = style1;

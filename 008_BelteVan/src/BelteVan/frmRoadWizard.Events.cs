@@ -208,9 +208,9 @@ namespace BelteVan
                     //완화곡선: 클로소이드, 지수, 반경 방사 방식
                     if (cb_SpiralType.SelectedIndex == 0)
                     {
-                        // Both computations run in parallel. The station computation feeds the
+                        // Both libraries compute in parallel. The GeoRoad result feeds the
                         // station list, and the intersection list feeds the element table.
-                        m_StnInfo_List = Road.ComputeHorizontalAlignment(m_IPList, Start_D1, interval_D, GeoRoad.GeoRoad.SpiralDefnType.Clothoid);
+                        m_StnInfo_List = Road.ComputeHorizontalAlignment(m_IPList, Start_D1, interval_D, GeoRoad.GeoRoad.SpiralDefnType.Clothoid, 0);
                         GeoRoad.Clothoid curve_sj = new GeoRoad.Clothoid();
 
                         IPList = curve_sj.ComputeStations_sj(new_IP_sj_, Start_D1, interval_D);
@@ -224,7 +224,7 @@ namespace BelteVan
                         int disposicionIPs = cb_IPOption.SelectedIndex;
 
                         // The first train type uses 0.16 and every other type uses 0.18. The value
-                        // is passed to the intersection computation.
+                        // is passed to both cubic-parabola computations.
                         if (TrainType == 0)
                         {
                             mvr = 0.16;
@@ -235,24 +235,32 @@ namespace BelteVan
                         }
 
                         GeoRoad.CubicalParabola curve_sj = new GeoRoad.CubicalParabola();
-                        // Only option 0 also recomputes the intersection list.
+                        // The last argument of the GeoRoad call differs by IP option: true for
+                        // option 0 and false otherwise. Only option 0 also recomputes the
+                        // intersection list.
                         if (disposicionIPs == 0)
                         {
-                            m_StnInfo_List = curve_sj.ComputeStations(
+                            m_StnInfo_List = Road.ComputeHorizontalAlignment(
                                 m_IPList, 
                                 Start_D1, 
                                 interval_D, 
-                                cb_CantOption.SelectedIndex);
+                                GeoRoad.GeoRoad.SpiralDefnType.Cubical, 
+                                cb_CantOption.SelectedIndex, 
+                                mvr, 
+                                true);
                             IPList = curve_sj.ComputeStations_sj(new_IP_sj_, Start_D1, interval_D, mvr);
                             HorData(IPList);
                         }
                         else
                         {
-                            m_StnInfo_List = curve_sj.ComputeStations(
+                            m_StnInfo_List = Road.ComputeHorizontalAlignment(
                                 m_IPList, 
                                 Start_D1, 
                                 interval_D, 
-                                cb_CantOption.SelectedIndex);
+                                GeoRoad.GeoRoad.SpiralDefnType.Cubical, 
+                                cb_CantOption.SelectedIndex, 
+                                mvr,
+                                false);
                         }
                         // HorData runs again after the option-0 branch has already called it, so
                         // the element table is rebuilt twice in that case.
@@ -274,7 +282,7 @@ namespace BelteVan
                         // steps and HorData see the recomputed station.
                         GlobalObject.StartStation = Start_D1;
 
-                        m_StnInfo_List = Road.ComputeHorizontalAlignment(m_IPList, Start_D1, interval_D, GeoRoad.GeoRoad.SpiralDefnType.Clothoid);
+                        m_StnInfo_List = Road.ComputeHorizontalAlignment(m_IPList, Start_D1, interval_D);
 
                         GeoRoad.Clothoid curve_sj = new GeoRoad.Clothoid();
                         IPList = curve_sj.ComputeStations_Concentric(new_IP_sj_, Start_D1, interval_D);
@@ -287,7 +295,7 @@ namespace BelteVan
                     {
                         GeoRoad.Clothoid curve_sj = new GeoRoad.Clothoid();
 
-                        m_StnInfo_List = curve_sj.ComputeStations(m_InfPntData, Start_D1, interval_D);
+                        m_StnInfo_List = Road.ComputeHorizontalAlignment(m_InfPntData, Start_D1, interval_D);
                     }
                     else if (cb_SpiralType.SelectedIndex == 1)
                     {
