@@ -40,20 +40,18 @@ namespace DevExpress.XtraEditors.Repository
         /// a drop-down list opens on a click, a button raises ButtonClick.</summary>
         internal static void AttachEditors(DataGridView g)
         {
-            g.CurrentCellDirtyStateChanged += (s, e) =>
-            {
-                if (g.IsCurrentCellDirty && g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            };
             g.CellClick += (s, e) =>
             {
                 if (e.RowIndex < 0 || e.ColumnIndex < 0 || !(g.Columns[e.ColumnIndex].Tag is RepositoryItemComboBox)) return;
                 if (!g.IsCurrentCellInEditMode && !g.CurrentCell.ReadOnly) g.BeginEdit(false);
                 if (g.EditingControl is ComboBox cb) cb.DroppedDown = true;
             };
+            // Mono's check box cell toggles only its edited value and tells the grid nothing: the click is committed here.
             g.CellContentClick += (s, e) =>
             {
-                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && g.Columns[e.ColumnIndex].Tag is RepositoryItemButtonEdit b && !(b is RepositoryItemComboBox))
-                    b.RaiseButtonClick(g);
+                if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+                if (g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                else if (g.Columns[e.ColumnIndex].Tag is RepositoryItemButtonEdit b && !(b is RepositoryItemComboBox)) b.RaiseButtonClick(g);
             };
         }
     }
@@ -135,7 +133,17 @@ namespace DevExpress.XtraEditors.Repository
         public object ValueUnchecked { get; set; } = false;
 
         internal override DataGridViewColumn CreateColumn()
-            => new DataGridViewCheckBoxColumn { TrueValue = true, FalseValue = ValueUnchecked };
+            => new DataGridViewCheckBoxColumn { CellTemplate = new CheckEditCell(), TrueValue = true, FalseValue = ValueUnchecked };
+    }
+
+    /// <summary>Mono keeps a grid's editing control after its edit has ended (a drop-down's, say) and gives its text as
+    /// the edited value of the check box edited next: the check box's own state is committed instead.</summary>
+    class CheckEditCell : DataGridViewCheckBoxCell
+    {
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle style,
+            TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            => base.ParseFormattedValue(formattedValue is bool ? formattedValue : GetEditingCellFormattedValue(DataGridViewDataErrorContexts.Parsing),
+                style, formattedValueTypeConverter, valueTypeConverter);
     }
 
     public class RepositoryItemTrackBar : RepositoryItem

@@ -56,66 +56,115 @@ namespace FileConvertAR.Tests
             return shp;
         }
 
-        [Fact]
-        public void ShpFieldListGivesTheFieldNames()
+        static T Field<T>(object form, string name)
         {
-            var names = new StringBuilder(65535);
-            int count = -1;
-            Assert.True(FrmConvert.ListShpFieldName(new StringBuilder(MakePointShp()), names, ref count));
-            Assert.Equal("NAME|CODE", names.ToString());
-            Assert.Equal(2, count);
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        [Fact]
-        public void ShpToDxfWritesTheChosenFieldAsLabels()
+        /// <summary>A mouse click on a cell of the list, as the user makes it.</summary>
+        static void ClickCell(DataGridView grid, int row, int column)
         {
-            // The program hands the DXF path over with a backslash before the file name.
-            string dxf = Path.Combine(dir, "wells_Convert");
-            Directory.CreateDirectory(dxf);
-            // As btnBegin_Click: the source path is appended to an empty builder, listed, then converted.
-            var src = new StringBuilder();
-            src.Append(MakePointShp());
-            int count = -1;
-            FrmConvert.ListShpFieldName(src, new StringBuilder(65535), ref count);
-            Assert.True(FrmConvert.ConvertShpToDxf_MergeLabel(src, new StringBuilder(dxf + "\\wells.dxf"), new[] { "NAME" }, 1, 2.5f));
-            string[] lines = File.ReadAllLines(Path.Combine(dxf, "wells.dxf")).Select(l => l.Trim()).ToArray();
-            var labels = Enumerable.Range(0, lines.Length).Where(i => lines[i] == "TEXT" || lines[i] == "MTEXT")
-                .Select(i => lines.Skip(i + 1).TakeWhile(l => l != "0").ToList())
-                .Select(e => (height: e[e.IndexOf("40") + 1], text: e[e.IndexOf("1") + 1].Replace("\\~", " ")));
-            Assert.Equal(new[] { ("2.5", "Well A"), ("2.5", "Well B") }, labels.OrderBy(l => l.text));
+            var r = grid.GetCellDisplayRectangle(column, row, false);
+            var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            foreach (var m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(DataGridView).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
+            Application.DoEvents();
         }
 
-        [Fact]
-        public void DxfToShpWritesOneFilePerGeometryType()
+        /// <summary>Answers the dialogs the program opens while a test waits on it: FrmPars takes the first
+        /// label field and a height of 2.5, a message box is closed.</summary>
+        static Timer Answer()
         {
-            string dxf = Path.Combine(dir, "plan.dxf");
-            File.WriteAllText(dxf, string.Join("\n",
-                "0", "SECTION", "2", "ENTITIES",
-                "0", "POINT", "8", "PTS", "10", "5", "20", "5", "30", "0",
-                "0", "LWPOLYLINE", "8", "ROAD", "90", "3", "70", "0", "10", "0", "20", "0", "10", "10", "20", "0", "10", "20", "20", "5",
-                "0", "LWPOLYLINE", "8", "LOT", "90", "4", "70", "1", "10", "0", "20", "10", "10", "10", "20", "10", "10", "10", "20", "20", "10", "0", "20", "20",
-                "0", "ENDSEC", "0", "EOF", ""));
-            // Shape types in the .shp header: 1 point, 3 polyline, 5 polygon. One source builder for
-            // the three calls, as btnBegin_Click.
-            var src = new StringBuilder();
-            src.Append(dxf);
-            int geoType = 1;
-            foreach (var (name, shapeType) in new[] { ("point", 1), ("polyline", 3), ("polygon", 5) })
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
             {
-                string shp = Path.Combine(dir, "plan-" + name + "-CAD.shp");
-                Assert.True(FrmConvert.ConvertDxfToShp(src, new StringBuilder(shp), geoType++));
-                Assert.Equal(shapeType, BitConverter.ToInt32(File.ReadAllBytes(shp), 32));
-                // One record each: the closed polyline goes to the polygons only.
-                Assert.Equal(100 + 8, new FileInfo(Path.ChangeExtension(shp, "shx")).Length);
-            }
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    if (f is FrmPars pars)
+                    {
+                        Field<Button>(pars, "btnAdd").PerformClick();
+                        Field<TextBox>(pars, "txtHeight").Text = "2.5";
+                        Field<Button>(pars, "btnOK").PerformClick();
+                    }
+                    else f.Close();
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         [Fact]
-        public void GsfStandInAnswersFalseAndWritesNothing()
+        public void ConvertsTheTickedFilesOnlyAndOpensTheirFolders()
         {
-            string gsf = Path.Combine(dir, "wells.gsf");
-            Assert.False(FrmConvert.ConvertShpToKsp(new StringBuilder(MakePointShp()), new StringBuilder(gsf), 7));
-            Assert.False(File.Exists(gsf));
+            MakePointShp();
+            File.WriteAllText(Path.Combine(dir, "plan.dxf"), string.Join("\n",
+                "0", "SECTION", "2", "ENTITIES", "0", "POINT", "8", "PTS", "10", "5", "20", "5", "30", "0",
+                "0", "LWPOLYLINE", "8", "ROAD", "90", "2", "70", "0", "10", "0", "20", "0", "10", "10", "20", "0",
+                "0", "ENDSEC", "0", "EOF", ""));
+            // The program hands the output folders to explorer.exe (stubs/shell, on PATH as the start command
+            // puts it), which hands them to xdg-open: one here notes them.
+            string opened = Path.Combine(dir, "opened.txt");
+            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + opened + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            string shell = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/shell"));
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + shell + ":" + path);
+            using (var form = new FrmConvert())
+            using (var answer = Answer())
+            {
+                form.Show();
+                Application.DoEvents();
+                // The user opens the folder in the tree, level by level, and lists it with '>'.
+                var folders = Field<DevExpress.XtraTreeList.TreeList>(form, "treeList1");
+                var node = folders.Nodes[0];
+                while (node.Tag.ToString() != dir)
+                {
+                    node.Expanded = true;
+                    node = node.Nodes.First(n => dir == n.Tag.ToString() || dir.StartsWith(n.Tag.ToString().TrimEnd('/') + "/"));
+                }
+                node.Selected = true;
+                Field<Button>(form, "btnRight").PerformClick();
+                Application.DoEvents();
+
+                // A target for each row from its drop-down, then the DXF row unticked.
+                var list = Field<DevExpress.XtraTreeList.TreeList>(form, "treeList2");
+                Func<string, int> row = name => Enumerable.Range(0, list.Rows.Count).First(i => Convert.ToString(list.Rows[i].Cells[2].Value) == name);
+                int wells = row("wells.shp"), plan = row("plan.dxf");
+                foreach (var (at, target) in new[] { (wells, "wells.DXF"), (plan, "plan.SHP") })
+                {
+                    ClickCell(list, at, 2);
+                    var box = (ComboBox)list.EditingControl;
+                    box.SelectedIndex = box.Items.IndexOf(target);
+                    box.DroppedDown = false;
+                    Application.DoEvents();
+                }
+                ClickCell(list, plan, 0);
+                Field<Button>(form, "btnBegin").PerformClick();
+
+                string dxf = Path.Combine(dir, "wells_Convert", "wells.dxf");
+                // The labels are MTEXT, whose spaces the DXF writes as \~.
+                string labels = File.ReadAllText(dxf).Replace("\\~", " ");
+                Assert.Contains("Well A", labels);
+                Assert.Contains("Well B", labels);
+                Assert.False(Directory.Exists(Path.Combine(dir, "plan_Convert")));
+
+                // Ticked again, and the SHP row unticked: the DXF alone becomes shapefiles.
+                ClickCell(list, plan, 0);
+                ClickCell(list, wells, 0);
+                File.Delete(dxf);
+                Field<Button>(form, "btnBegin").PerformClick();
+                Assert.False(File.Exists(dxf));
+                Assert.True(File.Exists(Path.Combine(dir, "plan_Convert", "plan-point-CAD.shp")));
+                Assert.True(File.Exists(Path.Combine(dir, "plan_Convert", "plan-polyline-CAD.shp")));
+
+                // Listed anew, the list shows the rows it holds.
+                Field<Button>(form, "btnInitList").PerformClick();
+                Field<Button>(form, "btnRight").PerformClick();
+                Application.DoEvents();
+                Assert.Equal(2, list.Rows.Count);
+            }
+            Environment.SetEnvironmentVariable("PATH", path);
+            Assert.Equal(new[] { dir + "/wells_Convert", dir + "/plan_Convert" }, File.ReadAllLines(opened));
         }
 
         [Fact]

@@ -1283,15 +1283,15 @@ namespace FileConvertAR
 
             // opct gets one entry per converted row, so a folder used by several rows is opened
             // once per row. The folder is handed to explorer.exe, as GeoUtil2.0 shows its folders,
-            // without its closing backslash (an argument ending in one is refused under Mono), and
-            // failures are ignored.
+            // in quotes (Mono's argument parsing drops an unquoted backslash) and without its closing
+            // backslash (which would escape the quote), and failures are ignored.
             if (opens == true)
             {
                 for (int j = 0; j < opct.Count; j++)
                 {
                     try
                     {
-                        System.Diagnostics.Process.Start("explorer.exe", opct[j].TrimEnd('\\'));
+                        System.Diagnostics.Process.Start("explorer.exe", "\"" + opct[j].TrimEnd('\\') + "\"");
                     }
                     catch
                     {
