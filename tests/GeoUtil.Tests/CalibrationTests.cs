@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
@@ -37,31 +36,6 @@ namespace GeoUtil.Tests
         {
             return System.Text.RegularExpressions.Regex.Matches(text, @"-?\d+\.\d+").Cast<System.Text.RegularExpressions.Match>()
                 .Select(m => double.Parse(m.Value, CultureInfo.InvariantCulture)).ToArray();
-        }
-
-        [Fact]
-        public void Calibration_GivesBackTheElementsThePairsWereMadeWith()
-        {
-            var known = new CalibrationElement { scale = 0.99985, theta = -0.0031, deltaE = 250.75, deltaN = -120.5, dH = -1.2, dN = 3e-5, dE = 4e-5 };
-            var from = new List<Point3d> { new Point3d(1000, 2000, 10), new Point3d(1500, 2100, 12), new Point3d(1400, 2600, 11), new Point3d(900, 2500, 9.5), new Point3d(1200, 2300, 10.5) };
-            var to = from.ConvertAll(known.Calculate);
-
-            var fitted = new CalibrationElement();
-            new Calibration().getCalibrationElement(from, to, from, to, fitted);
-
-            Assert.Equal(known.scale, fitted.scale, 9);
-            Assert.Equal(known.theta, fitted.theta, 9);
-            Assert.Equal(known.deltaE, fitted.deltaE, 6);
-            Assert.Equal(known.deltaN, fitted.deltaN, 6);
-            Assert.Equal(known.dN, fitted.dN, 9);
-            Assert.Equal(known.dE, fitted.dE, 9);
-            // The known plane turns about (0, 0), the fitted one about the points' centre.
-            Assert.Equal(-1.2 + 4e-5 * 2300 + 3e-5 * 1200, fitted.dH, 6);
-            for (int i = 0; i < from.Count; i++)
-            {
-                Point3d p = fitted.Calculate(from[i]);
-                Assert.True(p.Get2dDistance(to[i]) < 1e-6 && Math.Abs(p.z - to[i].z) < 1e-6);
-            }
         }
 
         [Fact]

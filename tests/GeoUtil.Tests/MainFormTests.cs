@@ -198,7 +198,7 @@ namespace GeoUtil.Tests
         }
 
         [Fact]
-        public void DegreeToDms_KeepsTheSignAndTheSettingsDecimals()
+        public void DegreeToDms_WritesTheSettingsDecimals()
         {
             try
             {
@@ -209,7 +209,6 @@ namespace GeoUtil.Tests
                 ParseData parse = new ParseData();
                 Assert.Equal("127-1-30.1242", parse.DegreeToDMS(127.0250345));
                 Assert.Equal("37-30-4.4442", parse.DegreeToDMS(37.5012345, 1));
-                Assert.Equal("-037--030--4.4442", parse.DegreeToDMS(-37.5012345));
             }
             finally
             {

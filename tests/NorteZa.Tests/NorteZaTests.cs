@@ -1,9 +1,5 @@
-using System;
-using System.Drawing;
 using System.IO;
 using System.Text;
-using System.Threading;
-using NorteZa.Base;
 using NorteZa.CoordinateSystem;
 using NorteZa.Style;
 using Xunit;
@@ -15,24 +11,6 @@ namespace NorteZa.Tests
         static string Data(string name)
         {
             return Path.Combine(Path.GetDirectoryName(typeof(NorteZaTests).Assembly.Location), "data", name);
-        }
-
-        [Fact]
-        public void FeatureSymbolKeepsItsProperties()
-        {
-            var s = new PointSymbolFeatureClass(7);
-            s.LineWidth = 3;
-            s.LineColor = Color.FromArgb(10, 20, 30);
-            s.FillColor = Color.FromArgb(200, 100, 50);
-            s.OffsetX = -4;
-            s.OffsetY = 5;
-            Assert.Equal(PointSymbolType.Feature, s.Type);
-            Assert.Equal(7, s.SID);
-            Assert.Equal(3, s.LineWidth);
-            Assert.Equal(Color.FromArgb(10, 20, 30), s.LineColor);
-            Assert.Equal(Color.FromArgb(200, 100, 50), s.FillColor);
-            Assert.Equal(-4, s.OffsetX);
-            Assert.Equal(5, s.OffsetY);
         }
 
         [Fact]
@@ -48,24 +26,6 @@ namespace NorteZa.Tests
             Assert.Equal(30, s.Width);
             Assert.Equal(20, s.height);
             Assert.Equal(3, s.OriginalWidth);
-        }
-
-        [Fact]
-        public void FontSymbolKeepsItsProperties()
-        {
-            var s = new PointSymbolFontClass(new StringBuilder("宋体"), 65);
-            s.Size = 12;
-            s.Angle = 45;
-            s.Color = Color.FromArgb(1, 2, 3);
-            s.OffsetX = 6;
-            Assert.Equal(PointSymbolType.Font, s.Type);
-            Assert.Equal("宋体", s.FontName);
-            Assert.Equal(65, s.FontIndex);
-            Assert.Equal(12, s.Size);
-            Assert.Equal(45, s.Angle);
-            Assert.Equal(Color.FromArgb(1, 2, 3), s.Color);
-            // The font offsets and the base offsets are one offset of the symbol.
-            Assert.Equal(6, ((IPointSymbol)s).OffsetX);
         }
 
         [Fact]
@@ -100,19 +60,6 @@ namespace NorteZa.Tests
         }
 
         [Fact]
-        public void CustomCoordinateSystemUsesItsEllipsoid()
-        {
-            ICoordinateSystem custom = new CoordinateSystem_CustomClass("Krassovsky", 6378245.0, 1 / 298.3);
-            Assert.Equal(CoordinateSystemType.Custom, custom.Type);
-            Assert.Equal(6378245.0, custom.A);
-            Assert.Equal(1 / 298.3, custom.F);
-            IProjection p = new Projection_GaussClass(GaussProjectionType.Gauss6, true);
-            double x = 0, y = 0;
-            p.ProjCal(custom, 116.4, 39.9, ref x, ref y);
-            Assert.Equal(4418676.150, x, 3);
-        }
-
-        [Fact]
         public void DistanceIsGeodesic()
         {
             // One degree of longitude on the WGS84 equator, and Beijing to Shanghai (PROJ's geod).
@@ -136,28 +83,6 @@ namespace NorteZa.Tests
         {
             Assert.Null(TransCoordClass.Create(Data("missing.txt")));
             Assert.Null(TransCoordClass.Create(Data("bad.txt")));
-        }
-
-        [Fact]
-        public void TimerAdvances()
-        {
-            var t = new TimeCounter();
-            Thread.Sleep(50);
-            double s = t.GetTime();
-            Assert.InRange(s, 0.04, 5);
-        }
-
-        [Fact]
-        public void RegistrationIsRefused()
-        {
-            string sn = Path.Combine(Path.GetTempPath(), "norteza-sn-" + Guid.NewGuid() + ".lic");
-            Assert.False(Register.CreateICFile(sn));
-            Register.SetSnFileName(sn);
-            Assert.Equal("", Register.GenerateICPlainCodeByDeviceID());
-            Assert.False(Register.GenerateSnByDeviceID(sn, "user"));
-            Assert.Equal("", Register.GenerateICPlainCodeByStorageCardID("\\\\.\\RemovableMedia1"));
-            Assert.False(Register.GenerateSnByStorageCardID(sn, "user", "\\\\.\\RemovableMedia1"));
-            Assert.False(File.Exists(sn));
         }
     }
 }

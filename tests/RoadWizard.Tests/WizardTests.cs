@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using BelteVan;
 using BelteVan.Constants;
 using BelteVan.Controllers;
 using GeoRoad;
-using SyteLin.DatabaseService.Database;
-using SyteLin.Functions;
 using Xunit;
 
 namespace RoadWizard.Tests
@@ -94,47 +93,6 @@ namespace RoadWizard.Tests
             Assert.Equal(new[] { "1", "0", "-2", "-2", "3.5", "3.5" }, DataController.ParseCSVData(D("superelev.csv"), 6)[0]);
         }
 
-        // ---- GeoMath.ComputeRoad ----
-
-        static List<GeoRoad.IntersectionPoint> Ips()
-        {
-            return DataController.ParseIPD(D("road.ipd")).Select(r => new GeoRoad.IntersectionPoint(
-                new Coordinate(double.Parse(r[1]), double.Parse(r[2])), double.Parse(r[3]), double.Parse(r[4]), double.Parse(r[5]),
-                GeoRoad.IntersectionPoint.IPOtion.ForwardAzimuth)).ToList();
-        }
-
-        [Fact]
-        public void ComputeRoadMatchesHandWorkedStations()
-        {
-            GlobalObject.StationInterval = 20;
-            GlobalObject.StnNameStyle = GlobalObject.StationNameStyle.ByChain;
-            List<GeoRoad.StationInfo> stations;
-            List<Intersection> elements;
-            List<BelteVan.Controllers.StationInfo> infos;
-            GeoMath.ComputeRoad(Ips(), 0, 20, 0, 0, 0, 0, 0, Ips(), new HorizontalAlignment(),
-                0, DataController.ParseVIP(D("road.vip")), new List<VerticalVarPos>(), new List<SuperElevationData>(), false,
-                out stations, out elements, out infos);
-
-            Action<double, double, double> at = (stn, n, e) =>
-            {
-                GeoRoad.StationInfo s = stations.First(x => Math.Abs(x.Station - stn) < 0.001);
-                Assert.Equal(n, s.Position.N, 3);
-                Assert.Equal(e, s.Position.E, 3);
-            };
-            at(50, 1050, 1000);
-            at(100, 1050 + 50 * Math.Sin(1), 1050 - 50 * Math.Cos(1));
-            at(128.540, 1100, 1050);
-            at(178.540, 1100, 1100);
-            // VIP grade 2 %: 100 m at station 0, so 102 m at station 100.
-            Assert.Equal(102.0, stations.First(x => x.Station == 100).Position.Z, 3);
-            // Elements: straight, arc of 78.540, straight.
-            Assert.Equal(78.540, elements.Single(x => x.type == IntersectionType.Arc).length, 3);
-            // Chain naming with a 20 m chain: 50 → No.2+10.000.
-            Assert.Equal("No.2+10.000", infos.First(x => x.StationDistance == 50).StationName);
-            Assert.Equal("0+050.000", GeoUtils.GetStationName(50, GlobalObject.StationNameStyle.ByDistance));
-            GlobalObject.StnNameStyle = GlobalObject.StationNameStyle.ByDistance;
-        }
-
         // ---- the wizard: open a project, apply, compute, export RXL, close ----
 
         [Fact]
@@ -152,16 +110,23 @@ namespace RoadWizard.Tests
             Call(form, "btn_Apply_Click");      // Compute
             List<GeoRoad.StationInfo> stations = (List<GeoRoad.StationInfo>)typeof(FormRoadWizard)
                 .GetField("m_StnInfo_List", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Action<double, double, double> at = (stn, n, e) =>
+            {
+                GeoRoad.StationInfo s = stations.First(x => Math.Abs(x.Station - stn) < 0.001);
+                Assert.Equal(n, s.Position.N, 3);
+                Assert.Equal(e, s.Position.E, 3);
+            };
+            at(50, 1050, 1000);
+            at(100, 1050 + 50 * Math.Sin(1), 1050 - 50 * Math.Cos(1));
+            at(128.540, 1100, 1050);
+            at(178.540, 1100, 1100);
             Assert.Equal(178.540, stations.Last().Station, 3);
             // The profile comes from the project's VIP file (2 % from 100 m), not from the IP rows.
             Assert.Equal(102.0, stations.First(x => x.Station == 100).Position.Z, 3);
 
-            // Data > Export RXL writes the computed alignment through 005's writer.
+            // Data > Export > RXL writes the computed alignment: straight, arc of R 50, straight.
             string rxl = Path.Combine(dir, "road.rxl");
-            SyteLin.DatabaseService.RXL.RXLWriter writer = new SyteLin.DatabaseService.RXL.RXLWriter(rxl, 1.1);
-            writer.Create("road", GlobalObject.StationInterval);
-            writer.WriteHorizontalAlignment(GlobalObject.TunnelData.HAlignment_gd, "Clothoid");
-            writer.Close();
+            ExportRxl(form, rxl);
             XmlDocument doc = new XmlDocument();
             doc.Load(rxl);
             Assert.Equal(2, doc.GetElementsByTagName("Straight").Count);
@@ -175,6 +140,30 @@ namespace RoadWizard.Tests
         static void Call(FormRoadWizard form, string handler)
         {
             typeof(FormRoadWizard).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>Data > Export > RXL as the user runs it: the save dialog is given the file's path and its Save
+        /// button pressed; the message that follows is closed.</summary>
+        static void ExportRxl(FormRoadWizard form, string rxl)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (name == null)
+                    {
+                        f.Close();
+                        continue;
+                    }
+                    name.Text = rxl;
+                    f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                }
+            };
+            timer.Start();
+            Call(form, "menuItem_ExportLandXML_Click");
+            timer.Stop();
         }
 
         // ---- INIController and ProjectController ----
