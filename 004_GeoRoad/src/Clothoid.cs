@@ -908,7 +908,8 @@ namespace GeoRoad
 
                     #region 基线mm
                     //缓和曲线终点线坐标值
-                    double outEndAzimut = 0;
+                    // Without an entry spiral the arc starts on the azimuth of the straight before it.
+                    double outEndAzimut = lineAzimut;
                     //缓-圆结点
                     double tempTs = DA - theta1 - theta2;
                     double tempC = R * tempTs;
@@ -923,6 +924,8 @@ namespace GeoRoad
                     interPoint = new Intersection(IntersectionType.Middle, Dis, outEndAzimut, new Coordinate(BCC.N, BCC.E, BCC.Z), DoubleCurveDire, tempC, ECCClo, outAzimut, new Coordinate(ECC.N, ECC.E, ECC.Z), R, tempC);
                     PlanStations.Add(interPoint);
                     Dis = ECCClo;
+                    // The next straight starts at the arc's end (ETC when an exit spiral follows).
+                    startPnt = ECC;
                     lastIPAzimut = outAzimut;
                     if (L2 > 0)
                     {

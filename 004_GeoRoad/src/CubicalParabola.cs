@@ -391,6 +391,18 @@ namespace GeoRoad
                         RefAzimuth = angle1;
                         totalLen = RoadMath.GetDistance(startPoint, BC) + startStn;
                     }
+                    // Between two curves the straight runs from where the last curve ends (EC) to
+                    // this curve's BC.
+                    else if (i > 1)
+                    {
+                        stnInfo = new Intersection(IntersectionType.EndLine, totalLen, angle1,
+                            new Coordinate(EC.N, EC.E, EC.Z), 0, RoadMath.GetDistance(EC, BC),
+                            RoadMath.GetDistance(EC, BC) + totalLen, angle1,
+                            new Coordinate(BC.N, BC.E, BC.Z), 0, 0);
+                        stnInfoList.Add(stnInfo);
+                        totalLen = totalLen + RoadMath.GetDistance(EC, BC);
+                        EC = BC;
+                    }
                     #endregion
 
                     #region  圆弧段1
@@ -452,7 +464,10 @@ namespace GeoRoad
                             new Coordinate(ET.N, ET.E,ET.Z), 0, RoadMath.GetDistance(new Coordinate(ip3.Position.N,ip3.Position.E), EC), 
                             RoadMath.GetDistance(new Coordinate(ip3.Position.N, ip3.Position.E), EC) + totalLen, 
                             angle2, new Coordinate(ip3.Position.N,ip3.Position.E,ip3.Position.Z), 0, 0);
-                    stnInfoList.Add(stnInfo);
+                    // The straight to the last IP follows the last curve only; a straight between
+                    // two curves is added with the next one.
+                    if (i + 2 == ipCount)
+                        stnInfoList.Add(stnInfo);
 
                     startPoint = ET;
 

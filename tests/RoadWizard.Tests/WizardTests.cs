@@ -98,14 +98,8 @@ namespace RoadWizard.Tests
         [Fact]
         public void WizardComputesProjectAndExportsRxl()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "roadwiz-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string ini = Path.Combine(dir, "project.ini");
-            File.WriteAllText(ini, File.ReadAllText(D("project.ini")).Replace("=road", "=" + Data + "/road"));
-            Assert.True(ProjectController.OpenProject(ini));
-
-            FormRoadWizard form = FormRoadWizard.GetInstance();
-            form.Show();
+            string dir;
+            FormRoadWizard form = OpenWizard("", out dir);
             Call(form, "btn_SaveData_Click");   // Apply
             Call(form, "btn_Apply_Click");      // Compute
             List<GeoRoad.StationInfo> stations = (List<GeoRoad.StationInfo>)typeof(FormRoadWizard)
@@ -126,11 +120,12 @@ namespace RoadWizard.Tests
 
             // Data > Export > RXL writes the computed alignment: straight, arc of R 50, straight.
             string rxl = Path.Combine(dir, "road.rxl");
-            ExportRxl(form, rxl);
+            WithFile(form, "menuItem_ExportLandXML_Click", rxl);
             XmlDocument doc = new XmlDocument();
             doc.Load(rxl);
             Assert.Equal(2, doc.GetElementsByTagName("Straight").Count);
             Assert.Equal("50", doc.GetElementsByTagName("Arc")[0]["Radius"].InnerText);
+            AssertJoined(Elements(rxl), true);
 
             form.Close();
             Assert.Equal(3, GlobalObject.IPList.Count);
@@ -142,9 +137,22 @@ namespace RoadWizard.Tests
             typeof(FormRoadWizard).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
-        /// <summary>Data > Export > RXL as the user runs it: the save dialog is given the file's path and its Save
-        /// button pressed; the message that follows is closed.</summary>
-        static void ExportRxl(FormRoadWizard form, string rxl)
+        /// <summary>Opens the wizard on the test project, its files named by full path, with the given CUB file.</summary>
+        static FormRoadWizard OpenWizard(string cub, out string dir)
+        {
+            dir = Path.Combine(Path.GetTempPath(), "roadwiz-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string ini = Path.Combine(dir, "project.ini");
+            File.WriteAllText(ini, File.ReadAllText(D("project.ini")).Replace("=road", "=" + Data + "/road").Replace("CUB=", "CUB=" + cub));
+            Assert.True(ProjectController.OpenProject(ini));
+            FormRoadWizard form = FormRoadWizard.GetInstance();
+            form.Show();
+            return form;
+        }
+
+        /// <summary>Runs a menu command as the user does: its file dialog is given the path and its Save or
+        /// Open button pressed; the message that follows is closed.</summary>
+        static void WithFile(FormRoadWizard form, string handler, string path)
         {
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -157,13 +165,75 @@ namespace RoadWizard.Tests
                         f.Close();
                         continue;
                     }
-                    name.Text = rxl;
-                    f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                    name.Text = path;
+                    f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
                 }
             };
             timer.Start();
-            Call(form, "menuItem_ExportLandXML_Click");
+            Call(form, handler);
             timer.Stop();
+        }
+
+        /// <summary>The alignment elements of an RXL file in order, each as start then end: station, N, E and
+        /// azimuth in degrees.</summary>
+        static List<double[]> Elements(string rxl)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(rxl);
+            Func<XmlNode, double> num = n => double.Parse(n.InnerText);
+            return doc.GetElementsByTagName("HorizontalAlignment")[0].ChildNodes.Cast<XmlNode>().Where(e => e["EndCoordinate"] != null)
+                .Select(e => new[] { num(e["StartStation"]), num(e["StartCoordinate"]["North"]), num(e["StartCoordinate"]["East"]), num(e["StartAzimuth"]),
+                    num(e["EndStation"]), num(e["EndCoordinate"]["North"]), num(e["EndCoordinate"]["East"]), num(e["EndAzimuth"]) }).ToList();
+        }
+
+        /// <summary>Each element starts at the point and on the azimuth where the one before it ends, and at its
+        /// station when stations are asked for.</summary>
+        static void AssertJoined(List<double[]> elements, bool stations)
+        {
+            for (int i = 1; i < elements.Count; i++)
+            {
+                double[] a = elements[i - 1], b = elements[i];
+                string at = "element " + i;
+                Assert.True(!stations || Math.Abs(a[4] - b[0]) < 0.001, at + " station " + a[4] + " / " + b[0]);
+                Assert.True(Math.Abs(a[5] - b[1]) < 0.001 && Math.Abs(a[6] - b[2]) < 0.001, at + " point " + a[5] + "," + a[6] + " / " + b[1] + "," + b[2]);
+                Assert.True(Math.Abs(Math.IEEERemainder(a[7] - b[3], 360)) < 1e-6, at + " azimuth " + a[7] + " / " + b[3]);
+            }
+        }
+
+        /// <summary>Picks the spiral type, then Apply, Compute and Data > Export > RXL; gives back the RXL's elements.</summary>
+        static List<double[]> ComputeAndExport(FormRoadWizard form, int spiralType, string rxl)
+        {
+            ((ComboBox)typeof(FormRoadWizard).GetField("cb_SpiralType", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).SelectedIndex = spiralType;
+            Call(form, "btn_SaveData_Click");
+            Call(form, "btn_Apply_Click");
+            WithFile(form, "menuItem_ExportLandXML_Click", rxl);
+            form.Close();
+            return Elements(rxl);
+        }
+
+        [Fact]
+        public void RailAlignmentExportsElementsThatJoinUpToTheLastIp()
+        {
+            string dir;
+            FormRoadWizard form = OpenWizard(D("rail.cub"), out dir);
+            List<double[]> elements = ComputeAndExport(form, 1, Path.Combine(dir, "rail.rxl"));
+            // Two curves of entry spiral, arc and exit spiral, a straight before, between and after them.
+            Assert.Equal(9, elements.Count);
+            AssertJoined(elements, true);
+            Assert.Equal(new[] { 3000.0, 2000.0 }, new[] { Math.Round(elements.Last()[5], 3), Math.Round(elements.Last()[6], 3) });
+        }
+
+        [Fact]
+        public void ConcentricAlignmentElementsJoin()
+        {
+            string dir;
+            FormRoadWizard form = OpenWizard("", out dir);
+            // File > Import of a CSV with the road filter, then the concentric type.
+            WithFile(form, "menuItem_ImportData_Click", D("concentric2.csv"));
+            List<double[]> elements = ComputeAndExport(form, 2, Path.Combine(dir, "concentric.rxl"));
+            // Straight, arc, straight, arc, straight: the concentric type has no spirals.
+            Assert.Equal(5, elements.Count);
+            AssertJoined(elements, false);
         }
 
         // ---- INIController and ProjectController ----
