@@ -116,7 +116,7 @@ namespace FileConvertAR.Tests
                 Application.DoEvents();
                 // The user opens the folder in the tree, level by level, and lists it with '>'.
                 var folders = Field<DevExpress.XtraTreeList.TreeList>(form, "treeList1");
-                var node = folders.Nodes[0];
+                var node = folders.Nodes.Where(n => (dir + "/").StartsWith(n.Tag.ToString())).OrderBy(n => n.Tag.ToString().Length).First();
                 while (node.Tag.ToString() != dir)
                 {
                     node.Expanded = true;
