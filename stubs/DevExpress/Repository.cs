@@ -36,8 +36,8 @@ namespace DevExpress.XtraEditors.Repository
             return c;
         }
 
-        /// <summary>Lets a grid edit its cells as the ColumnEdit items say: a check box takes a click at once,
-        /// a drop-down list opens on a click, a button raises ButtonClick.</summary>
+        /// <summary>Lets a grid edit its cells as the ColumnEdit items say: a drop-down list opens on a click, a button
+        /// raises ButtonClick (a check box cell commits its own click).</summary>
         internal static void AttachEditors(DataGridView g)
         {
             g.CellClick += (s, e) =>
@@ -46,12 +46,10 @@ namespace DevExpress.XtraEditors.Repository
                 if (!g.IsCurrentCellInEditMode && !g.CurrentCell.ReadOnly) g.BeginEdit(false);
                 if (g.EditingControl is ComboBox cb) cb.DroppedDown = true;
             };
-            // Mono's check box cell toggles only its edited value and tells the grid nothing: the click is committed here.
             g.CellContentClick += (s, e) =>
             {
-                if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
-                if (g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                else if (g.Columns[e.ColumnIndex].Tag is RepositoryItemButtonEdit b && !(b is RepositoryItemComboBox)) b.RaiseButtonClick(g);
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && g.Columns[e.ColumnIndex].Tag is RepositoryItemButtonEdit b && !(b is RepositoryItemComboBox))
+                    b.RaiseButtonClick(g);
             };
         }
     }
@@ -136,10 +134,17 @@ namespace DevExpress.XtraEditors.Repository
             => new DataGridViewCheckBoxColumn { CellTemplate = new CheckEditCell(), TrueValue = true, FalseValue = ValueUnchecked };
     }
 
-    /// <summary>Mono keeps a grid's editing control after its edit has ended (a drop-down's, say) and gives its text as
-    /// the edited value of the check box edited next: the check box's own state is committed instead.</summary>
+    /// <summary>Mono's check box cell toggles only its edited value on a click and tells the grid nothing: the click is
+    /// committed here. Mono also keeps a grid's editing control after its edit has ended (a drop-down's, say) and gives
+    /// its text as the edited value of the check box edited next: the check box's own state is committed instead.</summary>
     class CheckEditCell : DataGridViewCheckBoxCell
     {
+        protected override void OnContentClick(DataGridViewCellEventArgs e)
+        {
+            base.OnContentClick(e);
+            DataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle style,
             TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
             => base.ParseFormattedValue(formattedValue is bool ? formattedValue : GetEditingCellFormattedValue(DataGridViewDataErrorContexts.Parsing),
