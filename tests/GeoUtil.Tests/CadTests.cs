@@ -21,6 +21,12 @@ namespace GeoUtil.Tests
         public CadTests()
         {
             Directory.CreateDirectory(dir);
+            PlaceTemplates();
+        }
+
+        /// <summary>Puts the DXF templates beside Application.StartupPath, where the program reads them.</summary>
+        internal static void PlaceTemplates()
+        {
             foreach (string template in new[] { "GeoLayer.dxf", "GISLayer.dxf" })
             {
                 string beside = Path.Combine(Application.StartupPath, template);

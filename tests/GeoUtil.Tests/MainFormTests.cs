@@ -25,6 +25,7 @@ namespace GeoUtil.Tests
         public MainFormTests()
         {
             Directory.CreateDirectory(dir);
+            CadTests.PlaceTemplates();
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ko-KR");
         }
 
