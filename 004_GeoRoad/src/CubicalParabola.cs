@@ -461,7 +461,7 @@ namespace GeoRoad
 
                     #region   直线段2
                     stnInfo = new Intersection(IntersectionType.EndLine, totalLen, angle2,
-                            new Coordinate(ET.N, ET.E,ET.Z), 0, RoadMath.GetDistance(new Coordinate(ip3.Position.N,ip3.Position.E), EC), 
+                            new Coordinate(EC.N, EC.E,EC.Z), 0, RoadMath.GetDistance(new Coordinate(ip3.Position.N,ip3.Position.E), EC), 
                             RoadMath.GetDistance(new Coordinate(ip3.Position.N, ip3.Position.E), EC) + totalLen, 
                             angle2, new Coordinate(ip3.Position.N,ip3.Position.E,ip3.Position.Z), 0, 0);
                     // The straight to the last IP follows the last curve only; a straight between
