@@ -1700,7 +1700,7 @@ namespace GeoUtil2._0
                     }
                 }
             }
-            if (shp_bool)
+            if (chk_stl && shp_bool)
             {
                 filescheck = Directory.GetFiles(chk_sub_dir + "\\SHP\\", Path.GetFileNameWithoutExtension(files_path) + ".*");
                 if (filescheck.Length > 0)

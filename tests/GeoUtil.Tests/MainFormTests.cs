@@ -134,7 +134,7 @@ namespace GeoUtil.Tests
                 Field<CheckEdit>(settings, "fast_check2").Checked = true;
                 Field<CheckEdit>(settings, "fast_cad_2").Checked = false;
                 Field<CheckEdit>(settings, "fast_check3").Checked = true;
-                Field<CheckEdit>(settings, "fast_check4").Checked = false;
+                Field<CheckEdit>(settings, "fast_check4").Checked = true;
                 using (DialogAnswer.Answer(DialogResult.OK))
                 {
                     Call(settings, "ok_btn_Click", settings, EventArgs.Empty);
@@ -145,12 +145,15 @@ namespace GeoUtil.Tests
             // the save folder through explorer.exe (the stand-in in stubs/shell).
             string shell = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/shell"));
             Environment.SetEnvironmentVariable("PATH", shell + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
-            using (Main_form_cc form = MainWithJobs("job1.jxl"))
+            using (Main_form_cc form = MainWithJobs("job1.jxl", "job2.gmf"))
             {
-                ClickRow(form, "job1.jxl");
-                using (DialogAnswer.Answer(DialogResult.OK))
+                foreach (string file in new[] { "job1.jxl", "job2.gmf" })
                 {
-                    Call(form, "fast_out_file");
+                    ClickRow(form, file);
+                    using (DialogAnswer.Answer(DialogResult.OK))
+                    {
+                        Call(form, "fast_out_file");
+                    }
                 }
             }
 
@@ -161,7 +164,10 @@ namespace GeoUtil.Tests
             Assert.DoesNotContain(written, f => f.Contains("_사용자"));
             Assert.Contains("Google/job1.kml", written);
             Assert.Contains("CAD/job1.dxf", written);
-            Assert.DoesNotContain(written, f => f.EndsWith(".scr") || f.StartsWith("SHP/"));
+            Assert.Contains("SHP/job1.shp", written);
+            Assert.DoesNotContain(written, f => f.EndsWith(".scr"));
+            // A GMF job makes no SHP.
+            Assert.False(Directory.Exists(Path.Combine(dir, "job2", "SHP")));
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\general\"))
             {
                 key.SetValue("저장경로", Path.GetTempPath());
