@@ -48,15 +48,23 @@ namespace DevExpress.XtraEditors.Controls
     public class RadioGroupItem
     {
         /// <summary>The value is not kept: the programs go by the selected index.</summary>
-        public RadioGroupItem(object value, string description) { Description = description; }
-        public string Description { get; set; }
+        public RadioGroupItem(object value, string description) { this.description = description; }
+        string description;
+        internal Action Changed;
+        /// <summary>A description set after the items were added is shown too.</summary>
+        public string Description { get => description; set { description = value; Changed?.Invoke(); } }
     }
 
     public class RadioGroupItemCollection : Collection<RadioGroupItem>
     {
         internal Action Changed;
         public void AddRange(RadioGroupItem[] items) { foreach (var i in items) Add(i); }
-        protected override void InsertItem(int index, RadioGroupItem item) { base.InsertItem(index, item); Changed?.Invoke(); }
+        protected override void InsertItem(int index, RadioGroupItem item)
+        {
+            item.Changed = () => Changed?.Invoke();
+            base.InsertItem(index, item);
+            Changed?.Invoke();
+        }
     }
 
     /// <summary>Shows one image at a time; nothing in the programs gives it images.</summary>
