@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
@@ -17,9 +16,9 @@ namespace BelteVan
         [STAThread]
         static void Main(string[] args)
         {
-            if (args.Length > 0 && !ProjectController.OpenProject(args[0]) && File.Exists(args[0]))
+            if (args.Length > 0)
             {
-                ProjectController.NewProject(args[0]);
+                ProjectController.OpenProject(args[0]);
             }
 
             Application.EnableVisualStyles();
