@@ -67,12 +67,11 @@ int ListShpFieldName(const char *pShpLayerName, char *pszLabelFiled, int *nField
 }
 
 /* The shapefile's features into one DXF; for each feature the values of the chosen fields,
- * joined with a space, become a TEXT of height fLabelHeight at the feature (on the surface of a
+ * joined with a space, become a text (MTEXT) of height fLabelHeight at the feature (on the surface of a
  * polygon, at the centre of the others), on the same DXF layer. */
 int ConvertShpToDxf_MergeLabel(const char *ShpLayerName, const char *outDxfLayerPathName,
                                char **pszLabelFiled, int nFieldCount, float fLabelHeight)
 {
-    ConvertOpenProcess();
     GDALDatasetH src = open_vector(ShpLayerName);
     if (!src) return 0;
     OGRLayerH in = GDALDatasetGetLayer(src, 0);
@@ -139,7 +138,6 @@ int ConvertDxfToShp(const char *dxfLayerName, const char *outshpLayerPathName, i
 {
     static const OGRwkbGeometryType types[] = { wkbPoint, wkbLineString, wkbPolygon };
     if (geoType < 1 || geoType > 3) return 0;
-    ConvertOpenProcess();
     GDALDatasetH src = open_vector(dxfLayerName);
     if (!src) return 0;
     OGRLayerH in = GDALDatasetGetLayer(src, 0);
