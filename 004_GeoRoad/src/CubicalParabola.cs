@@ -402,6 +402,7 @@ namespace GeoRoad
                         stnInfoList.Add(stnInfo);
                         totalLen = totalLen + RoadMath.GetDistance(EC, BC);
                         EC = BC;
+                        RefAzimuth = angle1;
                     }
                     #endregion
 

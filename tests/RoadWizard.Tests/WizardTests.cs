@@ -217,11 +217,11 @@ namespace RoadWizard.Tests
             string dir;
             FormRoadWizard form = OpenWizard(D("rail.cub"), out dir);
             List<double[]> elements = ComputeAndExport(form, 1, Path.Combine(dir, "rail.rxl"));
-            // A curve of entry spiral, arc and exit spiral, then a curve with no spiral (only its arc), a straight
-            // before, between and after them.
-            Assert.Equal(7, elements.Count);
+            // A curve with no spiral (only its arc), a curve of entry spiral, arc and exit spiral, then again a curve
+            // with no spiral; a straight before, between and after them.
+            Assert.Equal(9, elements.Count);
             AssertJoined(elements, true);
-            Assert.Equal(new[] { 3000.0, 2000.0 }, new[] { Math.Round(elements.Last()[5], 3), Math.Round(elements.Last()[6], 3) });
+            Assert.Equal(new[] { 3000.0, 3000.0 }, new[] { Math.Round(elements.Last()[5], 3), Math.Round(elements.Last()[6], 3) });
         }
 
         [Fact]
