@@ -413,14 +413,15 @@ namespace GeoRoad
             remainDist = remain - tempDist;
         }
         /// <summary>
-        /// Same logic as GetStationsLine_Concentric_back, but adds its stakes to the caller's
-        /// listStation.
+        /// Same logic as GetStationsLine_Concentric_back, and it likewise builds its stakes into a
+        /// list that the caller never receives.
         /// </summary>
         protected void GetStationsLine_Concentric(Coordinate startPnt, Coordinate endPnt,
             double interval,
             ref double stnDist, ref double remainDist, ref Coordinate pointInLine,
             bool type, bool BTC, double BETCstation, ref StationInfo BETC, List<StationInfo> listStation, List<StationInfo> in_curve_list)
         {
+            listStation = new List<StationInfo>();
 
             double tempDist = RoadMath.GetDistance(startPnt, endPnt);
             double hZStn = stnDist;

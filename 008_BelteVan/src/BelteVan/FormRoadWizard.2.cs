@@ -207,6 +207,9 @@ namespace BelteVan
                     curRow++;
                 }
             }
+            // When showMsg is true the method returns false even though every row was read;
+            // callers must not treat that false as a read failure.
+            if (showMsg) return false;
             return true;
         }
         private bool LoadSuperElevationList()
