@@ -216,14 +216,6 @@ namespace GeoRoad
         }
 
         /// <summary>
-        /// 진입점/진출점 이동량(A1, A2)과 동심원의 Rc, Lc를 가져옵니다.
-        /// </summary>
-        public double P1 { get { return m_p1; } }
-        public double P2 { get { return m_p2; } }
-        public double Rc { get { return m_RC; } }
-        public double Lc { get { return m_LC; } }
-
-        /// <summary>
         /// 곡선 길이를 가져오거나 설정합니다.
         /// </summary>
         public double ArcLength

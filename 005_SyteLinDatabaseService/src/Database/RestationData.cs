@@ -46,7 +46,7 @@ namespace SyteLin.DatabaseService.Database
                 // Arc layout: spiral lengths forced to 0, so only the circular arc of radius R is
                 // built at each point.
                 GeoRoad.IntersectionPoint arcIP = new GeoRoad.IntersectionPoint(ipl.Position, ipl.R, 0, 0);
-                GeoRoad.IntersectionPoint clothoidIP = new GeoRoad.IntersectionPoint(ipl.Position, ipl.Rc, ipl.P1, ipl.P2);
+                GeoRoad.IntersectionPoint clothoidIP = new GeoRoad.IntersectionPoint(ipl.Position, ipl.RC, ipl.A1, ipl.A2);
 
                 arcIPs.Add(arcIP);
                 clothoidIPs.Add(clothoidIP);
@@ -183,7 +183,7 @@ namespace SyteLin.DatabaseService.Database
 
                     // Spiral parameter A² = Rc·Lc, with the pivot at spiral length 0, the tangent
                     // point, so the ruler's distance is measured from the start-of-spiral station.
-                    ClothoidInRuler clothoidInRuler = new ClothoidInRuler(clothoidView, arcCurve.sign, intersectionPoint.Rc * intersectionPoint.Lc, 0, intersectionPoint.Lc, lastClothoidStation.Station);
+                    ClothoidInRuler clothoidInRuler = new ClothoidInRuler(clothoidView, arcCurve.sign, intersectionPoint.RC * intersectionPoint.LC, 0, intersectionPoint.LC, lastClothoidStation.Station);
 
                     // Projection is along the normal of the arc-layout tangent (tangent rotated by
                     // ±90° per curve side), so both layouts meet on the same cross-section line.
@@ -211,7 +211,7 @@ namespace SyteLin.DatabaseService.Database
                     // start.
                     LinearRuler linearRuler = new LinearRuler(globalView, double.MaxValue, lastArcStation.Station);
 
-                    ClothoidInRuler clothoidInRuler = new ClothoidInRuler(clothoidView, arcCurve.sign, intersectionPoint.Rc * intersectionPoint.Lc, 0, intersectionPoint.Lc, lastClothoidStation.Station);
+                    ClothoidInRuler clothoidInRuler = new ClothoidInRuler(clothoidView, arcCurve.sign, intersectionPoint.RC * intersectionPoint.LC, 0, intersectionPoint.LC, lastClothoidStation.Station);
 
                     result = clothoidInRuler.GetDistanceToProjectedPointOf(linearRuler.GetPosition(station),
                                                                                 linearRuler.GetTangent(station) ^ Coordinate.OfXY(0, arcCurve.sign));
@@ -256,16 +256,16 @@ namespace SyteLin.DatabaseService.Database
 
                     // Only the end-of-curve arrow ECC is used; the exit spiral is anchored at its
                     // far end, Lc along its own length.
-                    ClothoidCurve clothoidCurve = new ClothoidCurve(p, p2, ptNext, intersectionPoint.Lc, intersectionPoint.Rc, intersectionPoint.Lc);
+                    ClothoidCurve clothoidCurve = new ClothoidCurve(p, p2, ptNext, intersectionPoint.LC, intersectionPoint.RC, intersectionPoint.LC);
                     Vec2Arrow clothoidNextArrow = clothoidCurve.ECC;
 
                     LinearRuler linearRuler = new LinearRuler(globalView, double.MaxValue, lastArcStation.Station);
 
                     ClothoidOutRuler clothoidOutRuler = new ClothoidOutRuler(clothoidNextArrow,
                                                                             clothoidCurve.sign,
-                                                                            intersectionPoint.Rc * intersectionPoint.Lc,
-                                                                            intersectionPoint.Lc,
-                                                                            intersectionPoint.Lc,
+                                                                            intersectionPoint.RC * intersectionPoint.LC,
+                                                                            intersectionPoint.LC,
+                                                                            intersectionPoint.LC,
                                                                             lastClothoidStation.Station);
 
                     result = clothoidOutRuler.GetDistanceToProjectedPointOf(linearRuler.GetPosition(station),
@@ -285,16 +285,16 @@ namespace SyteLin.DatabaseService.Database
 
                     Vec2Arrow globalView = new Vec2Arrow(pToDistanceFrom, (p2 - pToDistanceFrom));
 
-                    ClothoidCurve clothoidCurve = new ClothoidCurve(p, p2, ptNext, intersectionPoint.Lc, intersectionPoint.Rc, intersectionPoint.Lc);
+                    ClothoidCurve clothoidCurve = new ClothoidCurve(p, p2, ptNext, intersectionPoint.LC, intersectionPoint.RC, intersectionPoint.LC);
                     Vec2Arrow clothoidNextArrow = clothoidCurve.ECC;
 
                     ArcRuler arcRuler = new ArcRuler(globalView, clothoidCurve.sign, intersectionPoint.R, clothoidCurve.ArcLength, lastArcStation.Station);
 
                     ClothoidOutRuler clothoidOutRuler = new ClothoidOutRuler(clothoidNextArrow,
                                                                             clothoidCurve.sign,
-                                                                            intersectionPoint.Rc * intersectionPoint.Lc,
-                                                                            intersectionPoint.Lc,
-                                                                            intersectionPoint.Lc,
+                                                                            intersectionPoint.RC * intersectionPoint.LC,
+                                                                            intersectionPoint.LC,
+                                                                            intersectionPoint.LC,
                                                                             lastClothoidStation.Station);
 
                     result = clothoidOutRuler.GetDistanceToProjectedPointOf(arcRuler.GetPosition(station),

@@ -285,8 +285,8 @@ namespace BelteVan
                 // R, A1 and A2 are shown as strings with three decimals, e.g. 250 becomes
                 // "250.000".
                 obj[Col_R.DisplayIndex] = string.Format("{0:F3}", ip.R);
-                obj[Col_A1.DisplayIndex] = string.Format("{0:F3}", ip.P1);
-                obj[Col_A2.DisplayIndex] = string.Format("{0:F3}", ip.P2);
+                obj[Col_A1.DisplayIndex] = string.Format("{0:F3}", ip.A1);
+                obj[Col_A2.DisplayIndex] = string.Format("{0:F3}", ip.A2);
 
                 grid_HAlignment.Rows.Add(obj);
             }
