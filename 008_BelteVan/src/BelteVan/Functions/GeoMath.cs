@@ -59,7 +59,7 @@ namespace SyteLin.Functions
 				{
 					double mvr = trainType == 0 ? 0.16 : 0.18;
 					CubicalParabola cubic = new CubicalParabola();
-					stations = cubic.ComputeStations(ipList, startStn, interval, cantOption);
+					stations = road.ComputeHorizontalAlignment(ipList, startStn, interval, GeoRoad.GeoRoad.SpiralDefnType.CubicParabola, cantOption);
 					if (ipOption == 0)
 					{
 						intersections = cubic.ComputeStations_sj(newIPList, startStn, interval, mvr);
@@ -81,7 +81,7 @@ namespace SyteLin.Functions
 			{
 				if (spiralType == 0)
 				{
-					stations = new Clothoid().ComputeStations(infPntData, startStn, interval);
+					stations = road.ComputeHorizontalAlignment(infPntData, startStn, interval);
 				}
 				// 변곡점 입력의 3차포물선은 계산하지 않습니다.
 				else if (spiralType == 1)
