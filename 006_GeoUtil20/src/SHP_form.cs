@@ -62,19 +62,11 @@ namespace GeoUtil2._0
 
             try
             {
-                // PDA 모드: 작업 파일과 같은 이름의 .job/.dc 파일을 저장 폴더로 복사한 뒤 변환
+                // PDA 모드: 작업 파일을 저장 폴더로 복사한 뒤 변환
                 if (pcNpda)
                 {
                     input = path_ + "\\" + Path.GetFileName(file_name);
                     rapi.CopyFileFromDevice(input, file_name, true);
-                    foreach (string ext in new string[] { ".job", ".dc" })
-                    {
-                        string device_file = Path.GetDirectoryName(file_name) + "\\" + Path.GetFileNameWithoutExtension(file_name) + ext;
-                        if (rapi.DeviceFileExists(device_file))
-                        {
-                            rapi.CopyFileFromDevice(path_ + "\\" + Path.GetFileNameWithoutExtension(file_name) + ext, device_file, true);
-                        }
-                    }
                 }
 
                 string shp_name = path_ + "\\" + Path.GetFileNameWithoutExtension(file_name) + ".shp";

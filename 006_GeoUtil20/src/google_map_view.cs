@@ -50,7 +50,7 @@ namespace GeoUtil2._0
                 file_make_C file = new file_make_C();
                 file.Make_Kml(input, kml_name, new JobXML(input), (int)KMLFormat.NameIconLine);
                 map_label.Text = kml_name;
-                Process.Start("explorer.exe", kml_name);
+                Process.Start("explorer.exe", "\"" + kml_name + "\"");
             }
             catch (Exception ex)
             {
