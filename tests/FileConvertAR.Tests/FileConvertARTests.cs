@@ -10,7 +10,8 @@ namespace FileConvertAR.Tests
 {
     public class FileConvertARTests : IDisposable
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "FileConvertAR.Tests-" + Guid.NewGuid().ToString("N"));
+        // The folder's name holds "shp" and "dxf", as a folder named after the format of its files would.
+        readonly string dir = Path.Combine(Path.GetTempPath(), "FileConvertAR.Tests-shp-dxf-" + Guid.NewGuid().ToString("N"));
 
         public FileConvertARTests() { Directory.CreateDirectory(dir); }
 

@@ -732,7 +732,7 @@ namespace FileConvertAR
                                 // Swaps the three-letter extension for the target one:
                                 // C:\data\roads_Convert\roads.shp becomes
                                 // C:\data\roads_Convert\roads.gsf.
-                                outfl = fileS.Replace(Right(fileS, 3),"gsf");
+                                outfl = fileS.Substring(0, fileS.Length - Right(fileS, 3).Length) + "gsf";
                                 FilePathP.Append(outfl);
 
                                 ConvertOpenProcess();
@@ -800,7 +800,7 @@ namespace FileConvertAR
                                 String outfl = null;
                                 string fileS = (fileSources[0]).ToString();
 
-                                outfl = fileS.Replace(Right(fileS, 3), "dxf");
+                                outfl = fileS.Substring(0, fileS.Length - Right(fileS, 3).Length) + "dxf";
 
                                 FilePathL1.Append(outfl);
 
@@ -841,7 +841,7 @@ namespace FileConvertAR
                             opct.Add(pathParts[0] + MapProject +"_"+EUinit(9)+"\\");
 
                             // Same extension swap as above, here to "shp".
-                            string shpfile_fn = path.Replace(Right(path, 3), "shp");
+                            string shpfile_fn = path.Substring(0, path.Length - Right(path, 3).Length) + "shp";
                             StringBuilder FilePathP = new StringBuilder();
                             FilePathP.Append(shpfile_fn);
                             try
@@ -899,7 +899,7 @@ namespace FileConvertAR
                                 FilePathL1.Append((treeList2.Nodes[i].Tag).ToString());
                                 String outfl = null;
                                 string fileS = (fileSources[0]).ToString();
-                                outfl = fileS.Replace(Right(fileS, 3), "dxf");
+                                outfl = fileS.Substring(0, fileS.Length - Right(fileS, 3).Length) + "dxf";
 
                                 StringBuilder FilePathP = new StringBuilder();
                                 FilePathP.Append(outfl);
@@ -954,7 +954,7 @@ namespace FileConvertAR
 
                                 String outfl = null;
                                 string fileS = (fileSources[0]).ToString();
-                                outfl = fileS.Replace(Right(fileS, 3), "gsf");
+                                outfl = fileS.Substring(0, fileS.Length - Right(fileS, 3).Length) + "gsf";
 
                                 FilePathP.Append(outfl );
 
@@ -1221,7 +1221,7 @@ namespace FileConvertAR
                                     string outfl = null;
                                     string fileS = (path);
 
-                                    outfl = fileS.Replace(Right(fileS, 3), "kvr");
+                                    outfl = fileS.Substring(0, fileS.Length - Right(fileS, 3).Length) + "kvr";
                                     FilePathP.Append(outfl);
 
                                     try
@@ -1264,7 +1264,7 @@ namespace FileConvertAR
                                     string outfl = null;
                                     string fileS = (path);
 
-                                    outfl = fileS.Replace(Right(fileS, 3), "kvr");
+                                    outfl = fileS.Substring(0, fileS.Length - Right(fileS, 3).Length) + "kvr";
                                     FilePathP.Append(outfl);
 
                                     try
