@@ -68,19 +68,19 @@ namespace GeoRoad
                 if (type == true)
                 {
                     // The first stake sits at the segment start. The step to the next one is the
-                    // chainage's remainder modulo interval, or a full interval when the chainage
-                    // is already a multiple. Example: chainage 135 with interval 20 gives 135 -
-                    // 6*20 = 15.
+                    // distance to the next multiple of interval, or a full interval when the chainage
+                    // is already a multiple. Example: chainage 135 with interval 20 gives 7*20 -
+                    // 135 = 5.
                     if (remain == 0)
                     {
                         stcd = RoadMath.GetCoordinate(startPnt, azimuth, remain);
                         info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
-                        if (hZStn + remain - (int)temp * interval == 0)
+                        if (Math.Round(hZStn + remain, 4) - (int)temp * interval == 0)
                         {
                             min_stan = interval;
                         }
                         else
-                            min_stan = hZStn + remain - (int)temp * interval;
+                            min_stan = ((int)temp + 1) * interval - (hZStn + remain);
                     }
                     else
                     {
@@ -110,7 +110,7 @@ namespace GeoRoad
                         info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
                     }
                     else
-                        info1 = new StationInfo(stcd, (int)temp * interval, azimuth, StationType.Line);
+                        info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
                     if (hZStn + remain - (int)temp * interval == 0)
                     {
                         min_stan = interval;
@@ -297,8 +297,6 @@ namespace GeoRoad
             ref double stnDist, ref double remainDist, ref Coordinate pointInLine,
             bool type, bool BTC, double BETCstation, ref StationInfo BETC, List<StationInfo> listStation, List<StationInfo> in_curve_list)
         {
-             listStation = new List<StationInfo>();
-
             double tempDist = RoadMath.GetDistance(startPnt, endPnt);
             double hZStn = stnDist;
             double remain = remainDist;
@@ -318,12 +316,12 @@ namespace GeoRoad
                     {
                         stcd = RoadMath.GetCoordinate(startPnt, azimuth, remain);
                         info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
-                        if (hZStn + remain - (int)temp * interval == 0)
+                        if (Math.Round(hZStn + remain, 4) - (int)temp * interval == 0)
                         {
                             min_stan = interval;
                         }
                         else
-                            min_stan = hZStn + remain - (int)temp * interval;
+                            min_stan = ((int)temp + 1) * interval - (hZStn + remain);
                     }
                     else
                     {
@@ -351,7 +349,7 @@ namespace GeoRoad
                         info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
                     }
                     else
-                        info1 = new StationInfo(stcd, (int)temp * interval, azimuth, StationType.Line);
+                        info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
                     if (hZStn + remain - (int)temp * interval == 0)
                     {
                         min_stan = interval;
@@ -413,16 +411,14 @@ namespace GeoRoad
             remainDist = remain - tempDist;
         }
         /// <summary>
-        /// Same logic as GetStationsLine_Concentric_back, and it likewise builds its stakes into a
-        /// list that the caller never receives.
+        /// Same logic as GetStationsLine_Concentric_back, and it likewise adds its stakes to the
+        /// list that the caller passes in.
         /// </summary>
         protected void GetStationsLine_Concentric(Coordinate startPnt, Coordinate endPnt,
             double interval,
             ref double stnDist, ref double remainDist, ref Coordinate pointInLine,
             bool type, bool BTC, double BETCstation, ref StationInfo BETC, List<StationInfo> listStation, List<StationInfo> in_curve_list)
         {
-            listStation = new List<StationInfo>();
-
             double tempDist = RoadMath.GetDistance(startPnt, endPnt);
             double hZStn = stnDist;
             double remain = remainDist;
@@ -442,12 +438,12 @@ namespace GeoRoad
                     {
                         stcd = RoadMath.GetCoordinate(startPnt, azimuth, remain);
                         info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
-                        if (hZStn + remain - (int)temp * interval == 0)
+                        if (Math.Round(hZStn + remain, 4) - (int)temp * interval == 0)
                         {
                             min_stan = interval;
                         }
                         else
-                            min_stan = hZStn + remain - (int)temp * interval;
+                            min_stan = ((int)temp + 1) * interval - (hZStn + remain);
                     }
                     else
                     {
@@ -475,7 +471,7 @@ namespace GeoRoad
                         info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
                     }
                     else
-                        info1 = new StationInfo(stcd, (int)temp * interval, azimuth, StationType.Line);
+                        info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
                     if (hZStn + remain - (int)temp * interval == 0)
                     {
                         min_stan = interval;
