@@ -33,14 +33,10 @@ namespace GeoRoad
                     else
                     {
                         //超过则选择下一个
-                        if (sedList.Count > num + 1)
+                        while (sedList.Count > num + 1 && stnInfo.Station >= sedList[num + 1].StationDistance)
                         {
-                            SuperElevationData sed2 = sedList[num + 1];
-                            if (stnInfo.Station >= sed2.StationDistance)
-                            {
-                                sed = sed2;
-                                num++;
-                            }
+                            sed = sedList[num + 1];
+                            num++;
                         }
                         //获取右侧边点的坐标
                         Coordinate rightP = RoadMath.GetCoordinate(stnInfo.Position, stnInfo.Azimuth + Math.PI/2, sed.RightWidth);
@@ -170,6 +166,7 @@ namespace GeoRoad
             {
                 StationInfo presentStation = stnInfoList[t];             //表示此时的桩
                 presentStation.RoadLeftLinePosition = presentStation.Position;//表示桩
+                presentStation.SuperElevationInfo = new SuperElevationData(presentStation.Station, 0, 0, 0, 0);
                 presentStation.RoadRightLinePosition = presentStation.Position;
 
 
