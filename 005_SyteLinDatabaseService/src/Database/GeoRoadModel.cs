@@ -471,10 +471,10 @@ namespace SyteLin.DatabaseService.Database
       double l = ePnt.Station - sPnt.Station;
       // The station is placed at mid-length, as the curve is symmetric.
       double lc = l / 2;
-      // Elevation of the curve at mid-length. For example, start at station 100 and elevation 10,
-      // end at station 300, gradeIn 0.02 and gradeOut -0.02: l = 200, lc = 100, giving 10 + 2 +
-      // (-0.04 * 10000) / 2 / 200 = 11. Equal start and end stations make l zero, which gives NaN.
-      double interElev = sPnt.Elevation + (gradeIn * lc) + (((gradeOut - gradeIn) * System.Math.Pow(lc, 2)) / 2 / l);
+      // Elevation of the tangent intersection, on the incoming grade at mid-length. For example,
+      // start at station 100 and elevation 10, end at station 300, gradeIn 0.02 and gradeOut -0.02:
+      // l = 200, lc = 100, giving 10 + 2 = 12.
+      double interElev = sPnt.Elevation + (gradeIn * lc);
       VerticalPointType intPnt = new VerticalPointType(sPnt.Station + lc, interElev);
       this.IntersectionPoint = intPnt;
 
