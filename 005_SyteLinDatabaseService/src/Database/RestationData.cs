@@ -288,7 +288,9 @@ namespace SyteLin.DatabaseService.Database
                     ClothoidCurve clothoidCurve = new ClothoidCurve(p, p2, ptNext, intersectionPoint.LC, intersectionPoint.RC, intersectionPoint.LC);
                     Vec2Arrow clothoidNextArrow = clothoidCurve.ECC;
 
-                    ArcRuler arcRuler = new ArcRuler(globalView, clothoidCurve.sign, intersectionPoint.R, clothoidCurve.ArcLength, lastArcStation.Station);
+                    ArcCurve arcCurve = new ArcCurve(p, p2, ptNext, intersectionPoint.R);
+
+                    ArcRuler arcRuler = new ArcRuler(globalView, clothoidCurve.sign, intersectionPoint.R, arcCurve.ArcLength, lastArcStation.Station);
 
                     ClothoidOutRuler clothoidOutRuler = new ClothoidOutRuler(clothoidNextArrow,
                                                                             clothoidCurve.sign,
