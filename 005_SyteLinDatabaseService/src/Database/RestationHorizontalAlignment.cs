@@ -638,7 +638,7 @@ namespace SyteLin.DatabaseService.Database
                 return double.MaxValue;
             // Walks from the point along dir until it crosses the line, then returns that
             // crossing's distance along the line.
-            return localPos.x + localPos.y * localDir.x / localDir.y;
+            return localPos.x - localPos.y * localDir.x / localDir.y;
         }
     }
 }
