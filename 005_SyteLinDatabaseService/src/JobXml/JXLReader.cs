@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Globalization;
 using System.Xml;
 using SyteLin.DatabaseService.Job;
 
@@ -112,7 +113,7 @@ namespace SyteLin.DatabaseService.JobXml
 				{
 					TunnelCrossSectionRecord tnlCrossSection = ReadTunnelCrossSectionRecord(node.ChildNodes, ref jxl);
 					// Sections without any deltas are dropped.
-					if (tnlCrossSection.TunnelPointDeltaRecords.Count > 0)
+					if (tnlCrossSection != null && tnlCrossSection.TunnelPointDeltaRecords.Count > 0)
 					{
 						if (jxl.TunnelCrossSectionRecords.Count > 0)
 						{
@@ -201,9 +202,9 @@ namespace SyteLin.DatabaseService.JobXml
 				{
 					foreach (XmlNode cmpNode in node.ChildNodes)
 					{
-						if (cmpNode.Name == "North") { try { n = System.Convert.ToDouble(cmpNode.InnerText); } catch { } }
-						else if (cmpNode.Name == "East") { try { e = System.Convert.ToDouble(cmpNode.InnerText); } catch { } }
-						else if (cmpNode.Name == "Elevation") { try { z = System.Convert.ToDouble(cmpNode.InnerText); } catch { } }
+						if (cmpNode.Name == "North") { try { n = System.Convert.ToDouble(cmpNode.InnerText, CultureInfo.InvariantCulture); } catch { } }
+						else if (cmpNode.Name == "East") { try { e = System.Convert.ToDouble(cmpNode.InnerText, CultureInfo.InvariantCulture); } catch { } }
+						else if (cmpNode.Name == "Elevation") { try { z = System.Convert.ToDouble(cmpNode.InnerText, CultureInfo.InvariantCulture); } catch { } }
 					}
 				}
 			}
@@ -236,7 +237,7 @@ namespace SyteLin.DatabaseService.JobXml
 				{
 					try
 					{
-						station = System.Convert.ToDouble(node.InnerText);
+						station = System.Convert.ToDouble(node.InnerText, CultureInfo.InvariantCulture);
 					}
 					catch
 					{
@@ -304,7 +305,7 @@ namespace SyteLin.DatabaseService.JobXml
 					{
 						try
 						{
-							record.Delta = System.Convert.ToDouble(node.InnerText);
+							record.Delta = System.Convert.ToDouble(node.InnerText, CultureInfo.InvariantCulture);
 						}
 						catch
 						{
@@ -314,7 +315,7 @@ namespace SyteLin.DatabaseService.JobXml
 					{
 						try
 						{
-							record.HorizontalOffset = System.Convert.ToDouble(node.InnerText);
+							record.HorizontalOffset = System.Convert.ToDouble(node.InnerText, CultureInfo.InvariantCulture);
 						}
 						catch
 						{
@@ -324,7 +325,7 @@ namespace SyteLin.DatabaseService.JobXml
 					{
 						try
 						{
-							record.VerticalOffset = System.Convert.ToDouble(node.InnerText);
+							record.VerticalOffset = System.Convert.ToDouble(node.InnerText, CultureInfo.InvariantCulture);
 						}
 						catch
 						{
@@ -334,7 +335,7 @@ namespace SyteLin.DatabaseService.JobXml
 					{
 						try
 						{
-							record.DeltaStation = System.Convert.ToDouble(node.InnerText);
+							record.DeltaStation = System.Convert.ToDouble(node.InnerText, CultureInfo.InvariantCulture);
 						}
 						catch
 						{
