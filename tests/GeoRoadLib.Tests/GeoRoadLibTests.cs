@@ -369,7 +369,9 @@ namespace GeoRoadLib.Tests
             doc.Load(file);
             Assert.Equal("LandXML", doc.DocumentElement.Name);
             Assert.Equal("meter", doc.DocumentElement["Metric"].GetAttribute("linearUnit"));
-            var curve = doc.DocumentElement["CoordGeom"]["Curve"];
+            var alignmentElement = doc.DocumentElement["Alignments"]["Alignment"];
+            Assert.Equal("Main", alignmentElement.GetAttribute("name"));
+            var curve = alignmentElement["CoordGeom"]["Curve"];
             Assert.Equal("100", curve.GetAttribute("radius"));
             Assert.Equal("cw", curve.GetAttribute("rot"));
             Assert.Equal("-100.000000 100.000000", curve["Center"].InnerText);

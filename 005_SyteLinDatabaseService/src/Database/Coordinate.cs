@@ -73,7 +73,7 @@ namespace SyteLin.DatabaseService.Database
 		}
 		public string ToString2D()
 		{
-			return string.Format("{0:0.000000} {1:0.000000}", this.N, this.E);
+			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.000000} {1:0.000000}", this.N, this.E);
 		}
 
 		/// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Xml;
+using System.Globalization;
 
 namespace SyteLin.DatabaseService.LandXML
 {
@@ -99,11 +100,13 @@ namespace SyteLin.DatabaseService.LandXML
         //alignment
         private void WriteAlignments(Alignments alignments)
         {
-            // Writes each alignment in list order with no wrapping element around the set.
+            // Writes each alignment in list order inside an Alignments element.
+            lw.WriteStartElement("Alignments");
             foreach (Alignment ali in alignments.AlignmentElements)
             {
                 WriteAlignment(ali);
             }
+            lw.WriteEndElement();
         }
 
         /// <summary>
@@ -112,6 +115,10 @@ namespace SyteLin.DatabaseService.LandXML
         /// </summary>
         private void WriteAlignment(Alignment ali)
         {
+            lw.WriteStartElement("Alignment");
+            lw.WriteAttributeString("name", ali.Name);
+            lw.WriteAttributeString("length", Convert.ToString(ali.Length, CultureInfo.InvariantCulture));
+            lw.WriteAttributeString("staStart", Convert.ToString(ali.StaStart, CultureInfo.InvariantCulture));
             lw.WriteElementString("Start", ali.Start.ToString());
             lw.WriteStartElement("CoordGeom");
             foreach (CoordGeomElem coordGeomElem in ali.CoordGeom.CoordGeomElems)
@@ -121,11 +128,11 @@ namespace SyteLin.DatabaseService.LandXML
                 {
                     Line line = coordGeomElem as Line;
                     lw.WriteStartElement("Line");
-                    // Numbers go through ToString without a culture, so a machine using a comma
-                    // decimal separator writes commas into the file.
-                    lw.WriteAttributeString("dir", line.Dir.ToString());
-                    lw.WriteAttributeString("length", line.Length.ToString());
-                    lw.WriteAttributeString("staStart", line.StaStart.ToString());
+                    // Numbers are written with the invariant culture, so the decimal separator
+                    // is always a point.
+                    lw.WriteAttributeString("dir", Convert.ToString(line.Dir, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("length", Convert.ToString(line.Length, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("staStart", Convert.ToString(line.StaStart, CultureInfo.InvariantCulture));
                     // ToString2D gives north then east with six decimals, e.g. "200.000000
                     // 100.000000" for N=200, E=100.
                     lw.WriteElementString("Start", line.Start.ToString2D());
@@ -138,16 +145,16 @@ namespace SyteLin.DatabaseService.LandXML
                     lw.WriteStartElement("Curve");
                     lw.WriteAttributeString("rot", curve.Rot.ToString());
                     lw.WriteAttributeString("crvType", curve.CrvType.ToString());
-                    lw.WriteAttributeString("radius", curve.Radius.ToString());
-                    lw.WriteAttributeString("length", curve.Length.ToString());
-                    lw.WriteAttributeString("dirStart", curve.DirStart.ToString());
-                    lw.WriteAttributeString("dirEnd", curve.DirEnd.ToString());
-                    lw.WriteAttributeString("staStart", curve.StaStart.ToString());
-                    lw.WriteAttributeString("chord", curve.Chord.ToString());
-                    lw.WriteAttributeString("delta", curve.Delta.ToString());
-                    lw.WriteAttributeString("tangent", curve.Tangent.ToString());
-                    lw.WriteAttributeString("midOrd", curve.MidOrd.ToString());
-                    lw.WriteAttributeString("external", curve.External.ToString());
+                    lw.WriteAttributeString("radius", Convert.ToString(curve.Radius, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("length", Convert.ToString(curve.Length, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("dirStart", Convert.ToString(curve.DirStart, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("dirEnd", Convert.ToString(curve.DirEnd, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("staStart", Convert.ToString(curve.StaStart, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("chord", Convert.ToString(curve.Chord, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("delta", Convert.ToString(curve.Delta, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("tangent", Convert.ToString(curve.Tangent, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("midOrd", Convert.ToString(curve.MidOrd, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("external", Convert.ToString(curve.External, CultureInfo.InvariantCulture));
                     lw.WriteElementString("Start", curve.Start.ToString2D());
                     lw.WriteElementString("Center", curve.Center.ToString2D());
                     lw.WriteElementString("End", curve.End.ToString2D());
@@ -159,20 +166,20 @@ namespace SyteLin.DatabaseService.LandXML
                     Spiral spiral = coordGeomElem as Spiral;
 
                     lw.WriteStartElement("Spiral");
-                    lw.WriteAttributeString("length", spiral.Length.ToString());
-                    lw.WriteAttributeString("radiusEnd", spiral.RadiusEnd.ToString());
-                    lw.WriteAttributeString("radiusStart", spiral.RadiusStart.ToString());
+                    lw.WriteAttributeString("length", Convert.ToString(spiral.Length, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("radiusEnd", Convert.ToString(spiral.RadiusEnd, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("radiusStart", Convert.ToString(spiral.RadiusStart, CultureInfo.InvariantCulture));
                     lw.WriteAttributeString("rot", spiral.Rot.ToString());
                     lw.WriteAttributeString("spiType", spiral.SpiType.ToString());
-                    lw.WriteAttributeString("dirStart", spiral.DirStart.ToString());
-                    lw.WriteAttributeString("dirEnd", spiral.DirEnd.ToString());
-                    lw.WriteAttributeString("staStart", spiral.StaStart.ToString());
-                    lw.WriteAttributeString("theta", spiral.Theta.ToString());
-                    lw.WriteAttributeString("tanLong", spiral.TanLong.ToString());
-                    lw.WriteAttributeString("tanShort", spiral.TanShort.ToString());
-                    lw.WriteAttributeString("totalX", spiral.TotalX.ToString());
-                    lw.WriteAttributeString("totalY", spiral.TotalY.ToString());
-                    lw.WriteAttributeString("chord", spiral.Chord.ToString());
+                    lw.WriteAttributeString("dirStart", Convert.ToString(spiral.DirStart, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("dirEnd", Convert.ToString(spiral.DirEnd, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("staStart", Convert.ToString(spiral.StaStart, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("theta", Convert.ToString(spiral.Theta, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("tanLong", Convert.ToString(spiral.TanLong, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("tanShort", Convert.ToString(spiral.TanShort, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("totalX", Convert.ToString(spiral.TotalX, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("totalY", Convert.ToString(spiral.TotalY, CultureInfo.InvariantCulture));
+                    lw.WriteAttributeString("chord", Convert.ToString(spiral.Chord, CultureInfo.InvariantCulture));
 
                     lw.WriteElementString("Start", spiral.Start.ToString2D());
                     lw.WriteElementString("PI", spiral.PI.ToString2D());
@@ -181,6 +188,7 @@ namespace SyteLin.DatabaseService.LandXML
                 }
             }
 
+            lw.WriteEndElement();
             lw.WriteEndElement();
         }
     }
