@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using System.Collections.Generic;
+using System.Globalization;
 using SyteLin.DatabaseService.Database;
 
 namespace SyteLin.DatabaseService.LandXML
@@ -301,7 +302,7 @@ namespace SyteLin.DatabaseService.LandXML
                 angularUnit = "radians";
                 directionUnit = "radians";
                 latLongAngularUnit = "decimal degrees";
-                elevationUnit = "meter";
+                elevationUnit = "foot";
             }
         }
     }
@@ -334,7 +335,14 @@ namespace SyteLin.DatabaseService.LandXML
             XmlDocument xd = new XmlDocument();
             // Load throws XmlException on malformed XML and nothing in Read catches it, so the
             // caller sees the exception and lxl is left as it was passed in.
-            xd.Load(tr);
+            try
+            {
+                xd.Load(tr);
+            }
+            finally
+            {
+                tr.Close();
+            }
 
             XmlNodeList nl = xd.GetElementsByTagName("LandXML");
             // Exactly one LandXML element is required; with none or several, Read returns without
@@ -1232,8 +1240,8 @@ namespace SyteLin.DatabaseService.LandXML
                 // one at a time inside the try.
                 try
                 {
-                    N = Convert.ToDouble(items[0]);
-                    E = Convert.ToDouble(items[1]);
+                    N = Convert.ToDouble(items[0], CultureInfo.InvariantCulture);
+                    E = Convert.ToDouble(items[1], CultureInfo.InvariantCulture);
                 }
                 catch { }
             }
@@ -1241,9 +1249,9 @@ namespace SyteLin.DatabaseService.LandXML
             {
                 try
                 {
-                    N = Convert.ToDouble(items[0]);
-                    E = Convert.ToDouble(items[1]);
-                    Z = Convert.ToDouble(items[2]);
+                    N = Convert.ToDouble(items[0], CultureInfo.InvariantCulture);
+                    E = Convert.ToDouble(items[1], CultureInfo.InvariantCulture);
+                    Z = Convert.ToDouble(items[2], CultureInfo.InvariantCulture);
                 }
                 catch { }
             }
