@@ -531,13 +531,12 @@ namespace SyteLin.DatabaseService.RXL
                     double arcEndAzim;
                     double.TryParse(tag["EndAzimuth"].InnerText, out arcEndAzim);
                     Database.RoadArc arc = null;
-                    // Only "Right" or "Left" produce an arc object. The code that follows
-                    // dereferences arc without a check.
+                    // Only "Right" selects right; anything else is left, as in the older reader.
                     if (direc == "Right")
                     {
                         arc = new Database.RoadArc(arcLength, arcRadi, 0, DirectionType.Right);
                     }
-                    else if (direc == "Left")
+                    else
                     {
                         arc = new Database.RoadArc(arcLength, arcRadi, 0, DirectionType.Left);
                     }
@@ -569,13 +568,12 @@ namespace SyteLin.DatabaseService.RXL
                     double.TryParse(tag["EndAzimuth"].InnerText, out entryEndAzim);
 
                     Database.EntrySpiral entrySpiral = null;
-                    // Only "Right" or "Left" produce an entry spiral, and it is used without a
-                    // check.
+                    // Only "Right" selects right; anything else is left.
                     if (direc == "Right")
                     {
                         entrySpiral = new Database.EntrySpiral(entryLength, entryEndRadi, 0, DirectionType.Right);
                     }
-                    else if (direc == "Left")
+                    else
                     {
                         entrySpiral = new Database.EntrySpiral(entryLength, entryEndRadi, 0, DirectionType.Left);
                     }
@@ -607,13 +605,12 @@ namespace SyteLin.DatabaseService.RXL
                     double.TryParse(tag["EndAzimuth"].InnerText, out exitEndAzim);
 
                     Database.ExitSpiral exitSpiral = null;
-                    // Only "Right" or "Left" produce an exit spiral, and it is used without a
-                    // check.
+                    // Only "Right" selects right; anything else is left.
                     if (direc == "Right")
                     {
                         exitSpiral = new Database.ExitSpiral(exitLength, exitStartRadi, 0, DirectionType.Right);
                     }
-                    else if (direc == "Left")
+                    else
                     {
                         exitSpiral = new Database.ExitSpiral(exitLength, exitStartRadi, 0, DirectionType.Left);
                     }
@@ -1882,10 +1879,10 @@ namespace SyteLin.DatabaseService.RXL
                     // name정보를 읽어들이기 위해 null이 아닌 "" 할당
                     string nm = "";
 
+                    int cnt = 0;
+
                     foreach (XmlNode temp in applyTemp)
                     {
-                        int cnt = 0;
-
                         // 판단된 station에 대한 존재를 가지고 station정보 읽어들이기
                         if (temp.Name == "Station")
                         {
@@ -1906,7 +1903,10 @@ namespace SyteLin.DatabaseService.RXL
                         // Station, name 읽어들이기 판단 구문
                         if (!double.IsNaN(sta) && nm != "")
                         {
-                            at = new ApplyTemplate(sta, nm);
+                            if (at == null)
+                            {
+                                at = new ApplyTemplate(sta, nm);
+                            }
 
                             // v.5.9에만 존재하는 Surface 정보 읽어들이기
                             if (this.rxlVersion >= 5.9)
@@ -1958,8 +1958,11 @@ namespace SyteLin.DatabaseService.RXL
                             }
                             else
                             {
-                                ApplyTemplate.Surface surface = new ApplyTemplate.Surface("숏크리트", false);
-                                at.Surfaces.Add(surface);
+                                if (at.Surfaces.Count == 0)
+                                {
+                                    ApplyTemplate.Surface surface = new ApplyTemplate.Surface("숏크리트", false);
+                                    at.Surfaces.Add(surface);
+                                }
                             }
                         }
                     }
