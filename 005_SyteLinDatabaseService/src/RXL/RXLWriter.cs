@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;          // Namespace for reading and writing XML.
 using System.IO;
+using System.Globalization;
 
 
 
@@ -24,9 +25,8 @@ namespace SyteLin.DatabaseService.RXL
         public RXLWriter(string filename, double rxlVersion)
         {
 
-            // Four-space indentation and UTF-8 apply to the whole file. Numbers throughout are
-            // written with ToString() and the current thread culture, so the decimal separator
-            // follows the machine's settings.
+            // Four-space indentation and UTF-8 apply to the whole file. Numbers are written with
+            // the invariant culture, so the decimal separator is always a point.
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
             settings.IndentChars = ("    ");
@@ -59,9 +59,9 @@ namespace SyteLin.DatabaseService.RXL
             tw.WriteEndElement();
 
             tw.WriteStartElement("StationInterval");
-            // Written as-is from the double, for example 20 becomes "20" and 12.5 becomes "12.5"
-            // under a culture that uses a point as the decimal separator.
-            tw.WriteString(stnInterval.ToString());
+            // Written from the double with the invariant culture, for example 20 becomes "20" and
+            // 12.5 becomes "12.5" whatever the machine's decimal separator.
+            tw.WriteString(stnInterval.ToString(CultureInfo.InvariantCulture));
             tw.WriteEndElement();
 
 
@@ -98,17 +98,17 @@ namespace SyteLin.DatabaseService.RXL
         {
             tw.WriteStartElement("HorizontalAlignment");
             tw.WriteAttributeString("spiralType", horizontalAlign.SpiralType.ToString());
-            tw.WriteElementString("StartStation", horizontalAlign.StartStation.ToString());
-            tw.WriteElementString("EndStation", horizontalAlign.EndStation.ToString());
+            tw.WriteElementString("StartStation", horizontalAlign.StartStation.ToString(CultureInfo.InvariantCulture));
+            tw.WriteElementString("EndStation", horizontalAlign.EndStation.ToString(CultureInfo.InvariantCulture));
             tw.WriteStartElement("StartPoint");
             tw.WriteElementString("KeyinMethod", "UserDefinedCoordinates");
-            tw.WriteElementString("StartStation", horizontalAlign.StartStation.ToString());
+            tw.WriteElementString("StartStation", horizontalAlign.StartStation.ToString(CultureInfo.InvariantCulture));
 
             tw.WriteStartElement("StartCoordinate");
             // StartPnt.StartCoordinate is read without a null check, so the alignment must have a
             // start point.
-            tw.WriteElementString("North", horizontalAlign.StartPnt.StartCoordinate.N.ToString());
-            tw.WriteElementString("East", horizontalAlign.StartPnt.StartCoordinate.E.ToString());
+            tw.WriteElementString("North", horizontalAlign.StartPnt.StartCoordinate.N.ToString(CultureInfo.InvariantCulture));
+            tw.WriteElementString("East", horizontalAlign.StartPnt.StartCoordinate.E.ToString(CultureInfo.InvariantCulture));
 
 
             tw.WriteEndElement();
@@ -125,27 +125,27 @@ namespace SyteLin.DatabaseService.RXL
                     Database.Straight st = entity as Database.Straight;
                     tw.WriteStartElement("Straight");
                     tw.WriteElementString("KeyinMethod", st.KeyinMethod);
-                    tw.WriteElementString("StartStation", st.StartStation.ToString());
-                    tw.WriteElementString("StartAzimuth", st.StartAzimuth_Deg.ToString());
+                    tw.WriteElementString("StartStation", st.StartStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("StartAzimuth", st.StartAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
                     tw.WriteStartElement("StartCoordinate");
                     // A null coordinate leaves StartCoordinate empty instead of omitting it, so
                     // every element keeps the same child sequence.
                     if (st.StartCoordinate!=null)
                     {
-                        tw.WriteElementString("North", st.StartCoordinate.N.ToString());
-                        tw.WriteElementString("East", st.StartCoordinate.E.ToString());
+                        tw.WriteElementString("North", st.StartCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", st.StartCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
-                    tw.WriteElementString("Length", st.Length.ToString());
-                    tw.WriteElementString("EndStation", st.EndStation.ToString());
-                    tw.WriteElementString("EndAzimuth", st.EndAzimuth_Deg.ToString());
+                    tw.WriteElementString("Length", st.Length.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("EndStation", st.EndStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("EndAzimuth", st.EndAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
                    
 
                     tw.WriteStartElement("EndCoordinate");
                     if (st.EndCoordinate != null)
                     {
-                        tw.WriteElementString("North", st.EndCoordinate.N.ToString());
-                        tw.WriteElementString("East", st.EndCoordinate.E.ToString());
+                        tw.WriteElementString("North", st.EndCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", st.EndCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
 
@@ -157,21 +157,21 @@ namespace SyteLin.DatabaseService.RXL
                     Database.RoadArc ra = entity as Database.RoadArc;
                     tw.WriteStartElement("Arc");
                     tw.WriteElementString("KeyinMethod", ra.KeyinMethod);
-                    tw.WriteElementString("StartStation", ra.StartStation.ToString());
-                    tw.WriteElementString("StartAzimuth", ra.StartAzimuth_Deg.ToString());
+                    tw.WriteElementString("StartStation", ra.StartStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("StartAzimuth", ra.StartAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
                     tw.WriteStartElement("StartCoordinate");
                     if(ra.StartCoordinate!=null)
                     {
-                        tw.WriteElementString("North", ra.StartCoordinate.N.ToString());
-                        tw.WriteElementString("East", ra.StartCoordinate.E.ToString());
+                        tw.WriteElementString("North", ra.StartCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", ra.StartCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
                     tw.WriteElementString("Direction", ra.Direction.ToString());
-                    tw.WriteElementString("Length", ra.Length.ToString());
-                    tw.WriteElementString("Radius", ra.Radius.ToString());
-                    tw.WriteElementString("Angle", ra.Angle_Deg.ToString());
-                    tw.WriteElementString("EndStation", ra.EndStation.ToString());
-                    tw.WriteElementString("EndAzimuth", ra.EndAzimuth_Deg.ToString());
+                    tw.WriteElementString("Length", ra.Length.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("Radius", ra.Radius.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("Angle", ra.Angle_Deg.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("EndStation", ra.EndStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("EndAzimuth", ra.EndAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
                     
 
                  
@@ -179,8 +179,8 @@ namespace SyteLin.DatabaseService.RXL
                     tw.WriteStartElement("EndCoordinate");
                     if (ra.EndCoordinate!=null)
                     {
-                        tw.WriteElementString("North", ra.EndCoordinate.N.ToString());
-                        tw.WriteElementString("East", ra.EndCoordinate.E.ToString());
+                        tw.WriteElementString("North", ra.EndCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", ra.EndCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
                     tw.WriteEndElement();
@@ -191,37 +191,37 @@ namespace SyteLin.DatabaseService.RXL
                     Database.EntrySpiral es = entity as Database.EntrySpiral;
                     tw.WriteStartElement("EntrySpiral");
                     tw.WriteElementString("KeyinMethod", es.KeyinMethod);
-                    tw.WriteElementString("StartStation", es.StartStation.ToString());
-                    tw.WriteElementString("StartAzimuth", es.StartAzimuth_Deg.ToString());
+                    tw.WriteElementString("StartStation", es.StartStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("StartAzimuth", es.StartAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
 
                     tw.WriteStartElement("StartCoordinate");
                     if (es.StartCoordinate!=null)
                     {
-                        tw.WriteElementString("North", es.StartCoordinate.N.ToString());
-                        tw.WriteElementString("East", es.StartCoordinate.E.ToString());
+                        tw.WriteElementString("North", es.StartCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", es.StartCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
                     tw.WriteElementString("Direction", es.Direction.ToString());
-                    tw.WriteElementString("Length", es.Length.ToString());
+                    tw.WriteElementString("Length", es.Length.ToString(CultureInfo.InvariantCulture));
 
                     // StartRadius is written with no content, and only EndRadius carries a value
                     // for the entry spiral.
                     tw.WriteStartElement("StartRadius");
                    
                     tw.WriteEndElement();
-                    tw.WriteElementString("EndRadius", es.EndRadius.ToString());
+                    tw.WriteElementString("EndRadius", es.EndRadius.ToString(CultureInfo.InvariantCulture));
 
                     
                    
-                    tw.WriteElementString("EndStation", es.EndStation.ToString());
-                    tw.WriteElementString("EndAzimuth", es.EndAzimuth_Deg.ToString());
+                    tw.WriteElementString("EndStation", es.EndStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("EndAzimuth", es.EndAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
 
 
                     tw.WriteStartElement("EndCoordinate");
                     if (es.EndCoordinate!=null)
                     {
-                        tw.WriteElementString("North", es.EndCoordinate.N.ToString());
-                        tw.WriteElementString("East", es.EndCoordinate.E.ToString());
+                        tw.WriteElementString("North", es.EndCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", es.EndCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
                     tw.WriteEndElement();
@@ -234,30 +234,30 @@ namespace SyteLin.DatabaseService.RXL
                     Database.ExitSpiral ex = entity as Database.ExitSpiral;
                     tw.WriteStartElement("ExitSpiral");
                     tw.WriteElementString("KeyinMethod", ex.KeyinMethod);
-                    tw.WriteElementString("StartStation", ex.StartStation.ToString());
-                    tw.WriteElementString("StartAzimuth", ex.StartAzimuth_Deg.ToString());
+                    tw.WriteElementString("StartStation", ex.StartStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("StartAzimuth", ex.StartAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
                     tw.WriteStartElement("StartCoordinate");
                     if (ex.StartCoordinate!=null)
                     {
-                        tw.WriteElementString("North", ex.StartCoordinate.N.ToString());
-                        tw.WriteElementString("East", ex.StartCoordinate.E.ToString());
+                        tw.WriteElementString("North", ex.StartCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", ex.StartCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
                     tw.WriteElementString("Direction", ex.Direction.ToString());
-                    tw.WriteElementString("Length", ex.Length.ToString());
-                    tw.WriteElementString("StartRadius", ex.StartRadius.ToString());
+                    tw.WriteElementString("Length", ex.Length.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("StartRadius", ex.StartRadius.ToString(CultureInfo.InvariantCulture));
                     // EndRadius is written with no content, and only StartRadius carries a value
                     // for the exit spiral.
                     tw.WriteStartElement("EndRadius");
                    
                     tw.WriteEndElement();
-                    tw.WriteElementString("EndStation", ex.EndStation.ToString());
-                    tw.WriteElementString("EndAzimuth", ex.EndAzimuth_Deg.ToString());
+                    tw.WriteElementString("EndStation", ex.EndStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("EndAzimuth", ex.EndAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
                     tw.WriteStartElement("EndCoordinate");
                     if (ex.EndCoordinate!=null)
                     {
-                        tw.WriteElementString("North", ex.EndCoordinate.N.ToString());
-                        tw.WriteElementString("East", ex.EndCoordinate.E.ToString());
+                        tw.WriteElementString("North", ex.EndCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", ex.EndCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
                     tw.WriteEndElement();
@@ -277,17 +277,17 @@ namespace SyteLin.DatabaseService.RXL
         {
             tw.WriteStartElement("HorizontalAlignment");
             tw.WriteAttributeString("spiralType", type);
-            tw.WriteElementString("StartStation", horizontalAlign.StartStation.ToString());
-            tw.WriteElementString("EndStation", horizontalAlign.EndStation.ToString());
+            tw.WriteElementString("StartStation", horizontalAlign.StartStation.ToString(CultureInfo.InvariantCulture));
+            tw.WriteElementString("EndStation", horizontalAlign.EndStation.ToString(CultureInfo.InvariantCulture));
             tw.WriteStartElement("StartPoint");
             tw.WriteElementString("KeyinMethod", "UserDefinedCoordinates");
-            tw.WriteElementString("StartStation", horizontalAlign.StartStation.ToString());
+            tw.WriteElementString("StartStation", horizontalAlign.StartStation.ToString(CultureInfo.InvariantCulture));
 
             tw.WriteStartElement("StartCoordinate");
             // StartPnt and its StartCoordinate must be set. Unlike the element coordinates below,
             // they are not checked for null.
-            tw.WriteElementString("North", horizontalAlign.StartPnt.StartCoordinate.N.ToString());
-            tw.WriteElementString("East", horizontalAlign.StartPnt.StartCoordinate.E.ToString());
+            tw.WriteElementString("North", horizontalAlign.StartPnt.StartCoordinate.N.ToString(CultureInfo.InvariantCulture));
+            tw.WriteElementString("East", horizontalAlign.StartPnt.StartCoordinate.E.ToString(CultureInfo.InvariantCulture));
 
 
             tw.WriteEndElement();
@@ -309,27 +309,27 @@ namespace SyteLin.DatabaseService.RXL
                     SyteLin.DatabaseService.Database.Straight st = entity as SyteLin.DatabaseService.Database.Straight;
                     tw.WriteStartElement("Straight");
                     tw.WriteElementString("KeyinMethod", st.KeyinMethod);
-                    tw.WriteElementString("StartStation", st.StartStation.ToString());
-                    tw.WriteElementString("StartAzimuth", st.StartAzimuth_Deg.ToString());
+                    tw.WriteElementString("StartStation", st.StartStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("StartAzimuth", st.StartAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
                     tw.WriteStartElement("StartCoordinate");
                     // A missing coordinate still writes an empty StartCoordinate element, so the
                     // element order inside Straight stays fixed.
                     if (st.StartCoordinate != null)
                     {
-                        tw.WriteElementString("North", st.StartCoordinate.N.ToString());
-                        tw.WriteElementString("East", st.StartCoordinate.E.ToString());
+                        tw.WriteElementString("North", st.StartCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", st.StartCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
-                    tw.WriteElementString("Length", st.Length.ToString());
-                    tw.WriteElementString("EndStation", st.EndStation.ToString());
-                    tw.WriteElementString("EndAzimuth", st.EndAzimuth_Deg.ToString());
+                    tw.WriteElementString("Length", st.Length.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("EndStation", st.EndStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("EndAzimuth", st.EndAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
 
 
                     tw.WriteStartElement("EndCoordinate");
                     if (st.EndCoordinate != null)
                     {
-                        tw.WriteElementString("North", st.EndCoordinate.N.ToString());
-                        tw.WriteElementString("East", st.EndCoordinate.E.ToString());
+                        tw.WriteElementString("North", st.EndCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", st.EndCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
 
@@ -341,29 +341,29 @@ namespace SyteLin.DatabaseService.RXL
                     SyteLin.DatabaseService.Database.RoadArc ra = entity as SyteLin.DatabaseService.Database.RoadArc;
                     tw.WriteStartElement("Arc");
                     tw.WriteElementString("KeyinMethod", ra.KeyinMethod);
-                    tw.WriteElementString("StartStation", ra.StartStation.ToString());
-                    tw.WriteElementString("StartAzimuth", ra.StartAzimuth_Deg.ToString());
+                    tw.WriteElementString("StartStation", ra.StartStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("StartAzimuth", ra.StartAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
                     tw.WriteStartElement("StartCoordinate");
                     if (ra.StartCoordinate != null)
                     {
-                        tw.WriteElementString("North", ra.StartCoordinate.N.ToString());
-                        tw.WriteElementString("East", ra.StartCoordinate.E.ToString());
+                        tw.WriteElementString("North", ra.StartCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", ra.StartCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
                     tw.WriteElementString("Direction", ra.Direction.ToString());
-                    tw.WriteElementString("Length", ra.Length.ToString());
-                    tw.WriteElementString("Radius", ra.Radius.ToString());
-                    tw.WriteElementString("Angle", ra.Angle_Deg.ToString());
-                    tw.WriteElementString("EndStation", ra.EndStation.ToString());
-                    tw.WriteElementString("EndAzimuth", ra.EndAzimuth_Deg.ToString());
+                    tw.WriteElementString("Length", ra.Length.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("Radius", ra.Radius.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("Angle", ra.Angle_Deg.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("EndStation", ra.EndStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("EndAzimuth", ra.EndAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
 
 
 
                     tw.WriteStartElement("EndCoordinate");
                     if (ra.EndCoordinate != null)
                     {
-                        tw.WriteElementString("North", ra.EndCoordinate.N.ToString());
-                        tw.WriteElementString("East", ra.EndCoordinate.E.ToString());
+                        tw.WriteElementString("North", ra.EndCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", ra.EndCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
                     tw.WriteEndElement();
@@ -374,37 +374,37 @@ namespace SyteLin.DatabaseService.RXL
                     SyteLin.DatabaseService.Database.EntrySpiral es = entity as SyteLin.DatabaseService.Database.EntrySpiral;
                     tw.WriteStartElement("EntrySpiral");
                     tw.WriteElementString("KeyinMethod", es.KeyinMethod);
-                    tw.WriteElementString("StartStation", es.StartStation.ToString());
-                    tw.WriteElementString("StartAzimuth", es.StartAzimuth_Deg.ToString());
+                    tw.WriteElementString("StartStation", es.StartStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("StartAzimuth", es.StartAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
 
                     tw.WriteStartElement("StartCoordinate");
                     if (es.StartCoordinate != null)
                     {
-                        tw.WriteElementString("North", es.StartCoordinate.N.ToString());
-                        tw.WriteElementString("East", es.StartCoordinate.E.ToString());
+                        tw.WriteElementString("North", es.StartCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", es.StartCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
                     tw.WriteElementString("Direction", es.Direction.ToString());
-                    tw.WriteElementString("Length", es.Length.ToString());
+                    tw.WriteElementString("Length", es.Length.ToString(CultureInfo.InvariantCulture));
 
                     // The entry spiral writes StartRadius as an empty element, and only EndRadius
                     // carries a value.
                     tw.WriteStartElement("StartRadius");
 
                     tw.WriteEndElement();
-                    tw.WriteElementString("EndRadius", es.EndRadius.ToString());
+                    tw.WriteElementString("EndRadius", es.EndRadius.ToString(CultureInfo.InvariantCulture));
 
 
 
-                    tw.WriteElementString("EndStation", es.EndStation.ToString());
-                    tw.WriteElementString("EndAzimuth", es.EndAzimuth_Deg.ToString());
+                    tw.WriteElementString("EndStation", es.EndStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("EndAzimuth", es.EndAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
 
 
                     tw.WriteStartElement("EndCoordinate");
                     if (es.EndCoordinate != null)
                     {
-                        tw.WriteElementString("North", es.EndCoordinate.N.ToString());
-                        tw.WriteElementString("East", es.EndCoordinate.E.ToString());
+                        tw.WriteElementString("North", es.EndCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", es.EndCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
                     tw.WriteEndElement();
@@ -417,30 +417,30 @@ namespace SyteLin.DatabaseService.RXL
                     SyteLin.DatabaseService.Database.ExitSpiral ex = entity as SyteLin.DatabaseService.Database.ExitSpiral;
                     tw.WriteStartElement("ExitSpiral");
                     tw.WriteElementString("KeyinMethod", ex.KeyinMethod);
-                    tw.WriteElementString("StartStation", ex.StartStation.ToString());
-                    tw.WriteElementString("StartAzimuth", ex.StartAzimuth_Deg.ToString());
+                    tw.WriteElementString("StartStation", ex.StartStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("StartAzimuth", ex.StartAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
                     tw.WriteStartElement("StartCoordinate");
                     if (ex.StartCoordinate != null)
                     {
-                        tw.WriteElementString("North", ex.StartCoordinate.N.ToString());
-                        tw.WriteElementString("East", ex.StartCoordinate.E.ToString());
+                        tw.WriteElementString("North", ex.StartCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", ex.StartCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
                     tw.WriteElementString("Direction", ex.Direction.ToString());
-                    tw.WriteElementString("Length", ex.Length.ToString());
-                    tw.WriteElementString("StartRadius", ex.StartRadius.ToString());
+                    tw.WriteElementString("Length", ex.Length.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("StartRadius", ex.StartRadius.ToString(CultureInfo.InvariantCulture));
                     // The exit spiral is the mirror case: StartRadius carries the value and
                     // EndRadius is written empty.
                     tw.WriteStartElement("EndRadius");
 
                     tw.WriteEndElement();
-                    tw.WriteElementString("EndStation", ex.EndStation.ToString());
-                    tw.WriteElementString("EndAzimuth", ex.EndAzimuth_Deg.ToString());
+                    tw.WriteElementString("EndStation", ex.EndStation.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("EndAzimuth", ex.EndAzimuth_Deg.ToString(CultureInfo.InvariantCulture));
                     tw.WriteStartElement("EndCoordinate");
                     if (ex.EndCoordinate != null)
                     {
-                        tw.WriteElementString("North", ex.EndCoordinate.N.ToString());
-                        tw.WriteElementString("East", ex.EndCoordinate.E.ToString());
+                        tw.WriteElementString("North", ex.EndCoordinate.N.ToString(CultureInfo.InvariantCulture));
+                        tw.WriteElementString("East", ex.EndCoordinate.E.ToString(CultureInfo.InvariantCulture));
                     }
                     tw.WriteEndElement();
                     tw.WriteEndElement();
@@ -486,15 +486,15 @@ namespace SyteLin.DatabaseService.RXL
                     if (pi.CurveType == SyteLin.DatabaseService.Database.PI.PICurveType.StartPI)
                     {
                         tw.WriteStartElement("StartStation");
-                        tw.WriteString(pi.StartStation.ToString());
+                        tw.WriteString(pi.StartStation.ToString(CultureInfo.InvariantCulture));
                         tw.WriteEndElement();
                     }
                     tw.WriteStartElement("PICoordinate");
                     tw.WriteStartElement("North");
-                    tw.WriteString(pi.PICoordinate.N.ToString());
+                    tw.WriteString(pi.PICoordinate.N.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("East");
-                    tw.WriteString(pi.PICoordinate.E.ToString());
+                    tw.WriteString(pi.PICoordinate.E.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteEndElement();
 
@@ -505,10 +505,10 @@ namespace SyteLin.DatabaseService.RXL
                         || pi.CurveType == SyteLin.DatabaseService.Database.PI.PICurveType.SpiralArcSpiral)
                     {
                         tw.WriteStartElement("ArcRadius");
-                        tw.WriteString(pi.ArcRadius.ToString());
+                        tw.WriteString(pi.ArcRadius.ToString(CultureInfo.InvariantCulture));
                         tw.WriteEndElement();
                         tw.WriteStartElement("ArcLength");
-                        tw.WriteString(pi.ArcLength.ToString());
+                        tw.WriteString(pi.ArcLength.ToString(CultureInfo.InvariantCulture));
                         tw.WriteEndElement();
                     }
 
@@ -517,10 +517,10 @@ namespace SyteLin.DatabaseService.RXL
                     if (pi.CurveType == SyteLin.DatabaseService.Database.PI.PICurveType.SpiralArcSpiral)
                     {
                         tw.WriteStartElement("SpiralInLength");
-                        tw.WriteString(pi.SpiralInLength.ToString());
+                        tw.WriteString(pi.SpiralInLength.ToString(CultureInfo.InvariantCulture));
                         tw.WriteEndElement();
                         tw.WriteStartElement("SpiralOutLength");
-                        tw.WriteString(pi.SpiralOutLength.ToString());
+                        tw.WriteString(pi.SpiralOutLength.ToString(CultureInfo.InvariantCulture));
                         tw.WriteEndElement();
                     }
                     tw.WriteEndElement();
@@ -544,8 +544,8 @@ namespace SyteLin.DatabaseService.RXL
             // elements, so the tags are always present in this section.
             if (verticalAlignment.VerticalElements.Count > 0)
             {
-                tw.WriteElementString("StartStation", verticalAlignment.StartStation.ToString());
-                tw.WriteElementString("EndStation", verticalAlignment.EndStation.ToString());
+                tw.WriteElementString("StartStation", verticalAlignment.StartStation.ToString(CultureInfo.InvariantCulture));
+                tw.WriteElementString("EndStation", verticalAlignment.EndStation.ToString(CultureInfo.InvariantCulture));
             }
             else
             {
@@ -571,17 +571,17 @@ namespace SyteLin.DatabaseService.RXL
                     tw.WriteEndElement(); 
                     tw.WriteStartElement("IntersectionPoint");
                     tw.WriteStartElement("Station");
-                    tw.WriteString(st.IntersectionPoint.Station.ToString());
+                    tw.WriteString(st.IntersectionPoint.Station.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("Elevation");
-                    tw.WriteString(st.IntersectionPoint.Elevation.ToString());
+                    tw.WriteString(st.IntersectionPoint.Elevation.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteEndElement();
                     tw.WriteStartElement("GradeIn");
-                    tw.WriteString(st.GradeIn.ToString());
+                    tw.WriteString(st.GradeIn.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("GradeOut");
-                    tw.WriteString(st.GradeOut.ToString());
+                    tw.WriteString(st.GradeOut.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteEndElement();
 
@@ -595,23 +595,23 @@ namespace SyteLin.DatabaseService.RXL
                     tw.WriteEndElement();
                     tw.WriteStartElement("IntersectionPoint");
                     tw.WriteStartElement("Station");
-                    tw.WriteString(st.IntersectionPoint.Station.ToString());
+                    tw.WriteString(st.IntersectionPoint.Station.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("Elevation");
-                    tw.WriteString(st.IntersectionPoint.Elevation.ToString());
+                    tw.WriteString(st.IntersectionPoint.Elevation.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteEndElement();
                     tw.WriteStartElement("Radius");
-                    tw.WriteString(st.Radius.ToString());
+                    tw.WriteString(st.Radius.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("Length");
-                    tw.WriteString(st.Length.ToString());
+                    tw.WriteString(st.Length.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("GradeIn");
-                    tw.WriteString(st.GradeIn.ToString());
+                    tw.WriteString(st.GradeIn.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("GradeOut");
-                    tw.WriteString(st.GradeOut.ToString());
+                    tw.WriteString(st.GradeOut.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteEndElement();
 
@@ -626,49 +626,49 @@ namespace SyteLin.DatabaseService.RXL
                     tw.WriteEndElement();
                     tw.WriteStartElement("IntersectionPoint");
                     tw.WriteStartElement("Station");
-                    tw.WriteString(st.IntersectionPoint.Station.ToString());
+                    tw.WriteString(st.IntersectionPoint.Station.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("Elevation");
-                    tw.WriteString(st.IntersectionPoint.Elevation.ToString());
+                    tw.WriteString(st.IntersectionPoint.Elevation.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteEndElement();
                     tw.WriteStartElement("Length");
-                    tw.WriteString(st.Length.ToString());
+                    tw.WriteString(st.Length.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("StartPoint");
                     tw.WriteStartElement("Station");
-                    tw.WriteString(st.StartPoint.Station.ToString());
+                    tw.WriteString(st.StartPoint.Station.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("Elevation");
-                    tw.WriteString(st.StartPoint.Elevation.ToString());
+                    tw.WriteString(st.StartPoint.Elevation.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteEndElement();
                     tw.WriteStartElement("EndPoint");
                     tw.WriteStartElement("Station");
-                    tw.WriteString(st.EndPoint.Station.ToString());
+                    tw.WriteString(st.EndPoint.Station.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("Elevation");
-                    tw.WriteString(st.EndPoint.Elevation.ToString());
+                    tw.WriteString(st.EndPoint.Elevation.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteEndElement();
                     tw.WriteStartElement("SagSummitPoint");
                     tw.WriteStartElement("Station");
                     // A parabola without a sag or summit point still gets the SagSummitPoint
                     // block, with empty Station and Elevation, so the child layout stays the same.
-                    if (st.SagSummitPoint != null) tw.WriteString(st.SagSummitPoint.Station.ToString());
+                    if (st.SagSummitPoint != null) tw.WriteString(st.SagSummitPoint.Station.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("Elevation");
-                    if (st.SagSummitPoint != null) tw.WriteString(st.SagSummitPoint.Elevation.ToString());
+                    if (st.SagSummitPoint != null) tw.WriteString(st.SagSummitPoint.Elevation.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteEndElement();
                     tw.WriteStartElement("GradeIn");
-                    tw.WriteString(st.GradeIn.ToString());
+                    tw.WriteString(st.GradeIn.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("GradeOut");
-                    tw.WriteString(st.GradeOut.ToString());
+                    tw.WriteString(st.GradeOut.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("KFactor");
-                    tw.WriteString(st.KFactor.ToString());
+                    tw.WriteString(st.KFactor.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteEndElement();
                 }
@@ -682,19 +682,19 @@ namespace SyteLin.DatabaseService.RXL
                     tw.WriteEndElement();
                     tw.WriteStartElement("IntersectionPoint");
                     tw.WriteStartElement("Station");
-                    tw.WriteString(st.IntersectionPoint.Station.ToString());
+                    tw.WriteString(st.IntersectionPoint.Station.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("Elevation");
-                    tw.WriteString(st.IntersectionPoint.Elevation.ToString());
+                    tw.WriteString(st.IntersectionPoint.Elevation.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteEndElement();
                     // The asymmetric parabola writes only its intersection point and the two
                     // lengths, without grades, unlike the other vertical types.
                     tw.WriteStartElement("LengthIn");
-                    tw.WriteString(st.LengthIn.ToString());
+                    tw.WriteString(st.LengthIn.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteStartElement("LengthOut");
-                    tw.WriteString(st.LengthOut.ToString());
+                    tw.WriteString(st.LengthOut.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                     tw.WriteEndElement();
 
@@ -717,7 +717,7 @@ namespace SyteLin.DatabaseService.RXL
             {
                 tw.WriteStartElement("ApplyTemplate");
                 tw.WriteStartElement("Station");
-                tw.WriteString(appTemp.Station.ToString());
+                tw.WriteString(appTemp.Station.ToString(CultureInfo.InvariantCulture));
                 tw.WriteEndElement();
                 tw.WriteStartElement("Name");
                 tw.WriteString(appTemp.Name);
@@ -758,9 +758,9 @@ namespace SyteLin.DatabaseService.RXL
                 tw.WriteEndElement();
                 // The layout of each record depends on the version given to the constructor.
                 // Versions up to 5.8 hold a single start point and element list, taken from the
-                // first surface only; any other surfaces are not written. Exactly 5.9 writes every
-                // surface in its own TemplateSurface block. Any other version gets a record
-                // holding only its Name.
+                // first surface only; any other surfaces are not written. Version 5.9 and above
+                // writes every surface in its own TemplateSurface block. Versions between the two
+                // get a record holding only its Name.
                 if (RXLVersion <= 5.8)
                 {
                     // A record with no surfaces gets neither a TemplateStartPoint nor elements in
@@ -775,16 +775,16 @@ namespace SyteLin.DatabaseService.RXL
                         surf.ComputeStartPoint();
                         tw.WriteStartElement("TemplateStartPoint");
                         tw.WriteStartElement("HorizontalOffset");
-                        tw.WriteString(surf.TemplateStartPoint.X.ToString());
+                        tw.WriteString(surf.TemplateStartPoint.X.ToString(CultureInfo.InvariantCulture));
                         tw.WriteEndElement();
                         tw.WriteStartElement("VerticalOffset");
-                        tw.WriteString(surf.TemplateStartPoint.Y.ToString());
+                        tw.WriteString(surf.TemplateStartPoint.Y.ToString(CultureInfo.InvariantCulture));
                         tw.WriteEndElement();
                         tw.WriteEndElement();
                         WriteTemplateElements(surf.Elements);
                     }
                 }
-                else if (RXLVersion == 5.9)
+                else if (RXLVersion >= 5.9)
                 {
                     WriteTemplateSurfaces(temp.TemplateSurfaces);
 
@@ -810,10 +810,10 @@ namespace SyteLin.DatabaseService.RXL
                 surf.ComputeStartPoint();
                 tw.WriteStartElement("TemplateSurfaceStartPoint");
                 tw.WriteStartElement("HorizontalOffset");
-                tw.WriteString(surf.TemplateStartPoint.X.ToString());
+                tw.WriteString(surf.TemplateStartPoint.X.ToString(CultureInfo.InvariantCulture));
                 tw.WriteEndElement();
                 tw.WriteStartElement("VerticalOffset");
-                tw.WriteString(surf.TemplateStartPoint.Y.ToString());
+                tw.WriteString(surf.TemplateStartPoint.Y.ToString(CultureInfo.InvariantCulture));
                 tw.WriteEndElement();
                 tw.WriteEndElement();
                 WriteTemplateElements(surf.Elements);
@@ -840,9 +840,9 @@ namespace SyteLin.DatabaseService.RXL
                     // though no code value is held.
                     tw.WriteStartElement("Code");
                     tw.WriteEndElement();
-                    tw.WriteElementString("HorizontalCenter", tunnelArc.Center.X.ToString());
-                    tw.WriteElementString("VerticalCenter", tunnelArc.Center.Y.ToString());
-                    tw.WriteElementString("DeltaAngle", tunnelArc.DeltaAngle.ToString());
+                    tw.WriteElementString("HorizontalCenter", tunnelArc.Center.X.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("VerticalCenter", tunnelArc.Center.Y.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("DeltaAngle", tunnelArc.DeltaAngle.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                 }
                 else if (e is SyteLin.DatabaseService.Tunnel.TunnelLine)
@@ -851,8 +851,8 @@ namespace SyteLin.DatabaseService.RXL
                     tw.WriteStartElement("LineEndpoint");
                     tw.WriteStartElement("Code");
                     tw.WriteEndElement();
-                    tw.WriteElementString("HorizontalEnd", tunnelLine.EndPoint.X.ToString());
-                    tw.WriteElementString("VerticalEnd", tunnelLine.EndPoint.Y.ToString());
+                    tw.WriteElementString("HorizontalEnd", tunnelLine.EndPoint.X.ToString(CultureInfo.InvariantCulture));
+                    tw.WriteElementString("VerticalEnd", tunnelLine.EndPoint.Y.ToString(CultureInfo.InvariantCulture));
                     tw.WriteEndElement();
                 }
             }
@@ -885,13 +885,13 @@ namespace SyteLin.DatabaseService.RXL
             {
                 tw.WriteStartElement("ApplyOffsets");
                 tw.WriteStartElement("Station");
-                tw.WriteString(offset.Station.ToString());
+                tw.WriteString(offset.Station.ToString(CultureInfo.InvariantCulture));
                 tw.WriteEndElement();
                 tw.WriteStartElement("HorizontalOffset");
-                tw.WriteString(offset.HorizontalOffset.ToString());
+                tw.WriteString(offset.HorizontalOffset.ToString(CultureInfo.InvariantCulture));
                 tw.WriteEndElement();
                 tw.WriteStartElement("VerticalOffset");
-                tw.WriteString(offset.VerticalOffset.ToString());
+                tw.WriteString(offset.VerticalOffset.ToString(CultureInfo.InvariantCulture));
                 tw.WriteEndElement();
                 tw.WriteEndElement();
             }
