@@ -450,7 +450,7 @@ namespace SyteLin.DatabaseService.TXL
                     double startSta = 0;
                     double startAzi = 0;
                     // Direction is read before the numeric fields because the constructor below
-                    // needs it. Only the exact strings "Right" and "Left" select a constructor.
+                    // needs it. Only the exact string "Right" selects right; anything else is left.
                     string directString = alignment["Direction"].InnerText;
 
                     double length = 0;
@@ -474,7 +474,7 @@ namespace SyteLin.DatabaseService.TXL
                     SyteLin.DatabaseService.Database.RoadArc arc = null;
                     if (directString == "Right")
                          arc = new SyteLin.DatabaseService.Database.RoadArc(length, radius, 0, DirectionType.Right);
-                    else if (directString == "Left")
+                    else
                          arc = new SyteLin.DatabaseService.Database.RoadArc(length, radius, 0, DirectionType.Left);
 
                     arc.KeyinMethod = alignment["KeyinMethod"].InnerText;
@@ -512,7 +512,7 @@ namespace SyteLin.DatabaseService.TXL
                     SyteLin.DatabaseService.Database.EntrySpiral Espiral = null;
                     if (directString == "Right")
                         Espiral = new SyteLin.DatabaseService.Database.EntrySpiral(length, endRadius, 0, DirectionType.Right);
-                    else if (directString == "Left")
+                    else
                         Espiral = new SyteLin.DatabaseService.Database.EntrySpiral(length, endRadius, 0, DirectionType.Left);
 
                     Espiral.KeyinMethod = alignment["KeyinMethod"].InnerText;
@@ -552,7 +552,7 @@ namespace SyteLin.DatabaseService.TXL
                     SyteLin.DatabaseService.Database.ExitSpiral Exspiral = null;
                     if (directString == "Right")
                         Exspiral = new SyteLin.DatabaseService.Database.ExitSpiral(length, startRadius, 0, DirectionType.Right);
-                    else if (directString == "Left")
+                    else
                         Exspiral = new SyteLin.DatabaseService.Database.ExitSpiral(length, startRadius, 0, DirectionType.Left);
 
                     Exspiral.KeyinMethod = alignment["KeyinMethod"].InnerText;
