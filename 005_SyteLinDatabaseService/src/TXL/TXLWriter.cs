@@ -780,7 +780,7 @@ namespace SyteLin.DatabaseService.TXL
                     tw.WriteEndElement();
 
                     tw.WriteStartElement("LengthOut");
-                    tw.WriteString(verticalParabla.LengthIn.ToString());
+                    tw.WriteString(verticalParabla.LengthOut.ToString());
                     tw.WriteEndElement();
 
                     tw.WriteEndElement(); //end Vertical Asymmetric Parabola
