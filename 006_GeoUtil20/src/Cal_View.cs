@@ -264,7 +264,7 @@ namespace GeoUtil2._0
             List<Point3d> h_input_gnss = new List<Point3d>();
             List<Point3d> v_input_grid = new List<Point3d>();
             List<Point3d> v_input_gnss = new List<Point3d>();
-            for (int j = 0; j < cal_Info.cal_pointname.Count; j++)
+            for (int j = 0; j < Math.Min(cal_Info.cal_pointname.Count, cal_Gnss.Count); j++)
             {
                 Point3d cg = new Point3d(Convert.ToDouble(cal_Info.cal_Y[j]), Convert.ToDouble(cal_Info.cal_X[j]), Convert.ToDouble(cal_Info.cal_Z[j]));
                 int gg_index = getGnssPoint(cal_Gnss[j]);

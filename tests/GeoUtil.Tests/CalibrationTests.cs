@@ -91,6 +91,23 @@ namespace GeoUtil.Tests
                 Assert.Equal(new[] { 2e-5, -1e-5, 0.35 }, new[] { Math.Round(v[0], 6), Math.Round(v[1], 6), Math.Round(v[2], 4) });
                 view.Close();
             }
+
+            // A GRID point with no GNSS line after it is left out of the grid and of the fit.
+            string dir = Path.Combine(Path.GetTempPath(), "cal-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(Data, "cal_job.gmf"), Path.Combine(dir, "cal_job.gmf"));
+            File.WriteAllText(Path.Combine(dir, "cal_job.cal"), File.ReadAllText(Path.Combine(Data, "cal_job.cal")) + "GRID\tC5\t198700.0000\t551300.0000\t41.0000\t0\t0\tH,V\n");
+            using (var view = new Cal_View(Path.Combine(dir, "cal_job.gmf")))
+            {
+                using (DialogAnswer.Answer(DialogResult.OK))
+                {
+                    view.Show();
+                }
+                Assert.Equal(4, ((DataTable)Field<DevExpress.XtraGrid.GridControl>(view, "gridControl1").DataSource).Rows.Count);
+                Assert.Equal(1.0001, Math.Round(Numbers(Field<Control>(view, "H_result").Text)[0], 6));
+                view.Close();
+            }
+            Directory.Delete(dir, true);
         }
     }
 }
