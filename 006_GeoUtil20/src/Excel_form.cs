@@ -108,7 +108,7 @@ namespace GeoUtil2._0
             this.custom.Location = new System.Drawing.Point(13, 158);
             this.setting_btn.Location = new System.Drawing.Point(160, 158);
             string reg_bool = null;
-            regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\file_view\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\file_view\", RegistryKeyPermissionCheck.ReadSubTree);
             if (regKey != null)
             {
                 try
@@ -156,7 +156,7 @@ namespace GeoUtil2._0
             string reg_bool = null;
             try
             {
-                RegistryKey regKey2 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\CharType\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                RegistryKey regKey2 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\CharType\", RegistryKeyPermissionCheck.ReadSubTree);
                 if (regKey2 != null && regKey2.ValueCount > 0)
                 {
                     reg_bool = regKey2.GetValue("CharType").ToString();
@@ -204,7 +204,7 @@ namespace GeoUtil2._0
 
 
 
-                regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadSubTree);
                 if (regKey != null)
                 {
                     if (regKey.ValueCount > 0)
@@ -390,7 +390,7 @@ namespace GeoUtil2._0
                     // The output folder is read again here, separately from move_path. The user is
                     // warned about a missing folder only on this second read, and the first read
                     // falls back to the desktop silently.
-                    regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                    regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadSubTree);
                     if (regKey != null)
                     {
                         try

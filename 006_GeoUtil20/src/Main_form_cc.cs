@@ -516,7 +516,7 @@ namespace GeoUtil2._0
 
             site_btn.Text = string.Format("Copyrightⓒ 2013 {0}㈜예시측량",Environment.NewLine);
 
-            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadSubTree);
 
             if (regKey == null)
             {
@@ -557,7 +557,7 @@ namespace GeoUtil2._0
                 PDA_radio.CheckedChanged += new EventHandler(PDA_radio_CheckedChanged);
             }
 
-            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadSubTree);
 
             if (regKey != null)
             {
@@ -857,7 +857,7 @@ namespace GeoUtil2._0
                             {
                                 bool file_delete = true;
 
-                                regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                                regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadSubTree);
                                 if (regKey != null)
                                 {
                                     if (regKey.ValueCount > 0)
@@ -998,7 +998,7 @@ namespace GeoUtil2._0
                         {
                             bool file_delete = true;
 
-                            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadSubTree);
                             if (regKey != null)
                             {
                                 if (regKey.ValueCount > 0)
@@ -1107,7 +1107,7 @@ namespace GeoUtil2._0
                         {
                             bool file_delete = true;
 
-                            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadSubTree);
                             if (regKey != null)
                             {
                                 if (regKey.ValueCount > 0)
@@ -1179,7 +1179,7 @@ namespace GeoUtil2._0
                         {
                             bool file_delete = true;
 
-                            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadSubTree);
                             if (regKey != null)
                             {
                                 if (regKey.ValueCount > 0)
@@ -1263,7 +1263,7 @@ namespace GeoUtil2._0
             general_option gp = new general_option("Main설정");
             gp.ShowDialog();
 
-            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadSubTree);
 
             if (regKey != null)
             {
@@ -1378,7 +1378,7 @@ namespace GeoUtil2._0
             string local_pda_job_path = null;
             bool office_setup = true;
             string files_path_date;
-            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadSubTree);
             if (regKey != null)
             {
                 if (regKey.ValueCount > 0)
@@ -1454,7 +1454,7 @@ namespace GeoUtil2._0
 
             default_path = path_str + "\\" + sel_file_text.Text;
 
-            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\fast_out\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\fast_out\\", RegistryKeyPermissionCheck.ReadSubTree);
             if (regKey != null)
             {
                 if (regKey.ValueCount > 0)
@@ -1847,7 +1847,7 @@ namespace GeoUtil2._0
                     Directory.CreateDirectory(chk_sub_dir + "\\CAD");
                 }
                
-                 regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\fast_out\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                 regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\fast_out\\", RegistryKeyPermissionCheck.ReadSubTree);
                  string strs = null;
                  string[] strs2;
                  string[] strs3;
@@ -1965,7 +1965,7 @@ namespace GeoUtil2._0
                     }
                     
                 }
-                regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadSubTree);
                 if (regKey != null)
                 {
                     if (regKey.ValueCount > 0)

@@ -56,8 +56,8 @@ namespace GeoUtil2._0
         {
             bool flag = true;
             // A missing key returns null and takes the default-column branch below. The key is
-            // opened with read/write permission even though it is only read.
-            Microsoft.Win32.RegistryKey regkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\SHP\", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
+            // opened with read permission only, since it is only read.
+            Microsoft.Win32.RegistryKey regkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\SHP\", Microsoft.Win32.RegistryKeyPermissionCheck.ReadSubTree);
 
             List<String> list = new List<string>();
 
@@ -260,14 +260,14 @@ namespace GeoUtil2._0
                 }
                 else if (list[i] == "관측시작시간")
                 {
-                    // This field is 9 characters long. The "yy-MM-dd tt HH:mm:ss" text written
-                    // into it is longer than that.
+                    // This field is 20 characters long, matching the end-time field, to hold the
+                    // "yy-MM-dd tt HH:mm:ss" text written into it.
                     dbffield[i] =
                         new DbfFieldDesc
                         {
                             FieldName = "SurveySt",
                             FieldType = DbfFieldType.Character,
-                            FieldLength = 9,
+                            FieldLength = 20,
                             RecordOffset = 1
                         };
                 }

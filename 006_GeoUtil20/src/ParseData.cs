@@ -71,7 +71,7 @@ namespace GeoUtil2._0
             string charstr = null;
             try
             {
-                RegistryKey regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\CharType\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                RegistryKey regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\CharType\", RegistryKeyPermissionCheck.ReadSubTree);
                 if (regKey != null && regKey.ValueCount > 0)
                 {
                     // The key is opened with write permission, so on Windows accounts without

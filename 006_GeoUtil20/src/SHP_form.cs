@@ -34,7 +34,7 @@ namespace GeoUtil2._0
         private string save_path()
         {
             string path_ = null;
-            regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadSubTree);
             if (regKey != null)
             {
                 try { path_ = regKey.GetValue("저장경로").ToString(); }

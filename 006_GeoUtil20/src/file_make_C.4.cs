@@ -676,7 +676,7 @@ namespace GeoUtil2._0
                 {
                     // The column layout is read from HKEY_LOCAL_MACHINE. If the key does not
                     // exist, the default column list below is used.
-                    regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\Excel\\", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
+                    regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\Excel\\", Microsoft.Win32.RegistryKeyPermissionCheck.ReadSubTree);
                     List<string> Collect = new List<string>();
                     if (regKey != null)
                     {

@@ -21,7 +21,7 @@ namespace GeoUtil2._0
         /// </summary>
         private void custom_excel(int choice)
         {
-            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\Excel\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\Excel\\", RegistryKeyPermissionCheck.ReadSubTree);
             List<string> str = new List<string>();
 
             if (regKey != null)
@@ -209,7 +209,7 @@ namespace GeoUtil2._0
         /// </summary>
         private void custom_SHP(int choice)
         {
-            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\SHP\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\SHP\\", RegistryKeyPermissionCheck.ReadSubTree);
             List<string> str = new List<string>();
 
             if (regKey != null)
@@ -401,7 +401,7 @@ namespace GeoUtil2._0
             string ret = null;
             try
             {
-                RegistryKey rkey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\CharType\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                RegistryKey rkey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\CharType\\", RegistryKeyPermissionCheck.ReadSubTree);
                 if (rkey != null && rkey.ValueCount > 0)
                 {
                     // When values exist but CharType is not one of them, GetValue returns null and
@@ -432,7 +432,7 @@ namespace GeoUtil2._0
             else
             { comboBox1.SelectedItem = "3"; }
 
-            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadSubTree);
 
             if (regKey != null)
             {
@@ -557,7 +557,7 @@ namespace GeoUtil2._0
         /// </summary>
         private void fast_output()
         {
-            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\fast_out\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\fast_out\\", RegistryKeyPermissionCheck.ReadSubTree);
             if (regKey != null)
             {
                 try
@@ -673,7 +673,7 @@ namespace GeoUtil2._0
         /// </summary>
         private void custom_dxf()
         {
-            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\fast_out\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\fast_out\\", RegistryKeyPermissionCheck.ReadSubTree);
             if (regKey != null)
             {
                 try

@@ -87,7 +87,7 @@ namespace GeoUtil2._0
 
             string tmp_view = null;
 
-            regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\file_view\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\file_view\", RegistryKeyPermissionCheck.ReadSubTree);
             if (regKey != null)
             {
                 try
@@ -130,7 +130,7 @@ namespace GeoUtil2._0
             string tmp_job = null;
             string tmp_dc = null;
 
-            regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+            regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadSubTree);
             // Only the registry values below are read here; if the key is missing, path_ stays
             // null and the device copy paths start with "\".
             if (regKey != null)
@@ -227,7 +227,7 @@ namespace GeoUtil2._0
                     // sets it fills.
                     ReadShpAndConvertDXF(shp_files);//shp파일을 읽어 옵니다. 
 
-                    regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                    regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadSubTree);
                     if (regKey != null)
                     {
                         try
@@ -310,7 +310,7 @@ namespace GeoUtil2._0
                     _jobXml = new JobXML(file_name);
 
                     string tmp_kml_name = null;
-                    regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                    regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadSubTree);
                     if (regKey != null)
                     {
                         try

@@ -57,7 +57,7 @@ namespace GeoUtil.Tests
             Assert.Equal(ShapeType.Point, shp.ShapeType);
             Assert.Equal(new[] { "Name", "X_COORD", "Y_COORD", "Z_COORD", "Code", "SurveySt", "Horizon" }, shp.GetAttributeFieldNames());
             Assert.Equal(3, shp.RecordCount);
-            Assert.Equal(new[] { "P1", "551234.5678", "198765.4321", "45.6789", "WALL", "19-03-19", "0.0120" }, shp.GetAttributeFieldValues(0));
+            Assert.Equal(new[] { "P1", "551234.5678", "198765.4321", "45.6789", "WALL", "19-03-19 오후 14:0", "0.0120" }, shp.GetAttributeFieldValues(0));
             Assert.Equal("P3", shp.GetAttributeFieldValues(2)[0]);
             Assert.Equal(198765.4321, shp.GetShapeDataD(0)[0][0].X);
             Assert.Equal(551234.5678, shp.GetShapeDataD(0)[0][0].Y);
