@@ -30,9 +30,8 @@ namespace GeoUtil2._0
                 string nPath = System.Windows.Forms.Application.ExecutablePath;
                 string fle = System.IO.Path.GetFileName(nPath);
                 ProcessStartInfo PSI = new ProcessStartInfo();
-                // The file name is relative, so where it is found depends on the working directory
-                // and search path.
-                PSI.FileName = "GeoUpdate.exe";
+                // The updater is taken from the directory that holds this executable.
+                PSI.FileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(nPath), "GeoUpdate.exe");
                 PSI.Arguments = "\"" + fle + "\"";
                 PSI.WindowStyle = ProcessWindowStyle.Hidden;
                 Process.Start(PSI);
