@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace GeoUtil2._0
@@ -222,13 +223,13 @@ namespace GeoUtil2._0
                         // The template's group 10 receives the Y value and group 20 the X value,
                         // so the drawing's horizontal axis carries Y and the vertical carries X.
                         // Every entity below writes coordinates in the same swapped order.
-                        strLine = strLine + strLn + Math.Round(ExtMinY, 6).ToString();
+                        strLine = strLine + strLn + Math.Round(ExtMinY, 6).ToString(CultureInfo.InvariantCulture);
                         bExtMinMaxEx = false;
                         bWrite = true;
                     }
                     else if (strLine == " 20")
                     {
-                        strLine = strLine + strLn + Math.Round(ExtMinX, 6).ToString();
+                        strLine = strLine + strLn + Math.Round(ExtMinX, 6).ToString(CultureInfo.InvariantCulture);
                         bExtMinMaxEx = false;
                         bWrite = true;
                     }
@@ -248,13 +249,13 @@ namespace GeoUtil2._0
                 {
                     if (strLine == " 10")
                     {
-                        strLine = strLine + strLn + Math.Round(ExtMaxY, 6).ToString();
+                        strLine = strLine + strLn + Math.Round(ExtMaxY, 6).ToString(CultureInfo.InvariantCulture);
                         bExtMinMaxEx = false;
                         bWrite = true;
                     }
                     else if (strLine == " 20")
                     {
-                        strLine = strLine + strLn + Math.Round(ExtMaxX, 6).ToString();
+                        strLine = strLine + strLn + Math.Round(ExtMaxX, 6).ToString(CultureInfo.InvariantCulture);
                         bExtMinMaxEx = false;
                         bWrite = true;
                     }
@@ -296,7 +297,7 @@ namespace GeoUtil2._0
                 {
                     if (strLine == " 40")
                     {
-                        strLine = strLine + strLn + "     " + Math.Round(_dPntSize, 6).ToString();
+                        strLine = strLine + strLn + "     " + Math.Round(_dPntSize, 6).ToString(CultureInfo.InvariantCulture);
                         bExtMinMaxEx = false;
                         bWrite = true;
                     }
@@ -316,13 +317,13 @@ namespace GeoUtil2._0
                 {
                     if (strLine == " 12")
                     {
-                        strLine = strLine + strLn + Math.Round(CY, 6).ToString();
+                        strLine = strLine + strLn + Math.Round(CY, 6).ToString(CultureInfo.InvariantCulture);
                         bExtMinMaxEx = false;
                         bWrite = true;
                     }
                     else if (strLine == " 22")
                     {
-                        strLine = strLine + strLn + Math.Round(CX, 6).ToString();
+                        strLine = strLine + strLn + Math.Round(CX, 6).ToString(CultureInfo.InvariantCulture);
                         bExtMinMaxEx = false;
                         bWrite = true;
                     }
@@ -484,7 +485,7 @@ namespace GeoUtil2._0
                               + "  8" + strLn + "GPS_Point" + strLn;
             strTemp = strTemp + " 62" + strLn + "     " + color + strLn;
             strTemp = strTemp + "100" + strLn + "AcDbPoint" + strLn + "  10" + strLn;
-            strTemp = strTemp + Math.Round(d_Ycoord, 6).ToString() + strLn + "  20" + strLn + Math.Round(d_Xcoord, 6).ToString() + strLn;
+            strTemp = strTemp + Math.Round(d_Ycoord, 6).ToString(CultureInfo.InvariantCulture) + strLn + "  20" + strLn + Math.Round(d_Xcoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
             if (_i2D3D == 2)
             {
                 strTemp = strTemp + "  30" + strLn + "0.0" + strLn;
@@ -532,9 +533,9 @@ namespace GeoUtil2._0
                 strTemp = strTemp + temp + strLn;
             }
             strTemp = strTemp + "  8" + strLn + "GPS_CodeLine" + strLn;
-            strTemp = strTemp + " 10" + strLn + Math.Round(d_Ycoord, 6).ToString() + strLn;
-            strTemp = strTemp + " 20" + strLn + Math.Round(d_Xcoord, 6).ToString() + strLn;
-            strTemp = strTemp + " 30" + strLn + Math.Round(d_Zcoord, 6).ToString() + strLn;
+            strTemp = strTemp + " 10" + strLn + Math.Round(d_Ycoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
+            strTemp = strTemp + " 20" + strLn + Math.Round(d_Xcoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
+            strTemp = strTemp + " 30" + strLn + Math.Round(d_Zcoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
             strTemp = strTemp + " 70" + strLn + "    32" + strLn + "  0" + strLn;
 
             if (index == _PntList.COUNT - 1)
@@ -573,9 +574,9 @@ namespace GeoUtil2._0
                 strTemp = strTemp + " 43" + strLn + "0.0" + strLn;
             }
 
-            strTemp = strTemp + "  10" + strLn + Math.Round(d_Ycoord, 6).ToString() + strLn;
-            strTemp = strTemp + "  20" + strLn + Math.Round(d_Xcoord, 6).ToString() + strLn;
-            strTemp = strTemp + "  30" + strLn + Math.Round(d_Zcoord, 6).ToString() + strLn;
+            strTemp = strTemp + "  10" + strLn + Math.Round(d_Ycoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
+            strTemp = strTemp + "  20" + strLn + Math.Round(d_Xcoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
+            strTemp = strTemp + "  30" + strLn + Math.Round(d_Zcoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
 
             return strTemp;
         }
@@ -660,9 +661,9 @@ namespace GeoUtil2._0
                               + "  8" + strLn + "GPS_CodeLine" + strLn + "100" + strLn;
             strTemp = strTemp + "AcDbVertex" + strLn + "100" + strLn
                               + "AcDb3dPolylineVertex" + strLn;
-            strTemp = strTemp + " 10" + strLn + Math.Round(d_Ycoord, 6).ToString() + strLn;
+            strTemp = strTemp + " 10" + strLn + Math.Round(d_Ycoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
 
-            strTemp = strTemp + " 20" + strLn + Math.Round(d_Xcoord, 6).ToString() + strLn;
+            strTemp = strTemp + " 20" + strLn + Math.Round(d_Xcoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
 
             // In 2D mode vertices are flattened to Z 0 so lines match the flattened POINT
             // entities. Any other Dimension value keeps the elevation.
@@ -672,7 +673,7 @@ namespace GeoUtil2._0
             }
             else
             {
-                strTemp = strTemp + " 30" + strLn + Math.Round(d_Zcoord, 6).ToString() + strLn;
+                strTemp = strTemp + " 30" + strLn + Math.Round(d_Zcoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
             }
             strTemp = strTemp + " 70" + strLn + "32" + strLn;
 
@@ -734,8 +735,8 @@ namespace GeoUtil2._0
             strTemp = strTemp + "AcDbEntity" + strLn + "  8" + strLn + "GPS_PointName" + strLn;
             strTemp = strTemp + " 62" + strLn + "     " + color + strLn;
             strTemp = strTemp + "100" + strLn + "AcDbText" + strLn + "  10" + strLn;
-            strTemp = strTemp + Math.Round(d_Ycoord, 6).ToString() + strLn + "  20" + strLn + Math.Round(d_Xcoord, 6).ToString() + strLn;
-            strTemp = strTemp + "  30" + strLn + "0.0" + strLn + "  40" + strLn + dSize.ToString() + strLn;
+            strTemp = strTemp + Math.Round(d_Ycoord, 6).ToString(CultureInfo.InvariantCulture) + strLn + "  20" + strLn + Math.Round(d_Xcoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
+            strTemp = strTemp + "  30" + strLn + "0.0" + strLn + "  40" + strLn + dSize.ToString(CultureInfo.InvariantCulture) + strLn;
             strTemp = strTemp + "  1" + strLn + PointName + strLn + "100" + strLn + "AcDbText" + strLn;
 
             return strTemp;
@@ -773,8 +774,8 @@ namespace GeoUtil2._0
             strTemp = strTemp + "AcDbEntity" + strLn + "  8" + strLn + "GPS_Code" + strLn;
             strTemp = strTemp + " 62" + strLn + "     " + color + strLn;
             strTemp = strTemp + "100" + strLn + "AcDbText" + strLn + "  10" + strLn;
-            strTemp = strTemp + Math.Round(d_Ycoord, 6).ToString() + strLn + "  20" + strLn + Math.Round(d_Xcoord, 6).ToString() + strLn;
-            strTemp = strTemp + "  30" + strLn + "0.0" + strLn + "  40" + strLn + dSize.ToString() + strLn;
+            strTemp = strTemp + Math.Round(d_Ycoord, 6).ToString(CultureInfo.InvariantCulture) + strLn + "  20" + strLn + Math.Round(d_Xcoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
+            strTemp = strTemp + "  30" + strLn + "0.0" + strLn + "  40" + strLn + dSize.ToString(CultureInfo.InvariantCulture) + strLn;
             strTemp = strTemp + "  1" + strLn + PointCode + strLn + "100" + strLn + "AcDbText" + strLn;
 
             return strTemp;
@@ -788,7 +789,7 @@ namespace GeoUtil2._0
             string temp;
             // The elevation label is rounded to ZDigits places. Math.Round throws if ZDigits is
             // outside 0 to 15.
-            strElev = Math.Round(Elev, _iZDigits).ToString();
+            strElev = Math.Round(Elev, _iZDigits).ToString(CultureInfo.InvariantCulture);
             temp = Hexadecimal.ToString();
 
             double dOffset = GetOffset(dSize);
@@ -817,8 +818,8 @@ namespace GeoUtil2._0
             strTemp = strTemp + "AcDbEntity" + strLn + "  8" + strLn + "GPS_Elev" + strLn;
             strTemp = strTemp + " 62" + strLn + "     " + color + strLn;
             strTemp = strTemp + "100" + strLn + "AcDbText" + strLn + "  10" + strLn;
-            strTemp = strTemp + Math.Round(d_Ycoord, 6).ToString() + strLn + "  20" + strLn + Math.Round(d_Xcoord, 6).ToString() + strLn;
-            strTemp = strTemp + "  30" + strLn + "0.0" + strLn + "  40" + strLn + dSize.ToString() + strLn;
+            strTemp = strTemp + Math.Round(d_Ycoord, 6).ToString(CultureInfo.InvariantCulture) + strLn + "  20" + strLn + Math.Round(d_Xcoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
+            strTemp = strTemp + "  30" + strLn + "0.0" + strLn + "  40" + strLn + dSize.ToString(CultureInfo.InvariantCulture) + strLn;
             strTemp = strTemp + "  1" + strLn + strElev + strLn + "100" + strLn + "AcDbText" + strLn;
 
             return strTemp;
@@ -857,8 +858,8 @@ namespace GeoUtil2._0
             strTemp = strTemp + "AcDbEntity" + strLn + "  8" + strLn + "GPS_Code" + strLn;
             strTemp = strTemp + " 62" + strLn + "     " + color + strLn;
             strTemp = strTemp + "100" + strLn + "AcDbText" + strLn + "  10" + strLn;
-            strTemp = strTemp + Math.Round(d_Ycoord, 6).ToString() + strLn + "  20" + strLn + Math.Round(d_Xcoord, 6).ToString() + strLn;
-            strTemp = strTemp + "  30" + strLn + "0.0" + strLn + "  40" + strLn + dSize.ToString() + strLn;
+            strTemp = strTemp + Math.Round(d_Ycoord, 6).ToString(CultureInfo.InvariantCulture) + strLn + "  20" + strLn + Math.Round(d_Xcoord, 6).ToString(CultureInfo.InvariantCulture) + strLn;
+            strTemp = strTemp + "  30" + strLn + "0.0" + strLn + "  40" + strLn + dSize.ToString(CultureInfo.InvariantCulture) + strLn;
             strTemp = strTemp + "  1" + strLn + PointMemo + strLn + "100" + strLn + "AcDbText" + strLn;
 
             return strTemp;
@@ -1119,7 +1120,7 @@ namespace GeoUtil2._0
             // The trailing empty line exits the layer command before pdmode and pdsize are set.
             strDp = "layer" + strLn + "m" + strLn + "GPS_Point" + strLn + "c" + strLn + _strPntClr + strLn;
             strDp = strDp + "GPS_Point" + strLn + "s" + strLn + "GPS_Point" + strLn + strLn;
-            strDp = strDp + "pdmode" + strLn + _strPntShp + strLn + "pdsize" + strLn + _dPntSize.ToString() + strLn;
+            strDp = strDp + "pdmode" + strLn + _strPntShp + strLn + "pdsize" + strLn + _dPntSize.ToString(CultureInfo.InvariantCulture) + strLn;
 
             if (_bShowPntCode)
             {
@@ -1170,11 +1171,11 @@ namespace GeoUtil2._0
                 // get two coordinates.
                 if (_i2D3D == 3)
                 {
-                    strZ = "," + Math.Round(pnt._z, 6).ToString();
+                    strZ = "," + Math.Round(pnt._z, 6).ToString(CultureInfo.InvariantCulture);
                 }
 
                 double zoomOffset = GetOffset(_dTextHeight);
-                strDp = strDp + "Point " + Math.Round(pnt._y, 6).ToString() + "," + Math.Round(pnt._x, 6).ToString() + strZ + strLn;
+                strDp = strDp + "Point " + Math.Round(pnt._y, 6).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(pnt._x, 6).ToString(CultureInfo.InvariantCulture) + strZ + strLn;
 
                 // Empty codes, names and memos get no label and do not advance option_count, so
                 // the next label takes that stacking slot. Elevation always gets a label.
@@ -1208,9 +1209,9 @@ namespace GeoUtil2._0
                     {
                         strTex = strTex + "J" + strLn + "ml" + strLn;
                     }
-                    strTex = strTex + Math.Round(dEast, 6).ToString() + "," + Math.Round(dNorth, 6).ToString() + strLn;
+                    strTex = strTex + Math.Round(dEast, 6).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(dNorth, 6).ToString(CultureInfo.InvariantCulture) + strLn;
                     // The leading "0 " answers the rotation prompt before the text itself.
-                    strTex = strTex + Math.Round(_dTextHeight, 6).ToString() + strLn + "0 " + pnt._code + strLn;
+                    strTex = strTex + Math.Round(_dTextHeight, 6).ToString(CultureInfo.InvariantCulture) + strLn + "0 " + pnt._code + strLn;
                 }
 
                 if ((_bShowPntName) && (pnt._name != ""))
@@ -1243,8 +1244,8 @@ namespace GeoUtil2._0
                     {
                         strTip = strTip + "J" + strLn + "ml" + strLn;
                     }
-                    strTip = strTip + Math.Round(dEast, 6).ToString() + "," + Math.Round(dNorth, 6).ToString() + strLn;
-                    strTip = strTip + Math.Round(_dTextHeight, 6).ToString() + strLn + "0 " + pnt._name + strLn;
+                    strTip = strTip + Math.Round(dEast, 6).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(dNorth, 6).ToString(CultureInfo.InvariantCulture) + strLn;
+                    strTip = strTip + Math.Round(_dTextHeight, 6).ToString(CultureInfo.InvariantCulture) + strLn + "0 " + pnt._name + strLn;
 
                 }
 
@@ -1278,10 +1279,10 @@ namespace GeoUtil2._0
                     {
                         strElev = strElev + "J" + strLn + "ml" + strLn;
                     }
-                    strElev = strElev + Math.Round(dEast, 6).ToString() + "," + Math.Round(dNorth, 6).ToString() + strLn;
+                    strElev = strElev + Math.Round(dEast, 6).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(dNorth, 6).ToString(CultureInfo.InvariantCulture) + strLn;
                     // The F format gives exactly ZDigits decimals, for example 12.3 with ZDigits 3
                     // writes "12.300".
-                    strElev = strElev + Math.Round(_dTextHeight, 6).ToString() + strLn + "0 " + string.Format("{0:F" + _iZDigits.ToString() + "}", pnt._z) + strLn;
+                    strElev = strElev + Math.Round(_dTextHeight, 6).ToString(CultureInfo.InvariantCulture) + strLn + "0 " + string.Format("{0:F" + _iZDigits.ToString() + "}", pnt._z) + strLn;
                 }
 
                 if ((_bShowPntMemo) && (pnt._memo != ""))
@@ -1313,8 +1314,8 @@ namespace GeoUtil2._0
                     {
                         strTip = strTip + "J" + strLn + "ml" + strLn;
                     }
-                    strTip = strTip + Math.Round(dEast, 6).ToString() + "," + Math.Round(dNorth, 6).ToString() + strLn;
-                    strTip = strTip + Math.Round(_dTextHeight, 6).ToString() + strLn + "0 " + pnt._memo + strLn;
+                    strTip = strTip + Math.Round(dEast, 6).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(dNorth, 6).ToString(CultureInfo.InvariantCulture) + strLn;
+                    strTip = strTip + Math.Round(_dTextHeight, 6).ToString(CultureInfo.InvariantCulture) + strLn + "0 " + pnt._memo + strLn;
                 }
 
                 option_count = 0;
@@ -1329,7 +1330,7 @@ namespace GeoUtil2._0
                 {
                     _PntList.GetPoint(i, out pnt);
 
-                    strZ = "," + Math.Round(pnt._z, 6).ToString();
+                    strZ = "," + Math.Round(pnt._z, 6).ToString(CultureInfo.InvariantCulture);
                     if (pnt._code != string.Empty)
                     {
                         if (pnt._code != string.Empty)
@@ -1337,12 +1338,12 @@ namespace GeoUtil2._0
                             if (blnFirst == true)
                             {
                                 blnFirst = false;
-                                strLine = strLine + "3dpoly\r\n" + Math.Round(pnt._y, 6).ToString() + "," + Math.Round(pnt._x, 6).ToString() + strZ + strLn;
+                                strLine = strLine + "3dpoly\r\n" + Math.Round(pnt._y, 6).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(pnt._x, 6).ToString(CultureInfo.InvariantCulture) + strZ + strLn;
 
                             }
                             else
                             {
-                                strLine = strLine + Math.Round(pnt._y, 6).ToString() + "," + Math.Round(pnt._x, 6).ToString() + strZ + strLn;
+                                strLine = strLine + Math.Round(pnt._y, 6).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(pnt._x, 6).ToString(CultureInfo.InvariantCulture) + strZ + strLn;
                             }
                         }
                     }
