@@ -70,7 +70,7 @@ namespace GeoUtil2._0
                 {
                     for (int i = 0; i < item_list.Count; i++)
                     {
-                        Client.Download("/banner/" + item_list[i], ftp_path + "\\" + item_list[i], true); //FTP서버에서 모든 파일 다운로드
+                        Client.Download("/banner/" + item_list[i], ftp_path + "\\" + Path.GetFileName(item_list[i]), true); //FTP서버에서 모든 파일 다운로드
                     }
                     if (File.Exists(ftpfile_path)) //ftpfileInfo.xml이 FTP클라이언트에 있으면
                     {
@@ -198,13 +198,14 @@ namespace GeoUtil2._0
             {
                 return;
             }
-            if (lc.fileList[lc.nowCounter].Uri == null) //URL이 없으면 기본 URL 링크
+            Uri link;
+            if (!Uri.TryCreate(lc.fileList[lc.nowCounter].Uri, UriKind.Absolute, out link) || (link.Scheme != Uri.UriSchemeHttp && link.Scheme != Uri.UriSchemeHttps)) //URL이 없으면 기본 URL 링크
             {
                 System.Diagnostics.Process.Start("http://www.vendor.example/"); //개인 홈페이지의 URL이나 기관의 URL을 사용해도 된다.
             }
             else
             {
-                System.Diagnostics.Process.Start(lc.fileList[lc.nowCounter].Uri); //URL이 있으면 해당 파일의 URL을 불러옴
+                System.Diagnostics.Process.Start(link.AbsoluteUri); //URL이 있으면 해당 파일의 URL을 불러옴
             }
         }
     }
