@@ -99,7 +99,7 @@ namespace GeoUtil2._0
             if (fileDialog.ShowDialog() == DialogResult.OK)
             {
                 xls_name = fileDialog.FileName;
-                this.regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                this.regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\general\\", RegistryKeyPermissionCheck.ReadSubTree);
                 if (regKey != null)
                 {
                     // A key with no values is skipped, so save_path_ref stays null.
