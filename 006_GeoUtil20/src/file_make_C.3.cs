@@ -495,7 +495,7 @@ namespace GeoUtil2._0
 
                             // Column choices are read from HKLM\SOFTWARE\GeoUtil2\Excel. If the
                             // key is missing, the 19 default columns are used.
-                            regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\Excel\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                            regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\Excel\", RegistryKeyPermissionCheck.ReadSubTree);
                             List<string> regArr = new List<string>();
                             if (regKey != null)
                             {
@@ -539,7 +539,7 @@ namespace GeoUtil2._0
                                             myUserCols.Add("관측시작시간");
                                             myUserCols.Add("관측종료시간");
                                             myUserCols.Add("PDOP");
-                                            myUserCols.Add("Epoch");
+                                            myUserCols.Add("Epoch수");
                                             myUserCols.Add("위성수");
                                             myUserCols.Add("수평정밀도");
                                             myUserCols.Add("수직정밀도");
@@ -567,7 +567,7 @@ namespace GeoUtil2._0
                                             myUserCols.Add("관측시작시간");
                                             myUserCols.Add("관측종료시간");
                                             myUserCols.Add("PDOP");
-                                            myUserCols.Add("Epoch");
+                                            myUserCols.Add("Epoch수");
                                             myUserCols.Add("위성수");
                                             myUserCols.Add("수평정밀도");
                                             myUserCols.Add("수직정밀도");
@@ -596,7 +596,7 @@ namespace GeoUtil2._0
                                 myUserCols.Add("관측시작시간");
                                 myUserCols.Add("관측종료시간");
                                 myUserCols.Add("PDOP");
-                                myUserCols.Add("Epoch");
+                                myUserCols.Add("Epoch수");
                                 myUserCols.Add("위성수");
                                 myUserCols.Add("수평정밀도");
                                 myUserCols.Add("수직정밀도");
@@ -1124,12 +1124,13 @@ namespace GeoUtil2._0
                         try
                         {
                             // xlWorkbookNormal saves in the .xls format named above, and
-                            // xlExclusive opens it without sharing. A SaveAs failure is swallowed
-                            // here, so the method continues and can still return true.
+                            // xlExclusive opens it without sharing. A SaveAs failure is caught
+                            // here, and the method returns false after closing Excel.
                             oWorkbooks.SaveAs(strOutputFileName, Microsoft.Office.Interop.Excel.XlFileFormat.xlWorkbookNormal, missingVal, missingVal, missingVal, missingVal, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, missingVal, missingVal, missingVal, missingVal, missingVal);
                         } 
                         catch(Exception e)
                         {
+                            flag = false;
                             
                         }
                         // Closing with false discards changes. Without Quit, the Excel instance
@@ -1148,6 +1149,11 @@ namespace GeoUtil2._0
                     {
                         //종료
                         flag = false;
+                        oWorkbooks.Close(false, missingVal, missingVal);
+                        oExcel.Quit();
+                        releaseObject(oSheet);
+                        releaseObject(oWorkbooks);
+                        releaseObject(oExcel);
                     }
                 }
 
@@ -1342,10 +1348,10 @@ namespace GeoUtil2._0
                                     valueArray4[0, 4] = "PDOP";
                                     valueArray4[0, 5] = "Epoch수";
                                     valueArray4[0, 6] = "위성수";
-                                    // Here the precision headers read (cm), while the values below
-                                    // are written unscaled with F4.
-                                    valueArray4[0, 7] = "수평정밀도(cm)";
-                                    valueArray4[0, 8] = "수직정밀도(cm)";
+                                    // Here the precision headers read (m), matching the values
+                                    // below, which are written unscaled with F4.
+                                    valueArray4[0, 7] = "수평정밀도(m)";
+                                    valueArray4[0, 8] = "수직정밀도(m)";
                                     valueArray4[0, 9] = "관측값(x(N),y(E))";
                                     valueArray4[0, 10] = "세션평균(m)";
                                     valueArray4[0, 11] = "비고";
@@ -1505,7 +1511,7 @@ namespace GeoUtil2._0
 
                         // The column choice comes from the same registry key and value as in the
                         // overwrite branch.
-                        regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\Excel\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                        regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\Excel\", RegistryKeyPermissionCheck.ReadSubTree);
                         List<string> regArr = new List<string>();
                         if (regKey != null)
                         {
@@ -1537,7 +1543,7 @@ namespace GeoUtil2._0
                                         myUserCols.Add("관측시작시간");
                                         myUserCols.Add("관측종료시간");
                                         myUserCols.Add("PDOP");
-                                        myUserCols.Add("Epoch");
+                                        myUserCols.Add("Epoch수");
                                         myUserCols.Add("위성수");
                                         // In this branch the defaults use the (cm) labels, which
                                         // are the names the row loop below compares against.
@@ -1565,7 +1571,7 @@ namespace GeoUtil2._0
                                         myUserCols.Add("관측시작시간");
                                         myUserCols.Add("관측종료시간");
                                         myUserCols.Add("PDOP");
-                                        myUserCols.Add("Epoch");
+                                        myUserCols.Add("Epoch수");
                                         myUserCols.Add("위성수");
                                         myUserCols.Add("수평정밀도(cm)");
                                         myUserCols.Add("수직정밀도(cm)");
@@ -1593,7 +1599,7 @@ namespace GeoUtil2._0
                             myUserCols.Add("관측시작시간");
                             myUserCols.Add("관측종료시간");
                             myUserCols.Add("PDOP");
-                            myUserCols.Add("Epoch");
+                            myUserCols.Add("Epoch수");
                             myUserCols.Add("위성수");
                             myUserCols.Add("수평정밀도(cm)");
                             myUserCols.Add("수직정밀도(cm)");
@@ -1780,12 +1786,12 @@ namespace GeoUtil2._0
 
                                 else if (myUserCols[getCnt2] == "수평정밀도(cm)")
                                 {
-                                    valueArray6[getCnt, getCnt2] = String.Format("{0:F4}", pntRec.Precision.Horizontal);
+                                    valueArray6[getCnt, getCnt2] = String.Format("{0:F4}", pntRec.Precision.Horizontal * 100D);
                                 }
 
                                 else if (myUserCols[getCnt2] == "수직정밀도(cm)")
                                 {
-                                    valueArray6[getCnt, getCnt2] = String.Format("{0:F4}", pntRec.Precision.Vertical);
+                                    valueArray6[getCnt, getCnt2] = String.Format("{0:F4}", pntRec.Precision.Vertical * 100D);
                                 }
 
                                 else if (myUserCols[getCnt2] == "관측값")
@@ -2106,11 +2112,12 @@ namespace GeoUtil2._0
                     #region //파일 저장(엑셀)
                     try
                     {
-                        // SaveAs errors are swallowed, and closing and quitting still follow.
+                        // A SaveAs failure makes the method return false; closing and quitting still follow.
                         oWorkbooks.SaveAs(strOutputFileName, Microsoft.Office.Interop.Excel.XlFileFormat.xlWorkbookNormal, missingVal, missingVal, missingVal, missingVal, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, missingVal, missingVal, missingVal, missingVal, missingVal);
                     } 
                     catch(Exception e)
                     {
+                        flag = false;
                     }
 
                     oWorkbooks.Close(false, missingVal, missingVal);

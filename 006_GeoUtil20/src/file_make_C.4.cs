@@ -713,7 +713,7 @@ namespace GeoUtil2._0
                                     Collect.Add("관측시작시간");
                                     Collect.Add("관측종료시간");
                                     Collect.Add("PDOP");
-                                    Collect.Add("Epoch");
+                                    Collect.Add("Epoch수");
                                     Collect.Add("위성수");
                                     Collect.Add("수평정밀도(cm)");
                                     Collect.Add("수직정밀도(cm)");
@@ -745,7 +745,7 @@ namespace GeoUtil2._0
                                     Collect.Add("관측시작시간");
                                     Collect.Add("관측종료시간");
                                     Collect.Add("PDOP");
-                                    Collect.Add("Epoch");
+                                    Collect.Add("Epoch수");
                                     Collect.Add("위성수");
                                     Collect.Add("수평정밀도(cm)");
                                     Collect.Add("수직정밀도(cm)");
@@ -775,7 +775,7 @@ namespace GeoUtil2._0
                         Collect.Add("관측시작시간");
                         Collect.Add("관측종료시간");
                         Collect.Add("PDOP");
-                        Collect.Add("Epoch");
+                        Collect.Add("Epoch수");
                         Collect.Add("위성수");
                         Collect.Add("수평정밀도(cm)");
                         Collect.Add("수직정밀도(cm)");
@@ -1457,7 +1457,7 @@ namespace GeoUtil2._0
                 #endregion
 
                 // The workbook is saved in the classic .xls format with exclusive access. A
-                // failing save is swallowed, so the method still returns true.
+                // failing save makes the method return false.
                 try
                 {
                     BBWorkBook.SaveAs(strOutputFileName, XlFileFormat.xlWorkbookNormal, Missing,
@@ -1465,7 +1465,9 @@ namespace GeoUtil2._0
                     Missing, Missing, Missing, Missing, Missing);
                 }
                 catch (System.Exception)
-                { }
+                {
+                    isOk = false;
+                }
                 // The workbook is closed without saving again, Excel is quit, and the COM
                 // references are released, so no Excel process stays running.
                 BBWorkBook.Close(false, Missing, Missing);
@@ -1475,7 +1477,7 @@ namespace GeoUtil2._0
                 releaseObject(excelApp);
 
             }
-            // The result is true unless the user refused to overwrite the file.
+            // The result is true unless the user refused to overwrite the file or the save failed.
             return isOk;
             #endregion
         } 

@@ -86,6 +86,11 @@ namespace GeoUtil.Tests
                 ISheet sheet = Report("job1.jxl", 2, "사용자").GetSheetAt(0);
                 Assert.Equal(new[] { "사용자 정의", "코드명", "Z좌표", "WALL", "P1", "45.679", "TREE" },
                     new[] { sheet.SheetName, Cell(sheet, "A1"), Cell(sheet, "C1"), Cell(sheet, "A2"), Cell(sheet, "B2"), Cell(sheet, "C2"), Cell(sheet, "A4") });
+                // With an empty choice, the default columns, whose epoch column is filled.
+                Columns("");
+                File.Delete(Path.Combine(dir, "out_사용자.xls"));
+                sheet = Report("job1.jxl", 2, "사용자").GetSheetAt(0);
+                Assert.Equal(new[] { "Epoch수", "10" }, new[] { Cell(sheet, "M1"), Cell(sheet, "M2") });
             }
             finally
             {
