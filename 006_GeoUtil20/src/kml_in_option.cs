@@ -29,7 +29,7 @@ namespace GeoUtil2._0
                 ParseData tempPR;
 
                 string kml_path = null;
-                regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GeoUtil2\general\", RegistryKeyPermissionCheck.ReadSubTree);
                 if (regKey != null)
                 {
                     // The output folder comes from the "저장경로" registry value; if the key exists
