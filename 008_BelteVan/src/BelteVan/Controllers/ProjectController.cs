@@ -98,11 +98,9 @@ namespace BelteVan.Controllers
 		/// <returns>True - success / false - fail.</returns>
 		internal static bool CheckAndCreate()
 		{
-			// The answer from CheckAndSave is dropped, so Cancel still lets the caller go on and
-			// create the new project.
-			CheckAndSave();
-
-			return true;
+			// The answer from CheckAndSave is returned, so Cancel stops the caller from creating
+			// the new project.
+			return CheckAndSave();
 		}
 
 		/// <summary>
