@@ -32,8 +32,8 @@ namespace BelteVan
 
             try
             {
-                // These carry over between PointRecords; a record lacking Name, Code or a
-                // coordinate reuses the previous record's value instead of a blank or zero.
+                // These are reset for each PointRecord; a record lacking Name, Code or a
+                // coordinate gets a blank or zero.
                 string name = "";
                 string desc = "";
                 double x = 0;
@@ -46,6 +46,11 @@ namespace BelteVan
                 doc.Load(reader);
                 foreach (XmlNode node in doc.GetElementsByTagName("PointRecord"))
                 {
+                    name = "";
+                    desc = "";
+                    x = 0;
+                    y = 0;
+                    h = 0;
                     foreach (XmlNode subnode in node.ChildNodes)
                     {
                         if (subnode.Name == "Name")
