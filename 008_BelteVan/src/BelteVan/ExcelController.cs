@@ -112,8 +112,8 @@ namespace BelteVan
             {
                 if (saveAs)
                 {
-                    // SaveAs uses the add-in file format with exclusive access.
-                    lpWB.SaveAs(wbName, XlFileFormat.xlAddIn, null, null, false, false,
+                    // SaveAs uses the normal workbook file format with exclusive access.
+                    lpWB.SaveAs(wbName, XlFileFormat.xlWorkbookNormal, null, null, false, false,
                                 XlSaveAsAccessMode.xlExclusive, null, false, null, null, null);
                 }
                 else
