@@ -126,12 +126,11 @@ namespace BelteVan
                     double tL, tX;
 
                     tL = vip_e.L;
-                    tX = 0.0;
-                    // tX is set to 0.0 just above, so Math.Sin(0) is 0 and tL / 0 gives NaN when
-                    // tL is 0, or +/- infinity otherwise; neither equals 0.0, so the tX == 0.0
-                    // test below is false and every interior VIP goes to the VerticalArc branch
-                    // with this value as its Radius.
-                    tX = (tL / (2.0 * Math.Sin(tX / 2.0)));
+                    tX = Math.Abs(Math.Atan(grade2 / 100.0) - Math.Atan(grade1 / 100.0));
+                    // tX first holds the change in grade angle, then the radius of the arc whose
+                    // chord is tL. With no length or no change in grade it is 0.0, so the tX == 0.0
+                    // test below adds the VIP as a plain point.
+                    tX = (tX == 0.0) ? 0.0 : (tL / (2.0 * Math.Sin(tX / 2.0)));
 
                     // The start VIP is added only on the first pass. Together with the i ==
                     // Count-2 block below, VAlignment gets exactly n entries for n VIPs, in
@@ -455,9 +454,9 @@ namespace BelteVan
 
                         try
                         {
-                            // An empty cell has a null Value, so ToString throws here. The catch
-                            // below then reports the D-M-S format message.
-                            string JIA_sj = row.Cells[this.Col_A1.DisplayIndex].Value.ToString();
+                            // An empty cell has a null Value, which Convert.ToString turns into "",
+                            // so the angle is read as 0.
+                            string JIA_sj = Convert.ToString(row.Cells[this.Col_A1.DisplayIndex].Value);
                             if (JIA_sj == "")
                                 tA2 = 0;
                             else
@@ -876,10 +875,14 @@ namespace BelteVan
                                 Update_grid_VarPos(0);
                                 return;
                             }
+                            else if (fileExt == ".csv")
+                            {
+                                _prtFileTextList = DataController.ParseCSV(ofd.FileName);
+                            }
                             #endregion //메모리에 적재
 
-                            // Only a .var file is handled in this tab. Any other extension reaches
-                            // here with an empty list, so the grid is just cleared.
+                            // A .csv file is shown in the grid from the parsed rows. Any other
+                            // extension reaches here with an empty list, so the grid is just cleared.
                         }
                         #endregion //변곡점목록
                     }
