@@ -1,4 +1,4 @@
-/* Stands in for the native GeoLibrary.dll, as 006_GeoUtil20/src/GeoLibrary.cs imports it:
+/* Stands in for the native GeoLibrary.dll, as GeoUtil2.0/src/GeoLibrary.cs imports it:
  * the functions GeoUtil2.0 calls: WGS84 <-> Korean TM grids and decimal degrees to
  * degrees-minutes-seconds. PROJ does the maths (tmerc, cart, helmert through proj_trans).
  * SetCoordinate(system, origin, north5060) chooses the grid the TM functions use:

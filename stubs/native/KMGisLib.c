@@ -1,5 +1,5 @@
-/* Stands in for the native KMGisLib DLL, as 001_NorteZaStyle/src/VC.cs (point symbols) and
- * 007_NorteZaBase (TimeCounter.cs: KWG_GET_TIMER; Register.cs: registration) import it.
+/* Stands in for the native KMGisLib DLL, as NorteZa.Style/src/VC.cs (point symbols) and
+ * NorteZa.Base (TimeCounter.cs: KWG_GET_TIMER; Register.cs: registration) import it.
  * Point symbols live in a handle table (kwg_handles.h); their kind is the PointSymbolType code
  * (1 feature, 2 bitmap, 3 font). A bitmap symbol reads its original size from the .bmp file.
  * The registration functions are a licence check: this stand-in always refuses. */

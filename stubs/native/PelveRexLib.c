@@ -1,4 +1,4 @@
-/* Stands in for the native PelveRexLib DLL, as 002_NorteZaCoordinateSystem/src/VC.cs imports it:
+/* Stands in for the native PelveRexLib DLL, as NorteZa.CoordinateSystem/src/VC.cs imports it:
  * coordinate systems (ellipsoids), geodesic distance, Gauss-Kruger projections and a 2-D
  * coordinate transformation read from a parameter file. PROJ does the maths (transverse Mercator
  * through proj_trans, distance through geod_inverse on WGS84).
