@@ -167,12 +167,12 @@ namespace SyteLin.DatabaseService.Database
                     IntersectionPoint intersectionPoint = IPlist[ipIndex + 1];
                     IntersectionPoint nextTangentPoint = IPlist[ipIndex + 2];
 
-                    Coordinate p = (Coordinate)tangentPoint.Position;
-                    Coordinate p2 = (Coordinate)intersectionPoint.Position;
-                    Coordinate ptNext = (Coordinate)nextTangentPoint.Position;
+                    Coordinate p = tangentPoint.Position;
+                    Coordinate p2 = intersectionPoint.Position;
+                    Coordinate ptNext = nextTangentPoint.Position;
 
-                    Coordinate pToDistanceFrom = (Coordinate)lastArcStation.Position;
-                    Coordinate pOnClothoid = (Coordinate)lastClothoidStation.Position;
+                    Coordinate pToDistanceFrom = lastArcStation.Position;
+                    Coordinate pOnClothoid = lastClothoidStation.Position;
 
                     Vec2Arrow globalView = new Vec2Arrow(pToDistanceFrom, (p2 - pToDistanceFrom));
                     Vec2Arrow clothoidView = new Vec2Arrow(pOnClothoid, (p2 - pOnClothoid));
@@ -195,12 +195,12 @@ namespace SyteLin.DatabaseService.Database
                     IntersectionPoint intersectionPoint = IPlist[ipIndex + 1];
                     IntersectionPoint nextTangentPoint = IPlist[ipIndex + 2];
 
-                    Coordinate p = (Coordinate)tangentPoint.Position;
-                    Coordinate p2 = (Coordinate)intersectionPoint.Position;
-                    Coordinate ptNext = (Coordinate)nextTangentPoint.Position;
+                    Coordinate p = tangentPoint.Position;
+                    Coordinate p2 = intersectionPoint.Position;
+                    Coordinate ptNext = nextTangentPoint.Position;
 
-                    Coordinate pToDistanceFrom = (Coordinate)lastArcStation.Position;
-                    Coordinate pOnLine = (Coordinate)lastClothoidStation.Position;
+                    Coordinate pToDistanceFrom = lastArcStation.Position;
+                    Coordinate pOnLine = lastClothoidStation.Position;
 
                     Vec2Arrow globalView = new Vec2Arrow(pToDistanceFrom, (p2 - pToDistanceFrom));
                     Vec2Arrow clothoidView = new Vec2Arrow(pOnLine, (p2 - pOnLine));
@@ -246,11 +246,11 @@ namespace SyteLin.DatabaseService.Database
                     IntersectionPoint intersectionPoint = IPlist[ipIndex + 1];
                     IntersectionPoint nextTangentPoint = IPlist[ipIndex + 2];
 
-                    Coordinate p = (Coordinate)tangentPoint.Position;
-                    Coordinate p2 = (Coordinate)intersectionPoint.Position;
-                    Coordinate ptNext = (Coordinate)nextTangentPoint.Position;
+                    Coordinate p = tangentPoint.Position;
+                    Coordinate p2 = intersectionPoint.Position;
+                    Coordinate ptNext = nextTangentPoint.Position;
 
-                    Coordinate pToDistanceFrom = (Coordinate)lastArcStation.Position;
+                    Coordinate pToDistanceFrom = lastArcStation.Position;
 
                     Vec2Arrow globalView = new Vec2Arrow(pToDistanceFrom, (ptNext - pToDistanceFrom));
 
@@ -277,11 +277,11 @@ namespace SyteLin.DatabaseService.Database
                     IntersectionPoint intersectionPoint = IPlist[ipIndex + 1];
                     IntersectionPoint nextTangentPoint = IPlist[ipIndex + 2];
 
-                    Coordinate p = (Coordinate)tangentPoint.Position;
-                    Coordinate p2 = (Coordinate)intersectionPoint.Position;
-                    Coordinate ptNext = (Coordinate)nextTangentPoint.Position;
+                    Coordinate p = tangentPoint.Position;
+                    Coordinate p2 = intersectionPoint.Position;
+                    Coordinate ptNext = nextTangentPoint.Position;
 
-                    Coordinate pToDistanceFrom = (Coordinate)lastArcStation.Position;
+                    Coordinate pToDistanceFrom = lastArcStation.Position;
 
                     Vec2Arrow globalView = new Vec2Arrow(pToDistanceFrom, (p2 - pToDistanceFrom));
 
