@@ -157,7 +157,7 @@ namespace GeoRoad
         /// <returns></returns>
         public Coordinate ComputeIntersectionNE(Coordinate p0, double azimuth, List<StationInfo> list_coord, ref double cazimuth)
         {
-            double PI = 3.141592653589793;
+            double PI = Math.PI;
             // Azimuths here are radians measured from north. The tangent of (PI/2 - azimuth) is
             // the slope dN/dE of the line.
             double tazimuth = azimuth + PI / 2.0;
