@@ -105,12 +105,7 @@ namespace GeoRoad
                 {
                     stcd = RoadMath.GetCoordinate(startPnt, azimuth, remain);
                     temp = Math.Round(hZStn + remain, 4) / interval;
-                    if (temp == 0.0)
-                    {
-                        info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
-                    }
-                    else
-                        info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
+                    info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
                     if (hZStn + remain - (int)temp * interval == 0)
                     {
                         min_stan = interval;
@@ -344,12 +339,7 @@ namespace GeoRoad
                 {
                     stcd = RoadMath.GetCoordinate(startPnt, azimuth, remain);
                     temp = Math.Round(hZStn + remain, 4) / interval;
-                    if (temp == 0.0)
-                    {
-                        info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
-                    }
-                    else
-                        info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
+                    info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
                     if (hZStn + remain - (int)temp * interval == 0)
                     {
                         min_stan = interval;
@@ -466,12 +456,7 @@ namespace GeoRoad
                 {
                     stcd = RoadMath.GetCoordinate(startPnt, azimuth, remain);
                     temp = Math.Round(hZStn + remain, 4) / interval;
-                    if (temp == 0.0)
-                    {
-                        info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
-                    }
-                    else
-                        info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
+                    info1 = new StationInfo(stcd, hZStn + remain, azimuth, StationType.Line);
                     if (hZStn + remain - (int)temp * interval == 0)
                     {
                         min_stan = interval;
