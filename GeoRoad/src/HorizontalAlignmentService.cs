@@ -135,8 +135,7 @@ namespace GeoRoad
                 pointInLine = endPnt;
             }
             // The outgoing chainage is always the segment's full length added on, whatever stakes
-            // were emitted. This keeps chainage tied to geometry even when the stake labels are
-            // floored.
+            // were emitted, so chainage stays tied to geometry.
             stnDist = hZStn + tempDist;
             // This is zero or positive because the loop exits only once remain >= tempDist. It
             // becomes the next segment's starting offset.

@@ -313,8 +313,8 @@ namespace SyteLin.DatabaseService.LandXML
     class LXLReader
     {
         /// <summary>
-        /// One reader per file. Read consumes the stream through XmlDocument.Load, so a second Read
-        /// on the same instance has nothing left to load.
+        /// One reader per file. Read closes the file once XmlDocument.Load has read it, so Read can
+        /// be called only once on an instance.
         /// </summary>
         private XmlTextReader tr;
 
