@@ -155,7 +155,7 @@ namespace GeoRoad
 
                     #region 近似线和下面的TS点
                     //缓和曲线终点线坐标值
-                    double outEndAzimut = 0;
+                    double outEndAzimut = lineAzimut;
                     //缓-圆结点
                     double tempTs = DA - theta1 - theta2;
                     double tempC = R * tempTs;
@@ -169,23 +169,23 @@ namespace GeoRoad
                     // The arc stakes continue from the carried remainder, and this call also
                     // returns the bearing at the arc end.
                     GetStationsCurve_sj(BCC, BCCIn, interval, R, tempC, direction, ref stnPlus, ref remainDis, ref curvePnt, out outAzimut);
-                    interPoint = new Intersection(IntersectionType.Middle, Dis, outEndAzimut, new Coordinate(BCC.N, BCC.E, BCC.Z), direction, stnPlus, Dis + stnPlus, outAzimut, new Coordinate(ECC.N, ECC.E, ECC.Z), R, stnPlus);
+                    interPoint = new Intersection(IntersectionType.Middle, Dis, outEndAzimut, new Coordinate(BCC.N, BCC.E, BCC.Z), direction, tempC, Dis + tempC, outAzimut, new Coordinate(ECC.N, ECC.E, ECC.Z), R, tempC);
                     PlanStations.Add(interPoint);
-                    Dis = Dis + stnPlus;
+                    Dis = Dis + tempC;
                     lastIPAzimut = outAzimut;
                     if (L2 > 0)
                     {
-                        outEndAzimut = RoadMath.GetEndAzimuthTransitionOut(ECC, lastIPAzimut, L1, R, direction, ref curvePnt);
-                        interPoint = new Intersection(IntersectionType.ETC, Dis, lastIPAzimut, new Coordinate(ECC.N, ECC.E, ECC.Z), direction, L2, Dis + L2, outEndAzimut, new Coordinate(ETC.N, ETC.E, ETC.Z), R, L1);
+                        outEndAzimut = RoadMath.GetEndAzimuthTransitionOut(ECC, lastIPAzimut, L2, R, direction, ref curvePnt);
+                        interPoint = new Intersection(IntersectionType.ETC, Dis, lastIPAzimut, new Coordinate(ECC.N, ECC.E, ECC.Z), direction, L2, Dis + L2, outEndAzimut, new Coordinate(ETC.N, ETC.E, ETC.Z), R, L2);
                         PlanStations.Add(interPoint);
-                        Dis = Dis + L1;
+                        Dis = Dis + L2;
                         lastIPAzimut = outEndAzimut;
                     }
                     // Only after the last bent IP is the closing straight to the final IP added.
                     if (i + 2 == Count)
                     {
                         GetStationsLine(ETC, ipNext.Position, interval, ref stnPlus, ref remainDis, ref TPStart);
-                        interPoint = new Intersection(IntersectionType.Plane, Dis, lastIPAzimut, new Coordinate(ETC.N, ETC.E, ETC.Z), 0, RoadMath.GetDistance(ETC, TPStart), RoadMath.GetDistance(ETC, TPStart) + stnPlus, lastIPAzimut, new Coordinate(TPStart.N, TPStart.E, TPStart.Z), 0, 0);
+                        interPoint = new Intersection(IntersectionType.Plane, Dis, lastIPAzimut, new Coordinate(ETC.N, ETC.E, ETC.Z), 0, RoadMath.GetDistance(ETC, TPStart), RoadMath.GetDistance(ETC, TPStart) + Dis, lastIPAzimut, new Coordinate(TPStart.N, TPStart.E, TPStart.Z), 0, 0);
                         PlanStations.Add(interPoint);
                     }
                     #endregion
@@ -507,7 +507,7 @@ namespace GeoRoad
 
                     #region 近似线和下面的TS点
                     //缓和曲线终点线坐标值
-                    double outEndAzimut = 0;
+                    double outEndAzimut = lineAzimut;
                     //缓-圆结点
                     double tempTs = DA - theta1 - theta2;
                     double tempC = R * tempTs;
@@ -533,6 +533,7 @@ namespace GeoRoad
                         Dis = Dis + L2;
                         lastIPAzimut = outEndAzimut;
                     }
+                    startPnt = new Coordinate(ETC.N, ETC.E, ETC.Z);
                     if (i + 2 == Count)
                     {
                         GetStationsLine(ETC, ipNext.Position, interval, ref stnPlus, ref remainDis, ref TPStart);

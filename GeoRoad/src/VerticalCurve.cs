@@ -192,7 +192,7 @@ namespace GeoRoad
                         y = gradeBegin * subPosition / 100 + (gradeEnd - gradeBegin)
                             * subPosition * subPosition / 2 / 100 / l;
 
-                        double grade = y / subPosition;
+                        double grade = (gradeBegin + (gradeEnd - gradeBegin) * subPosition / l) / 100;
                         sti.Position.Z = startElv + y;
                         sti.VerticalSlope = grade * 100;
                     }

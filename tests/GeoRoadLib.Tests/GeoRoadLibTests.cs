@@ -149,6 +149,39 @@ namespace GeoRoadLib.Tests
         }
 
         [Fact]
+        public void ClothoidElementTables_ChainAcrossUnequalSpiralsAndSeveralCurves()
+        {
+            // east 200, right to south 300 (spirals 40 in, 20 out: arc R(π/2 - 0.2 - 0.1)), left to
+            // east 300 (no spirals: the arc starts heading south)
+            var ips = new List<IntersectionPoint>
+            {
+                new IntersectionPoint(new Coordinate(0, 0)),
+                new IntersectionPoint(new Coordinate(0, 200), 100, 40, 20, IntersectionPoint.IPOtion.Length),
+                new IntersectionPoint(new Coordinate(-300, 200), 100, 0, 0, IntersectionPoint.IPOtion.Length),
+                new IntersectionPoint(new Coordinate(-300, 500)),
+            };
+            foreach (List<Intersection> table in new[] { new Clothoid().ComputeStations_Clothoid(ips, 1000, 20), new Clothoid().ComputeStations_0217(ips, 1000, 20) })
+            {
+                Assert.Equal(100 * (Math.PI / 2 - 0.3), table.First(t => t.type == IntersectionType.Middle).length, 6);
+                Assert.Equal(20, table.First(t => t.type == IntersectionType.ETC).length, 6);
+                Assert.Equal(Math.PI, table.First(t => t.type == IntersectionType.ETC).azimuthEt, 6);
+                Assert.Equal(Math.PI, table.Last(t => t.type == IntersectionType.Middle).azimuthSt, 6);
+                for (int k = 0; k < table.Count; k++)
+                {
+                    Assert.Equal(table[k].stnSt + table[k].length, table[k].stnEt, 6);
+                    if (k > 0) Assert.Equal(table[k - 1].stnEt, table[k].stnSt, 6);
+                }
+            }
+            // the straight between the curves runs from the first curve's end to the second's start
+            List<Intersection> clothoid = new Clothoid().ComputeStations_Clothoid(ips, 1000, 20);
+            for (int k = 1; k < clothoid.Count; k++)
+            {
+                Assert.Equal(clothoid[k - 1].coorEt.N, clothoid[k].coorSt.N, 6);
+                Assert.Equal(clothoid[k - 1].coorEt.E, clothoid[k].coorSt.E, 6);
+            }
+        }
+
+        [Fact]
         public void ElementAlignment_GivesTheSameStationsAsTheIPs()
         {
             double t = 79.36092196, arc = 117.07963268;
@@ -203,6 +236,14 @@ namespace GeoRoadLib.Tests
             new VerticalCurve().AddVerticalInfo(ref flat, new List<VerticalIP> { new VerticalIP(0, 10, 0), new VerticalIP(100, 15, 0) }, 0);
             Assert.Equal(12, flat.First(s => s.Station == 40).Position.Z, 6);
             Assert.Equal(5, flat.First(s => s.Station == 40).VerticalSlope, 6);
+
+            // a VAR curve section from +2 % to -2 % over 100 m: the grade at the station, 2 at its start,
+            // 2 - 4·0.4 = 0.4 at 40, where the parabola is 0.8 - 0.32 = 0.48 up
+            var curve = StraightEast(100);
+            new VerticalCurve().AddVerticalInfo(ref curve, new List<VerticalVarPos> { new VerticalVarPos(VerticalVarPos.CurveLineType.Curve, 0, 100, 100, 100, 2, -2) });
+            Assert.Equal(2, curve[0].VerticalSlope, 6);
+            Assert.Equal(100.48, curve.First(s => s.Station == 40).Position.Z, 6);
+            Assert.Equal(0.4, curve.First(s => s.Station == 40).VerticalSlope, 6);
         }
 
         [Fact]
