@@ -383,6 +383,14 @@ namespace GeoRoadLib.Tests
             Assert.Equal("Lining", section.Surface);
             Assert.Equal(-0.05, section.TunnelPointDeltaRecords[1].Delta);
             Assert.Same(jxl.PointRecords[1], section.TunnelPointDeltaRecords[1].Position);
+
+            // a job cut off part way is an error, not a job with fewer points
+            string cut = Path.GetTempFileName();
+            string text = File.ReadAllText(Data("job.jxl"));
+            File.WriteAllText(cut, text.Substring(0, text.IndexOf("</PointRecord>")));
+            reader = new JXLReader(cut);
+            Assert.ThrowsAny<XmlException>(() => reader.ReadJobXml());
+            reader.Close();
         }
 
         [Fact]
@@ -396,7 +404,7 @@ namespace GeoRoadLib.Tests
             };
             var lxl = new LXL(DateTime.Today, "1.2")
             {
-                Unit = new Units(Units.UnitsType.Metric),
+                Unit = new Units(Units.UnitsType.Imperial),
                 Application = new SyteLin.DatabaseService.LandXML.Application("GeoRoad"),
                 Alignments = new Alignments { AlignmentElements = new List<Alignment> { alignment } },
             };
@@ -409,7 +417,7 @@ namespace GeoRoadLib.Tests
             var doc = new XmlDocument();
             doc.Load(file);
             Assert.Equal("LandXML", doc.DocumentElement.Name);
-            Assert.Equal("meter", doc.DocumentElement["Metric"].GetAttribute("linearUnit"));
+            Assert.Equal("foot", doc.DocumentElement["Imperial"].GetAttribute("linearUnit"));
             var alignmentElement = doc.DocumentElement["Alignments"]["Alignment"];
             Assert.Equal("Main", alignmentElement.GetAttribute("name"));
             var curve = alignmentElement["CoordGeom"]["Curve"];

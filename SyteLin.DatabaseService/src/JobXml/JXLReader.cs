@@ -52,8 +52,8 @@ namespace SyteLin.DatabaseService.JobXml
 			return jobXml;
 		}
 		/// <summary>
-		/// Any exception is swallowed and whatever has been collected so far is returned, so a
-		/// partial result looks like a complete one.
+		/// A load or parse error is passed on to the caller, so no partial result is returned as a
+		/// complete one.
 		/// </summary>
 		public JXL ReadJobXml()
 		{
@@ -142,6 +142,7 @@ namespace SyteLin.DatabaseService.JobXml
 			}
 			catch (System.Exception)
 			{
+				throw;
 			}
 			return jxl;
 		}

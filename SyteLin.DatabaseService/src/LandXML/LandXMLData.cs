@@ -270,6 +270,7 @@ namespace SyteLin.DatabaseService.LandXML
         /// </summary>
         public Units(UnitsType type)
         {
+            Type = type;
             if (type == UnitsType.Metric)
             {
                 areaUnit = "squareMeter";
