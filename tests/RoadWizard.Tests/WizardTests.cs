@@ -132,6 +132,36 @@ namespace RoadWizard.Tests
             Assert.Same(stations, GlobalObject.HrzAlignmentStations);
         }
 
+        [Fact]
+        public void ExportDataWritesRowsTypedBeforeApply()
+        {
+            // A VIP row typed but not yet applied has no grades, and a cross-slope row may leave its
+            // widths empty; File > Export writes such cells as 0, so the row comes back when read.
+            string dir;
+            FormRoadWizard form = OpenWizard("", out dir);
+            Func<string, object> field = name => typeof(FormRoadWizard).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Func<string, int, string[], DataGridView> type = (name, column, values) =>
+            {
+                var grid = (DataGridView)field(name);
+                int row = grid.Rows.Add();
+                for (int i = 0; i < values.Length; i++)
+                    grid.Rows[row].Cells[column + i].Value = values[i];
+                return grid;
+            };
+            string project = Path.Combine(dir, "project");
+
+            ((TabControl)field("tab_RoadWiz")).SelectedIndex = 1;
+            type("grid_Longitudinal", 1, new[] { "250", "104" });
+            Call(form, "menuItem_ExportData_Click");
+            Assert.Equal(250, DataController.ParseVIP(project + ".vip").Last().Station);
+
+            ((TabControl)field("tab_RoadWiz")).SelectedIndex = 2;
+            type("grid_SuperElev", 1, new[] { "60" });
+            Call(form, "menuItem_ExportData_Click");
+            Assert.Equal("60", DataController.ParseELV(project + ".elv").ELVList.Last()[1]);
+            form.Close();
+        }
+
         static void Call(FormRoadWizard form, string handler)
         {
             typeof(FormRoadWizard).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });

@@ -500,8 +500,8 @@ namespace BelteVan
                     string[] data = new string[grid_Longitudinal.ColumnCount];
                     for (int i = 0; i < grid_Longitudinal.ColumnCount; i++)
                     {
-                        // Any empty cell throws here, since only the new row is skipped.
-                        data[i] = row.Cells[i].Value.ToString();
+                        // An empty cell is written as 0, as LoadVIPList reads it.
+                        data[i] = (row.Cells[i].Value ?? 0).ToString();
                     }
                     dataList.Add(data);
                 }
@@ -545,7 +545,7 @@ namespace BelteVan
                     string[] data = new string[grid_SuperElev.ColumnCount];
                     for (int i = 0; i < grid_SuperElev.ColumnCount; i++)
                     {
-                        data[i] = row.Cells[i].Value.ToString();
+                        data[i] = (row.Cells[i].Value ?? 0).ToString();
                     }
                     dataList.Add(data);
                 }
