@@ -89,11 +89,7 @@ namespace GeoUtil2._0
             code = PntList[index]._code;
         }
 
-        /// <summary>
-        /// Memo is a plain parameter here, not out, so the assignments to it never reach the
-        /// caller.
-        /// </summary>
-        public void GetPoint(int index, out string name, out double x, out double y, out double z, out string code, string Memo)
+        public void GetPoint(int index, out string name, out double x, out double y, out double z, out string code, out string Memo)
         {
             if (PntList.Count == 0)
             {

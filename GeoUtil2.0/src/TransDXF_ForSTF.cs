@@ -884,6 +884,8 @@ namespace GeoUtil2._0
                     // mean Y and CY is the mean X.
                     tempSX = tempSX + _PntList.pointY[i];
                     tempSY = tempSY + _PntList.pointX[i];
+                    tempX = _PntList.pointY[i];
+                    tempY = _PntList.pointX[i];
 
                     if (tempX > extMaxX)
                         extMaxX = tempX;
@@ -908,6 +910,8 @@ namespace GeoUtil2._0
                         var PolygonPointCount = polygonSet[i].polygonX.Count / 2;
                         tempSX = tempSX + polygonSet[i].polygonY[PolygonPointCount];
                         tempSY = tempSY + polygonSet[i].polygonX[PolygonPointCount];
+                        tempX = polygonSet[i].polygonY[PolygonPointCount];
+                        tempY = polygonSet[i].polygonX[PolygonPointCount];
 
                         if (tempX > extMaxX)
                             extMaxX = tempX;
@@ -933,6 +937,8 @@ namespace GeoUtil2._0
                         var PolylinePointCount = polylineSet[i].polylineX.Count / 2;
                         tempSX = tempSX + polylineSet[i].polylineY[PolylinePointCount];
                         tempSY = tempSY + polylineSet[i].polylineX[PolylinePointCount];
+                        tempX = polylineSet[i].polylineY[PolylinePointCount];
+                        tempY = polylineSet[i].polylineX[PolylinePointCount];
 
                         if (tempX > extMaxX)
                             extMaxX = tempX;
@@ -955,6 +961,8 @@ namespace GeoUtil2._0
                     var PolygonPointCount = polygonSet[i].polygonX.Count / 2;
                     tempSX = tempSX + polygonSet[i].polygonY[PolygonPointCount];
                     tempSY = tempSY + polygonSet[i].polygonX[PolygonPointCount];
+                    tempX = polygonSet[i].polygonY[PolygonPointCount];
+                    tempY = polygonSet[i].polygonX[PolygonPointCount];
 
                     if (tempX > extMaxX)
                         extMaxX = tempX;
@@ -974,6 +982,8 @@ namespace GeoUtil2._0
                     var PolylinePointCount = polylineSet[i].polylineX.Count / 2;
                     tempSX = tempSX + polylineSet[i].polylineY[PolylinePointCount];
                     tempSY = tempSY + polylineSet[i].polylineX[PolylinePointCount];
+                    tempX = polylineSet[i].polylineY[PolylinePointCount];
+                    tempY = polylineSet[i].polylineX[PolylinePointCount];
 
                     if (tempX > extMaxX)
                         extMaxX = tempX;
@@ -998,6 +1008,8 @@ namespace GeoUtil2._0
                         var PolylinePointCount = polylineSet[i].polylineX.Count / 2;
                         tempSX = tempSX + polylineSet[i].polylineY[PolylinePointCount];
                         tempSY = tempSY + polylineSet[i].polylineX[PolylinePointCount];
+                        tempX = polylineSet[i].polylineY[PolylinePointCount];
+                        tempY = polylineSet[i].polylineX[PolylinePointCount];
 
                         if (tempX > extMaxX)
                             extMaxX = tempX;
@@ -1022,6 +1034,8 @@ namespace GeoUtil2._0
                         var PolygonPointCount = polygonSet[i].polygonX.Count / 2;
                         tempSX = tempSX + polygonSet[i].polygonY[PolygonPointCount];
                         tempSY = tempSY + polygonSet[i].polygonX[PolygonPointCount];
+                        tempX = polygonSet[i].polygonY[PolygonPointCount];
+                        tempY = polygonSet[i].polygonX[PolygonPointCount];
 
                         if (tempX > extMaxX)
                             extMaxX = tempX;

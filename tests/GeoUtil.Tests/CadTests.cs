@@ -104,6 +104,14 @@ namespace GeoUtil.Tests
             Assert.Contains(entities, e => e[0] == "TEXT" && e[2] == "G1");
             // The area's vertex count (group 90) holds its closing vertex too.
             Assert.Matches(" 90\r\n +6\r\n( 70[^L]*?)(  10\r\n[^\r]*\r\n  20\r\n[^\r]*\r\n){6}  0", File.ReadAllText(Path.Combine(dir, "out.dxf")));
+            // The header's extents ($EXTMIN, $EXTMAX: group 10, then 20) hold every point.
+            string[] lines = File.ReadAllLines(Path.Combine(dir, "out.dxf"));
+            Func<string, string, double> header = (name, code) => double.Parse(lines[Array.IndexOf(lines, code, Array.IndexOf(lines, name)) + 1]);
+            for (int i = Array.IndexOf(lines, "AcDbPoint", Array.IndexOf(lines, "ENTITIES")); i >= 0; i = Array.IndexOf(lines, "AcDbPoint", i + 1))
+            {
+                Assert.InRange(double.Parse(lines[i + 2]), header("$EXTMIN", " 10"), header("$EXTMAX", " 10"));
+                Assert.InRange(double.Parse(lines[i + 4]), header("$EXTMIN", " 20"), header("$EXTMAX", " 20"));
+            }
         }
 
         class ExcelToDxf : cad_in_dfx
