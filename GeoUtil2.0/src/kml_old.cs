@@ -249,7 +249,7 @@ namespace GeoUtil2._0
                     if (File.Exists(tmp_kml_name))
                     {
                         // If the user answers No, nothing is written and no device copies are
-                        // deleted. file_name then stays pointed at the local copy.
+                        // deleted.
                         if (DialogResult.Yes == MessageBox.Show("이 위치에 '" + tmp_kml_name + "' \r\n 파일이 이미 있습니다. 기존 파일을 바꾸시겠습니까?", "Google Map 파일 생성", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                         {
                             file.Stf_Make_Kml2(tmpcoord, tmpzone, tmp5060, tmp_kml_name, pointSet, polylineSet, polygonSet, pointInfo, polylineInfo, polygonInfo, 0);
@@ -385,6 +385,7 @@ namespace GeoUtil2._0
                     }
                 }
             }
+            file_name = path2_;
         }
         #region 버튼
         /// <summary>
@@ -479,9 +480,9 @@ namespace GeoUtil2._0
                 tmpdbf.StringEncoding = System.Text.Encoding.Default;
 
 
-                // Attribute column positions depend on the type: PointZ uses columns 0,1,4,9,10,16
+                // Attribute column positions depend on the type: points use columns 0,1,4,9,10,16
                 // and lines/polygons use 0,1,2. A .dbf with fewer columns throws IndexOutOfRange.
-                if (shpFile.ShapeType == ShapeType.PointZ)
+                if (shpFile.ShapeType == ShapeType.PointZ || shpFile.ShapeType == ShapeType.Point)
                 {
                     // This enumerator is not used. A fresh one is created for the geometry pass
                     // below.

@@ -8,6 +8,7 @@ using System.Xml.Linq;
 using EGIS.ShapeFileLib;
 using GeoUtil2._0;
 using Microsoft.Win32;
+using OpenNETCF.Desktop.Communication;
 using Xunit;
 
 namespace GeoUtil.Tests
@@ -93,6 +94,45 @@ namespace GeoUtil.Tests
             }
         }
 
+        [Fact]
+        public void KmlScreen_OfADeviceJobWritesOnTheNextClickAfterTheUserKeptTheOldFile()
+        {
+            // The device holds job1.jxl; the KML goes to the save folder, where one is already.
+            string device = Path.Combine(dir, "device");
+            Directory.CreateDirectory(device);
+            File.Copy(Path.Combine(Data, "job1.jxl"), Path.Combine(device, "job1.jxl"));
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\general\"))
+            {
+                key.SetValue("저장경로", dir);
+            }
+            string kml = Path.Combine(dir, "job1.kml");
+            File.WriteAllText(kml, "old");
+            Environment.SetEnvironmentVariable("RAPI_DEVICE_FOLDER", device);
+            using (RAPI rapi = new RAPI())
+            using (kml_old screen = new kml_old("\\job1.jxl", rapi, true))
+            {
+                rapi.Connect(true, 0);
+                for (int wait = 0; !rapi.Connected && wait < 50; wait++) Thread.Sleep(100);
+                screen.Show();
+                System.Windows.Forms.Button point = (System.Windows.Forms.Button)typeof(kml_old).GetField("p_btn", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(screen);
+                using (DialogAnswer.Answer(System.Windows.Forms.DialogResult.No))
+                {
+                    point.PerformClick();
+                }
+                Assert.Equal("old", File.ReadAllText(kml));
+                using (DialogAnswer.Answer(System.Windows.Forms.DialogResult.Yes))
+                {
+                    point.PerformClick();
+                }
+            }
+            Environment.SetEnvironmentVariable("RAPI_DEVICE_FOLDER", null);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\general\"))
+            {
+                key.SetValue("저장경로", Path.GetTempPath());
+            }
+            Assert.Equal(3, Placemarks(kml).Count(m => m.Item2 == "point"));
+        }
+
         static void AssertLonLat(string coordinates, double lon, double lat)
         {
             string[] parts = coordinates.Split(',');
@@ -117,6 +157,18 @@ namespace GeoUtil.Tests
             AssertLonLat(marks[2].Item3, 126.986027010, 37.560640569);
             Assert.Equal(3, marks[0].Item3.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
             Assert.Equal(5, marks[1].Item3.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
+
+            // The same points as a 2D point layer keep their names.
+            var layer = new ShapeFile(Path.Combine(Data, "site_point.shp"));
+            var writer = ShapeFileWriter.CreateWriter(dir, "flat", ShapeType.Point, layer.GetAttributeFieldNames()
+                .Select(name => new DbfFieldDesc { FieldName = name, FieldType = DbfFieldType.Character, FieldLength = 30 }).ToArray());
+            for (int i = 0; i < layer.RecordCount; i++)
+                writer.AddRecord(new[] { layer.GetShapeDataD(i)[0][0] }, 1, layer.GetAttributeFieldValues(i));
+            writer.Close();
+            input = Path.Combine(dir, "flat.stf");
+            File.WriteAllText(input, "//layer//\r\nflat\r\n//coordSystem//\r\n0,1\r\n");
+            new file_make_C().Make_Kml(input, output, new JobXML(input), (int)KMLFormat.NameIconLine);
+            Assert.Equal(new[] { "G1", "G2", "G3" }, Placemarks(output).Select(m => m.Item1));
         }
 
         [Theory]
