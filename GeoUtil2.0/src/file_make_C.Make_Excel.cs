@@ -83,7 +83,7 @@ namespace GeoUtil2._0
             pnt = new JxlPoint();
             GPS = new JxlGPS();
             // This check runs after Excel has started and the workbook exists. A "No" answer skips
-            // all writing, saving and closing.
+            // all writing and saving, and closes Excel.
             if (File.Exists(strOutputFileName))
             {
                 DialogResult Result = MessageBox.Show("이 위치에 '" + strOutputFileName + "' \r\n 파일이 이미 있습니다. 기존 파일을 바꾸시겠습니까?", " ", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -96,6 +96,11 @@ namespace GeoUtil2._0
                 else
                 {
                     isOk = false;
+                    BBWorkBook.Close(false, Missing, Missing);
+                    excelApp.Quit();
+                    releaseObject(iWorkSheet);
+                    releaseObject(BBWorkBook);
+                    releaseObject(excelApp);
                 }
             }
 
@@ -622,7 +627,7 @@ namespace GeoUtil2._0
                                             values1[iReq - j, 2] = _Angle.DegreeToDMS(pnt.WGS84.Longitude);
                                             values1[iReq - j, 3] =
                                                 string.Format("{0:F" + char_count + "}", pnt.WGS84.Height);
-                                            if (_PointRecord.USE_LLH)
+                                            if (pntRec.USE_LLH)
                                             {
                                                 values1[iReq - j, 4] = "-";
                                                 values1[iReq - j, 5] = "-";
@@ -1083,7 +1088,6 @@ namespace GeoUtil2._0
                         {
                             _jobXml.PointRecordList.GetPoint(iReq, out pntRec);
                             _jobXml.PointList.GetPointByID(pntRec.ID, out pnt);
-                            _jobXml.PointList.GetPoint(iReq, out pnt);
                             if (pntRec.Deleted)
                             {
                                 j++;
@@ -1198,7 +1202,6 @@ namespace GeoUtil2._0
                             {
                                 _jobXml.PointRecordList.GetPoint(iReq, out pntRec);
                                 _jobXml.PointList.GetPointByID(pntRec.ID, out pnt);
-                                _jobXml.PointList.GetPoint(iReq, out pnt);
                             }
                             catch { continue; }
 

@@ -117,6 +117,15 @@ namespace GeoUtil.Tests
             Assert.Equal(new[] { "P1", "10", "1.200", "2.100", "551234.568", "1.5", "0.8", "P2" },
                 new[] { Cell(sheet, "A13"), Cell(sheet, "D13"), Cell(sheet, "E13"), Cell(sheet, "F13"), Cell(sheet, "G13"), Cell(sheet, "J13"), Cell(sheet, "K13"), Cell(sheet, "A14") });
             Assert.StartsWith("※ 비고란에는", Cell(sheet, "A17"));
+
+            // Each record's row holds its own point, also when the job lists the points in another order.
+            string text = File.ReadAllText(Path.Combine(Data, "job1.jxl"));
+            int p1 = text.IndexOf("<Point><ID>1A"), p2 = text.IndexOf("<Point><ID>1B"), p3 = text.IndexOf("<Point><ID>1C");
+            string swapped = Path.Combine(dir, "swapped.jxl");
+            File.WriteAllText(swapped, text.Substring(0, p1) + text.Substring(p2, p3 - p2) + text.Substring(p1, p2 - p1) + text.Substring(p3));
+            File.Delete(Path.Combine(dir, "out_지적.xls"));
+            sheet = Report(swapped, 3, "지적").GetSheetAt(0);
+            Assert.Equal(new[] { "P1", "10", "551234.568", "P2" }, new[] { Cell(sheet, "A13"), Cell(sheet, "D13"), Cell(sheet, "G13"), Cell(sheet, "A14") });
         }
 
         [Fact]
