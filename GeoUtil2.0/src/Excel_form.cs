@@ -588,17 +588,24 @@ namespace GeoUtil2._0
         private void file_view_check_CheckedChanged(object sender, EventArgs e)
         {
             // Setting Checked in Load raises this handler, so opening the form rewrites the
-            // registry value. Writing under LocalMachine needs administrator rights.
-            regKey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\file_view\", RegistryKeyPermissionCheck.ReadWriteSubTree);
-            if (this.file_view_check.Checked)
+            // registry value. Writing under LocalMachine needs administrator rights; without them
+            // the choice is simply not saved.
+            try
             {
-                regKey.SetValue("excel_view", "true", RegistryValueKind.String);
+                regKey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\file_view\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                if (this.file_view_check.Checked)
+                {
+                    regKey.SetValue("excel_view", "true", RegistryValueKind.String);
+                }
+                else
+                {
+                    regKey.SetValue("excel_view", "false", RegistryValueKind.String);
+                }
+                regKey.Close();
             }
-            else
+            catch (Exception)
             {
-                regKey.SetValue("excel_view", "false", RegistryValueKind.String);
             }
-            regKey.Close();
         }
 
         private void Cadastre_report_Click(object sender, EventArgs e)

@@ -1323,8 +1323,9 @@ namespace GeoUtil2._0
 
             if (_bShowPntLine)
             {
-                // All coded points join a single 3dpoly in list order, whatever their code, and
-                // uncoded points are skipped. Z is always included here, even in 2D mode.
+                // Coded points join a 3dpoly in list order; a code change ends it (a blank line) and
+                // starts another, as the DXF starts a new POLYLINE. Uncoded points are skipped. Z is
+                // always included here, even in 2D mode.
                 bool blnFirst = true;
                 for (int i = 0; i < _PntList.COUNT; i++)
                 {
@@ -1335,16 +1336,17 @@ namespace GeoUtil2._0
                     {
                         if (pnt._code != string.Empty)
                         {
-                            if (blnFirst == true)
+                            if (blnFirst == true || pnt._code != _strLastCode)
                             {
+                                strLine = strLine + (blnFirst ? "" : strLn) + "3dpoly\r\n" + Math.Round(pnt._y, 6).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(pnt._x, 6).ToString(CultureInfo.InvariantCulture) + strZ + strLn;
                                 blnFirst = false;
-                                strLine = strLine + "3dpoly\r\n" + Math.Round(pnt._y, 6).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(pnt._x, 6).ToString(CultureInfo.InvariantCulture) + strZ + strLn;
 
                             }
                             else
                             {
                                 strLine = strLine + Math.Round(pnt._y, 6).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(pnt._x, 6).ToString(CultureInfo.InvariantCulture) + strZ + strLn;
                             }
+                            _strLastCode = pnt._code;
                         }
                     }
                 }

@@ -428,17 +428,23 @@ namespace GeoUtil2._0
         private void file_view_check_CheckedChanged(object sender, System.EventArgs e)
         {
             // CreateSubKey under LocalMachine makes the key if it is missing. It needs write
-            // access to HKLM and throws without it.
-            regKey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\file_view\", RegistryKeyPermissionCheck.ReadWriteSubTree);
-            if (file_view_check.Checked)
+            // access to HKLM; without it the choice is simply not saved.
+            try
             {
-                regKey.SetValue("kml_view", "true", RegistryValueKind.String);
+                regKey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GeoUtil2\file_view\", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                if (file_view_check.Checked)
+                {
+                    regKey.SetValue("kml_view", "true", RegistryValueKind.String);
+                }
+                else
+                {
+                    regKey.SetValue("kml_view", "false", RegistryValueKind.String);
+                }
+                regKey.Close();
             }
-            else
+            catch (Exception)
             {
-                regKey.SetValue("kml_view", "false", RegistryValueKind.String);
             }
-            regKey.Close();
         }
         #endregion
 

@@ -91,6 +91,9 @@ namespace GeoUtil.Tests
             Assert.Contains("layer\r\nm\r\nGPS_Code\r\nc\r\n2\r\n", script);
             Assert.Contains("0 TREE\r\n", script);
             Assert.EndsWith("zoom\r\ne\r\n", script);
+            // With code lines: WALL, WALL, then TREE in a 3dpoly of its own, as in the DXF.
+            script = File.ReadAllText(MakeCad("job1.jxl", "SCRIPT", false, false, false, true));
+            Assert.Contains("3dpoly\r\n198765.4321,551234.5678,45.6789\r\n198770.2,551240.1,46.3\r\n\r\n3dpoly\r\n198760,551250,47\r\n\r\n", script);
         }
 
         [Fact]
