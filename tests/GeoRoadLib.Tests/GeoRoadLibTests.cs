@@ -160,7 +160,8 @@ namespace GeoRoadLib.Tests
                 new IntersectionPoint(new Coordinate(-300, 200), 100, 0, 0, IntersectionPoint.IPOtion.Length),
                 new IntersectionPoint(new Coordinate(-300, 500)),
             };
-            foreach (List<Intersection> table in new[] { new Clothoid().ComputeStations_Clothoid(ips, 1000, 20), new Clothoid().ComputeStations_0217(ips, 1000, 20) })
+            List<Intersection> clothoid = new Clothoid().ComputeStations_Clothoid(ips, 1000, 20);
+            foreach (List<Intersection> table in new[] { clothoid, new Clothoid().ComputeStations_0217(ips, 1000, 20) })
             {
                 Assert.Equal(100 * (Math.PI / 2 - 0.3), table.First(t => t.type == IntersectionType.Middle).length, 6);
                 Assert.Equal(20, table.First(t => t.type == IntersectionType.ETC).length, 6);
@@ -173,7 +174,6 @@ namespace GeoRoadLib.Tests
                 }
             }
             // the straight between the curves runs from the first curve's end to the second's start
-            List<Intersection> clothoid = new Clothoid().ComputeStations_Clothoid(ips, 1000, 20);
             for (int k = 1; k < clothoid.Count; k++)
             {
                 Assert.Equal(clothoid[k - 1].coorEt.N, clothoid[k].coorSt.N, 6);

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using EGIS.ShapeFileLib;
 using GeoUtil2._0;
@@ -114,13 +116,13 @@ namespace GeoUtil.Tests
                 rapi.Connect(true, 0);
                 for (int wait = 0; !rapi.Connected && wait < 50; wait++) Thread.Sleep(100);
                 screen.Show();
-                System.Windows.Forms.Button point = (System.Windows.Forms.Button)typeof(kml_old).GetField("p_btn", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(screen);
-                using (DialogAnswer.Answer(System.Windows.Forms.DialogResult.No))
+                Button point = (Button)typeof(kml_old).GetField("p_btn", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen);
+                using (DialogAnswer.Answer(DialogResult.No))
                 {
                     point.PerformClick();
                 }
                 Assert.Equal("old", File.ReadAllText(kml));
-                using (DialogAnswer.Answer(System.Windows.Forms.DialogResult.Yes))
+                using (DialogAnswer.Answer(DialogResult.Yes))
                 {
                     point.PerformClick();
                 }

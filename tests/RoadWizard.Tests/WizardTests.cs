@@ -140,13 +140,12 @@ namespace RoadWizard.Tests
             string dir;
             FormRoadWizard form = OpenWizard("", out dir);
             Func<string, object> field = name => typeof(FormRoadWizard).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            Func<string, int, string[], DataGridView> type = (name, column, values) =>
+            Action<string, int, string[]> type = (name, column, values) =>
             {
                 var grid = (DataGridView)field(name);
                 int row = grid.Rows.Add();
                 for (int i = 0; i < values.Length; i++)
                     grid.Rows[row].Cells[column + i].Value = values[i];
-                return grid;
             };
             string project = Path.Combine(dir, "project");
 
