@@ -667,9 +667,7 @@ namespace GeoRoad
                 StationInfo info = new StationInfo(pos, hZStn + remain, pAzimuth, StationType.Curve);
                 result.Add(info);
             }
-            // As in GetStationsCurve_Cubical, this is evaluated at the overshot remain rather than
-            // at CL.
-            ECAzimuth = azimuth1 + direction * (T + 2 * (remain / R / 2.0));
+            ECAzimuth = azimuth1 + direction * (T + 2 * (tempDist / R / 2.0));
             stnDist = hZStn + tempDist;
             remainDist = remain - tempDist;
 

@@ -440,20 +440,18 @@ namespace GeoUtil2._0
                                     {
                                         _jobXml.PointRecordList.GetPoint(iReq, out pntRec);
                                         _jobXml.PointList.GetPointByID(pntRec.ID, out pnt);
-                                        // Columns N and O of each data row are merged and hold the
-                                        // memo. This cell is written straight to the sheet and is
-                                        // not part of the values1 block.
-                                        iWorkSheet.get_Range("N" + Convert.ToString(excel_count), "O" + Convert.ToString(excel_count)).Merge(Missing);
-                                        Range = iWorkSheet.get_Range("N" + Convert.ToString(excel_count), "O" + Convert.ToString(excel_count));
-                                        Range.Value2 = pntRec.Memo;
-                                        excel_count++;
                                         // j counts deleted records so the surviving rows are
-                                        // packed upward with index iReq - j. The memo cell above,
-                                        // however, is written at excel_count for every record,
-                                        // deleted or not.
+                                        // packed upward with index iReq - j.
                                         if (pntRec.Deleted) { j++; }
                                         else
                                         {
+                                            // Columns N and O of each data row are merged and hold the
+                                            // memo. This cell is written straight to the sheet and is
+                                            // not part of the values1 block.
+                                            iWorkSheet.get_Range("N" + Convert.ToString(excel_count), "O" + Convert.ToString(excel_count)).Merge(Missing);
+                                            Range = iWorkSheet.get_Range("N" + Convert.ToString(excel_count), "O" + Convert.ToString(excel_count));
+                                            Range.Value2 = pntRec.Memo;
+                                            excel_count++;
 
                                             #region 시작시간
 
@@ -680,10 +678,10 @@ namespace GeoUtil2._0
                 else if (choice == (int)file_make.EXPORT_USER)
                 {
                     // The column layout is read from HKEY_LOCAL_MACHINE. If the key does not
-                    // exist, the default column list below is used.
+                    // exist or holds no values, the default column list below is used.
                     regKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\GeoUtil2\\Excel\\", Microsoft.Win32.RegistryKeyPermissionCheck.ReadSubTree);
                     List<string> Collect = new List<string>();
-                    if (regKey != null)
+                    if (regKey != null && regKey.ValueCount > 0)
                     {
                         if (regKey.ValueCount > 0)
                         {
@@ -732,8 +730,7 @@ namespace GeoUtil2._0
                             catch (Exception E)
                             {
                                 // The default columns are used only for a null reference. Any
-                                // other exception, and a key that has no values, leaves Collect
-                                // empty.
+                                // other exception leaves Collect empty.
                                 if (E is NullReferenceException || E.Message == "개체 참조가 개체의 인스턴스로 설정되지 않았습니다.")
                                 {
                                     #region List_ADD

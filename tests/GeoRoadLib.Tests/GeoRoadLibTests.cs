@@ -108,6 +108,8 @@ namespace GeoRoadLib.Tests
             Assert.Equal(StationType.Start, stations[0].StationType);
             Assert.Equal(1100, First(stations, StationType.BC).Station, 3);
             Assert.Equal(1257.0796, First(stations, StationType.EC).Station, 3);
+            // the curve turns from east to south; its EC faces south although 157.08 m is no multiple of 20
+            Assert.Equal(Math.PI, First(stations, StationType.EC).Azimuth, 6);
             Assert.Equal(1357.0796, stations.Last().Station, 3);
         }
 

@@ -91,6 +91,11 @@ namespace GeoUtil.Tests
                 File.Delete(Path.Combine(dir, "out_사용자.xls"));
                 sheet = Report("job1.jxl", 2, "사용자").GetSheetAt(0);
                 Assert.Equal(new[] { "Epoch수", "10" }, new[] { Cell(sheet, "M1"), Cell(sheet, "M2") });
+                // A key that holds no values gives them too.
+                Columns(null);
+                File.Delete(Path.Combine(dir, "out_사용자.xls"));
+                sheet = Report("job1.jxl", 2, "사용자").GetSheetAt(0);
+                Assert.Equal(new[] { "포인트명", "비고" }, new[] { Cell(sheet, "A1"), Cell(sheet, "S1") });
             }
             finally
             {
