@@ -393,6 +393,7 @@ namespace GeoRoadLib.Tests
             reader = new JXLReader(cut);
             Assert.ThrowsAny<XmlException>(() => reader.ReadJobXml());
             reader.Close();
+            File.Delete(cut);
         }
 
         [Fact]
